@@ -301,9 +301,9 @@ namespace ValdaRio.ViewModels
 				view.showWaitCursor();
 				RestClient.Post("RacoesAPI/FormulasDeRacoes/ExcluiFormula", formulaVM.Formula.Id);
 				view.showDefaultCursor();
-				// The row is removed from the filter manager only; the bound list is not refreshed
-				// here.
+				// The row is removed from the filter manager and from the bound list.
 				filterManager.Remove(formulaVM);
+				Formulas.RemoveItem(formulaVM);
 			}
 			catch (ArgumentOutOfRangeException)
 			{

@@ -125,9 +125,8 @@ namespace ValdaRio.Views
                 showWaitCursor();
 
                 var papel = config.cbPapel.SelectedIndex;
-                // Portrait is chosen only when the orientation text is exactly "Retrato"; any
-                // other text produces landscape.
-                var orientacao = config.cbOrientacao.Text == "Retrato";
+                // Landscape is chosen only when the orientation text is exactly "Paisagem".
+                var orientacao = config.cbOrientacao.Text == "Paisagem";
                 var pdfFile = FileWriter.Write(PdfBuilder.Build(papel, grid, Text, null, Context.NomeDoAplicativo, orientacao));
                 PdfViewer.View(pdfFile);
             }

@@ -1,0 +1,7 @@
+namespace Domain.extensoes
+{
+    // Imported by the formula list view model; it holds no member the module calls.
+    public static class Extensoes
+    {
+    }
+}

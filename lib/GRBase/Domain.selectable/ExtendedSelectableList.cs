@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+
+namespace Domain.selectable
+{
+    /// <summary>
+    /// Lista de opções para a escolha de um único item.
+    /// </summary>
+    public class ExtendedSelectableList : SelectableList
+    {
+    }
+
+    /// <summary>
+    /// Cria listas de seleção a partir de objetos com Id e Nome (ou Descricao).
+    /// </summary>
+    public class ExtendedSelectableListFactory
+    {
+        public ExtendedSelectableList Create<TItem>(IEnumerable<TItem> itens)
+        {
+            var lista = new ExtendedSelectableList();
+            var id = typeof(TItem).GetProperty("Id");
+            var nome = typeof(TItem).GetProperty("Nome") ?? typeof(TItem).GetProperty("Descricao");
+            foreach (var item in itens)
+            {
+                lista.Add(new SelectableItem
+                {
+                    Id = id == null ? 0 : (int)id.GetValue(item),
+                    Caption = nome == null ? item?.ToString() : nome.GetValue(item) as string,
+                    Objeto = item
+                });
+            }
+            return lista;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+
+namespace Facilities.Caches
+{
+    /// <summary>
+    /// Os caches de cadastros do sistema.
+    /// </summary>
+    public static class Cache
+    {
+        public static UnidadeDeMedidaCache UnidadeDeMedidaCache { get; } = new UnidadeDeMedidaCache();
+        public static GrupoDeEstoqueCache GrupoDeEstoqueCache { get; } = new GrupoDeEstoqueCache();
+        public static ItemDeEstoqueCache ItemDeEstoqueCache { get; } = new ItemDeEstoqueCache();
+        public static ParametroDeSistemaCache ParametroDeSistemaCache { get; } = new ParametroDeSistemaCache();
+
+        /// <summary>
+        /// Recarrega os caches da lista.
+        /// </summary>
+        public static void Atualiza(List<CacheBase> caches)
+        {
+            foreach (var c in caches)
+                c.Atualiza();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GRBase.viewModel.collections
+{
+    // The list screens import this namespace; their collections live in Infra.Type.
+    public static class Colecoes
+    {
+    }
+}

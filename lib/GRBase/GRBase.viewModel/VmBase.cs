@@ -1,0 +1,55 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Runtime.CompilerServices;
+
+namespace GRBase.viewModel
+{
+    /// <summary>
+    /// Base dos view models: notificação de alterações e erros de validação por propriedade.
+    /// </summary>
+    public abstract class VmBase : INotifyPropertyChanged, INotifyDataErrorInfo
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+        public event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
+
+        protected readonly Dictionary<string, List<string>> errors = new Dictionary<string, List<string>>();
+
+        public bool HasErrors => errors.Any(e => e.Value.Count > 0);
+
+        public IEnumerable GetErrors(string propertyName) =>
+            propertyName != null && errors.TryGetValue(propertyName, out var lista) ? lista : Enumerable.Empty<string>();
+
+        /// <summary>
+        /// Notifica a alteração de uma propriedade.
+        /// </summary>
+        public void Notify(string propertyName) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+
+        /// <summary>
+        /// Notifica a alteração de todas as propriedades.
+        /// </summary>
+        public void NotifyAll() => Notify(string.Empty);
+
+        protected void notify(params string[] propertyNames)
+        {
+            foreach (var nome in propertyNames)
+                Notify(nome);
+        }
+
+        protected void NotifyPropertyChanged([CallerMemberName] string propertyName = null) => Notify(propertyName);
+
+        protected void AddError(string propertyName, string message)
+        {
+            if (!errors.TryGetValue(propertyName, out var lista))
+                errors[propertyName] = lista = new List<string>();
+            if (!lista.Contains(message))
+                lista.Add(message);
+        }
+
+        protected void RemoveErrors(string propertyName) => errors.Remove(propertyName);
+
+        protected void RaiseErrorsChanged(string propertyName) => ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(propertyName));
+    }
+}

@@ -1,0 +1,73 @@
+using System.IO;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+
+namespace PdfUtility
+{
+    /// <summary>
+    /// Base dos relatórios em PDF: documento, cabeçalho e rodapé, fontes, cores e células de tabela.
+    /// </summary>
+    public class BasicPdfWriter
+    {
+        public const int HORIZONTAL_ALIGN_LEFT = Element.ALIGN_LEFT;
+        public const int HORIZONTAL_ALIGN_CENTER = Element.ALIGN_CENTER;
+        public const int HORIZONTAL_ALIGN_RIGHT = Element.ALIGN_RIGHT;
+        public const int VERTICAL_ALIGN_CENTER = Element.ALIGN_MIDDLE;
+        public const float TABLE_BODY_BORDER_WIDTH = 0.5f;
+
+        public static readonly Font ARIAL_6_NORMAL = new Font(Font.HELVETICA, 6, Font.NORMAL);
+        public static readonly Font ARIAL_8_NORMAL = new Font(Font.HELVETICA, 8, Font.NORMAL);
+        public static readonly Font ARIAL_8_BOLD = new Font(Font.HELVETICA, 8, Font.BOLD);
+        public static readonly Font ARIAL_10_BOLD = new Font(Font.HELVETICA, 10, Font.BOLD);
+
+        public static readonly BaseColor TABLE_HEADER_BACKGROUND_COLOR = new BaseColor(230, 230, 230);
+        public static readonly BaseColor TABLE_BODY_BORDER_COLOR = new BaseColor(128, 128, 128);
+        public static readonly BaseColor TABLE_BODY_BORDER_LIGHT_GRAY = new BaseColor(192, 192, 192);
+
+        private readonly MemoryStream saida = new MemoryStream();
+
+        protected Document document;
+        protected PdfPTable table;
+        protected Font currentFont = ARIAL_8_NORMAL;
+        protected string reportTitle;
+
+        protected void initDocument(Rectangle pageSize, float left, float right, float top, float bottom)
+        {
+            document = new Document(pageSize, left, right, top, bottom);
+            PdfWriter.GetInstance(document, saida).CloseStream = false;
+        }
+
+        protected void initPageHeader()
+        {
+            document.Header = new HeaderFooter(new Phrase(reportTitle, ARIAL_10_BOLD), false) { Border = Rectangle.BOTTOM_BORDER };
+        }
+
+        protected void initPageFooter(string texto)
+        {
+            document.Footer = new HeaderFooter(new Phrase(texto + " - Página ", ARIAL_6_NORMAL), true) { Border = Rectangle.TOP_BORDER };
+        }
+
+        /// <summary>
+        /// O documento gravado; chamar depois de fechar o documento.
+        /// </summary>
+        public MemoryStream GetMemoryStream() => new MemoryStream(saida.ToArray());
+
+        protected void AddCell(string texto) => table.AddCell(novaCelula(texto, table.DefaultCell.HorizontalAlignment));
+
+        protected void AddCell(string texto, int alinhamentoHorizontal) => table.AddCell(novaCelula(texto, alinhamentoHorizontal));
+
+        /// <summary>
+        /// Célula com as bordas escolhidas: esquerda no início da linha, superior, direita e inferior.
+        /// </summary>
+        protected void AddCell(string texto, int alinhamentoHorizontal, bool rowBegin, bool rowEnd, bool columnEnd = false, bool bottom = false)
+        {
+            var celula = novaCelula(texto, alinhamentoHorizontal);
+            celula.Border = (rowBegin ? Rectangle.LEFT_BORDER : 0) | (rowEnd ? Rectangle.TOP_BORDER : 0)
+                | (columnEnd ? Rectangle.RIGHT_BORDER : 0) | (bottom ? Rectangle.BOTTOM_BORDER : 0);
+            table.AddCell(celula);
+        }
+
+        private PdfPCell novaCelula(string texto, int alinhamentoHorizontal) =>
+            new PdfPCell(table.DefaultCell) { Phrase = new Phrase(texto ?? "", currentFont), HorizontalAlignment = alinhamentoHorizontal };
+    }
+}

@@ -1,0 +1,72 @@
+namespace ValdaRio
+{
+    partial class FPrincipal
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.menu = new System.Windows.Forms.MenuStrip();
+            this.mnRacoes = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnFormulasDeRacoes = new System.Windows.Forms.ToolStripMenuItem();
+            this.menu.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // menu
+            // 
+            this.menu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnRacoes});
+            this.menu.Location = new System.Drawing.Point(0, 0);
+            this.menu.Name = "menu";
+            this.menu.Size = new System.Drawing.Size(1200, 24);
+            this.menu.TabIndex = 0;
+            // 
+            // mnRacoes
+            // 
+            this.mnRacoes.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnFormulasDeRacoes});
+            this.mnRacoes.Name = "mnRacoes";
+            this.mnRacoes.Text = "Rações";
+            // 
+            // mnFormulasDeRacoes
+            // 
+            this.mnFormulasDeRacoes.Name = "mnFormulasDeRacoes";
+            this.mnFormulasDeRacoes.Text = "067 - Fórmulas de rações";
+            this.mnFormulasDeRacoes.Click += new System.EventHandler(this.mnFormulasDeRacoes_Click);
+            // 
+            // FPrincipal
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1200, 700);
+            this.Controls.Add(this.menu);
+            this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.IsMdiContainer = true;
+            this.MainMenuStrip = this.menu;
+            this.Name = "FPrincipal";
+            this.Text = "ValdaRio - Fábrica de rações";
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.menu.ResumeLayout(false);
+            this.menu.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.MenuStrip menu;
+        private System.Windows.Forms.ToolStripMenuItem mnRacoes;
+        private System.Windows.Forms.ToolStripMenuItem mnFormulasDeRacoes;
+    }
+}

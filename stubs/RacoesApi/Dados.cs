@@ -1,0 +1,38 @@
+// Stand-in for the company server: the data it holds in memory.
+using System.Collections.Generic;
+using System.Linq;
+using DataTransfer.DTO;
+
+namespace RacoesApi
+{
+    public class Usuario
+    {
+        public int Id { get; set; }
+        public string Nome { get; set; }
+        public string Login { get; set; }
+        public string Senha { get; set; }
+        public List<int> Funcionalidades { get; set; } = new List<int>();
+    }
+
+    public class Dados
+    {
+        private long marca;
+
+        public List<Usuario> Usuarios { get; set; } = new List<Usuario>();
+        public List<ParametroDeSistemaDTO> ParametrosDeSistema { get; set; } = new List<ParametroDeSistemaDTO>();
+        public List<UnidadeDeMedidaDTO> UnidadesDeMedida { get; set; } = new List<UnidadeDeMedidaDTO>();
+        public List<GrupoDeEstoqueDTO> GruposDeEstoque { get; set; } = new List<GrupoDeEstoqueDTO>();
+        public List<CadastroDeItemDeEstoqueDTO> ItensDeEstoque { get; set; } = new List<CadastroDeItemDeEstoqueDTO>();
+        public List<CustoMedioDeEstoqueDTO> CustosMedios { get; set; } = new List<CustoMedioDeEstoqueDTO>();
+        public List<FormulaDeRacaoDTO> Formulas { get; set; } = new List<FormulaDeRacaoDTO>();
+
+        public string NomeDoItem(int id) => ItensDeEstoque.FirstOrDefault(i => i.Id == id)?.Nome;
+        public string NomeDoUsuario(int id) => Usuarios.FirstOrDefault(u => u.Id == id)?.Nome;
+        public string Parametro(string nome) => ParametrosDeSistema.FirstOrDefault(p => p.Nome == nome)?.Valor;
+
+        /// <summary>
+        /// Nova marca de concorrência, a cada gravação.
+        /// </summary>
+        public long NovaMarca() => ++marca;
+    }
+}

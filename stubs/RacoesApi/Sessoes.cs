@@ -1,0 +1,25 @@
+// Stand-in for the company server: sign-in. It accepts the seeded users and answers their permissions.
+using System;
+using System.Linq;
+using DataTransfer.DTO;
+
+namespace RacoesApi
+{
+    public static class Sessoes
+    {
+        public static void Registra(Servidor s)
+        {
+            s.Post<CredenciaisDTO>("RacoesAPI/Sessoes/Entra", c =>
+            {
+                var u = s.Dados.Usuarios.FirstOrDefault(x => string.Equals(x.Login, c.Usuario, StringComparison.OrdinalIgnoreCase) && x.Senha == c.Senha)
+                    ?? throw new RecusaException("Usuário ou senha inválidos!");
+                return new SessaoDTO
+                {
+                    SessionId = Guid.NewGuid().ToString("N"),
+                    Usuario = new UsuarioDTO { Id = u.Id, Nome = u.Nome },
+                    Funcionalidades = u.Funcionalidades
+                };
+            });
+        }
+    }
+}

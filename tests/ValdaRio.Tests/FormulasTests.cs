@@ -1,0 +1,225 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DataTransfer.DTO;
+using GRBase.generico;
+using GRBase.selecao;
+using iTextSharp.text.pdf;
+using NPOI.XSSF.UserModel;
+using ValdaRio.Tests.Infra;
+using ValdaRio.ViewModels;
+using ValdaRio.Views;
+using Xunit;
+
+namespace ValdaRio.Tests
+{
+    /// <summary>
+    /// Screen 067: the formula list and its jobs.
+    /// </summary>
+    public class FormulasTests
+    {
+        private const string Titulo = "067 - Fórmulas de rações";
+
+        [Fact]
+        public void ListaAsFormulasAtivasEInativas()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+                var grid = tela.Controle<DataGridView>("grid");
+                Assert.Equal(new[] { 2, 3, 4, 5 }, grid.Ids().OrderBy(i => i));
+
+                tela.Controle<CheckBox>("ckInativas").Checked = true;
+                Assert.Equal(6, grid.RowCount);
+
+                tela.Controle<CheckBox>("ckAtivas").Checked = false;
+                Assert.Equal(new[] { 1, 6 }, grid.Ids().OrderBy(i => i));
+            }
+        }
+
+        [Fact]
+        public void FiltraPorColunaEMarcaOFiltro()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+                var filtrar = tela.Controle<ToolStripDropDownButton>("btFiltrar");
+                var produto = filtrar.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Produto");
+
+                Dialogos.Com(() => produto.PerformClick(), f =>
+                {
+                    var lista = f.Controle<CheckedListBox>("lista");
+                    for (var i = 0; i < lista.Items.Count; i++)
+                        lista.SetItemChecked(i, lista.Items[i].ToString() == "Ração inicial para frangos");
+                    Dialogos.Botao(f, "OK");
+                });
+
+                Assert.Equal(new[] { 2, 3 }, tela.Controle<DataGridView>("grid").Ids().OrderBy(i => i));
+                tela.Aciona("btFiltrar_DropDownOpening", filtrar, EventArgs.Empty);
+                Assert.NotNull(produto.Image);
+                Assert.Null(filtrar.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Versão").Image);
+            }
+        }
+
+        [Fact]
+        public void OrdenaPeloCabecalhoEInverteNoSegundoClique()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+                var grid = tela.Controle<DataGridView>("grid");
+                var clique = new DataGridViewCellMouseEventArgs(grid.Columns["Id"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+
+                tela.Aciona("grid_ColumnHeaderMouseClick", grid, clique);
+                Assert.Equal(new[] { 2, 3, 4, 5 }, grid.Ids());
+                tela.Aciona("grid_ColumnHeaderMouseClick", grid, clique);
+                Assert.Equal(new[] { 5, 4, 3, 2 }, grid.Ids());
+            }
+        }
+
+        [Fact]
+        public void AtualizaComF5()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+                a.Servidor.Dados.Formulas.Add(new FormulaDeRacaoDTO { Id = 50, IdProduto = 104, Versao = 2, IdUsuario = 1, DataDaImplantacao = DateTime.Today });
+
+                tela.Tecla(Keys.F5);
+
+                Assert.Contains(50, tela.Controle<DataGridView>("grid").Ids());
+            }
+        }
+
+        [Fact]
+        public void AtivaERetiraAFormulaAtivaDoProduto()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+                var grid = tela.Controle<DataGridView>("grid");
+                grid.SelecionaId(3);
+
+                Dialogos.Com(() => tela.Clica("btAtivar"), Dialogos.Sim("Confirma ativação?"));
+
+                var formulas = a.Servidor.Dados.Formulas;
+                Assert.Equal(DateTime.Today, formulas.Single(f => f.Id == 3).DataDaAtivacao);
+                Assert.Equal(DateTime.Today, formulas.Single(f => f.Id == 2).DataDaInativacao);
+                var linhas = grid.Rows.Cast<DataGridViewRow>().Select(r => (FormulasDeRacoesViewModel.FormulaVM)r.DataBoundItem).ToList();
+                Assert.Equal(DateTime.Today, linhas.Single(f => f.Id == 3).DataDaAtivacao);
+                Assert.Equal(DateTime.Today, linhas.Single(f => f.Id == 2).DataDaInativacao);
+            }
+        }
+
+        [Fact]
+        public void InativaAFormula()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+                var grid = tela.Controle<DataGridView>("grid");
+                grid.SelecionaId(4);
+
+                Dialogos.Com(() => tela.Clica("btInativar"), Dialogos.Sim("Confirma inativação?"));
+
+                Assert.Equal(DateTime.Today, a.Servidor.Dados.Formulas.Single(f => f.Id == 4).DataDaInativacao);
+                Assert.Equal(DateTime.Today.ToString("dd/MM/yyyy"), grid.Rows.Cast<DataGridViewRow>().Single(r => ((FormulasDeRacoesViewModel.FormulaVM)r.DataBoundItem).Id == 4).Cells["DataDaInativacao"].FormattedValue);
+            }
+        }
+
+        [Fact]
+        public void ExcluiUmRascunhoERecusaUmaFormulaAtiva()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+                var grid = tela.Controle<DataGridView>("grid");
+
+                grid.SelecionaId(5);
+                Dialogos.Com(() => tela.Clica("mnExcluir"), Dialogos.Sim("Confirma exclusão?"));
+                Assert.DoesNotContain(a.Servidor.Dados.Formulas, f => f.Id == 5);
+                Assert.DoesNotContain(5, grid.Ids());
+
+                grid.SelecionaId(4);
+                Dialogos.Com(() => tela.Clica("mnExcluir"), Dialogos.Mensagem("Não é permitido excluir fórmulas já ativadas/desativadas!"));
+                Assert.Contains(a.Servidor.Dados.Formulas, f => f.Id == 4);
+            }
+        }
+
+        [Fact]
+        public void ExportaParaExcel()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+
+                tela.Clica("mnExportarParaExcel");
+
+                var planilha = new XSSFWorkbook(a.ArquivosAbertos().Single()).GetSheetAt(0);
+                Assert.Equal(Titulo, planilha.GetRow(1).GetCell(1).StringCellValue);
+                Assert.Equal("Produto", planilha.GetRow(3).GetCell(2).StringCellValue);
+                Assert.Equal(4 + 4 - 1, planilha.LastRowNum);
+            }
+        }
+
+        [Theory]
+        [InlineData("Retrato", false)]
+        [InlineData("Paisagem", true)]
+        public void ExportaParaPdfNoPapelENaOrientacaoEscolhidos(string orientacao, bool paisagem)
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+
+                Dialogos.Com(() => tela.Clica("mnExportarPdf"), f =>
+                {
+                    var config = (FConfiguraImpressao)f;
+                    config.cbPapel.SelectedItem = "A3";
+                    config.cbOrientacao.SelectedItem = orientacao;
+                    Dialogos.Botao(f, "OK");
+                });
+
+                var pagina = new PdfReader(a.ArquivosAbertos().Single()).GetPageSizeWithRotation(1);
+                Assert.Equal(paisagem, pagina.Width > pagina.Height);
+                Assert.Equal(1191, (int)Math.Round(Math.Max(pagina.Width, pagina.Height)));
+            }
+        }
+
+        [Fact]
+        public void LocalizaPeloArgumentoDeBusca()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+
+                tela.Controle<FormulasDeRacoesViewModel>("viewModel").ArgumentoBusca = "terminação";
+
+                Assert.Equal(new[] { 5 }, tela.Controle<DataGridView>("grid").Ids());
+            }
+        }
+
+        [Fact]
+        public void UsuarioSemPermissaoNaoIncluiNemAltera()
+        {
+            using (var a = new Ambiente("operador"))
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+
+                Assert.False(tela.Controle<ToolStripButton>("btIncluir").Enabled);
+                Assert.False(tela.Controle<ToolStripButton>("btAtivar").Enabled);
+                Assert.False(tela.Controle<ToolStripMenuItem>("mnExcluir").Enabled);
+            }
+        }
+
+        [Fact]
+        public void EntradaRecusadaMostraAMensagemDoServidor()
+        {
+            using (var a = new Ambiente())
+            {
+                var erro = Assert.Throws<Exception>(() => Program.Inicia(a.Servidor.Url, "admin", "errada"));
+                Assert.Equal("Usuário ou senha inválidos!", erro.Message);
+            }
+        }
+    }
+}

@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using RacoesApi;
+using ValdaRio;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ValdaRio.Tests.Infra
+{
+    /// <summary>
+    /// The program as a user starts it: the stand-in server in-process, the sign-in of Program and
+    /// the main window. Documents the program opens are recorded by a fake xdg-open.
+    /// </summary>
+    public sealed class Ambiente : IDisposable
+    {
+        private static readonly string registroDeAbertos = Path.Combine(Path.GetTempPath(), $"valdario-abertos-{Guid.NewGuid():N}.txt");
+
+        public Servidor Servidor { get; }
+        public FPrincipal Principal { get; }
+
+        static Ambiente()
+        {
+            var pasta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), $"valdario-bin-{Guid.NewGuid():N}")).FullName;
+            var script = Path.Combine(pasta, "xdg-open");
+            File.WriteAllText(script, $"#!/bin/sh\necho \"$1\" >> \"{registroDeAbertos}\"\n");
+            System.Diagnostics.Process.Start("chmod", $"+x \"{script}\"").WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", pasta + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+        }
+
+        public Ambiente(string usuario = "admin")
+        {
+            var ouvinte = new TcpListener(IPAddress.Loopback, 0);
+            ouvinte.Start();
+            var porta = ((IPEndPoint)ouvinte.LocalEndpoint).Port;
+            ouvinte.Stop();
+            Servidor = new Servidor(porta, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dados.json"));
+            Servidor.Inicia();
+            Program.Inicia(Servidor.Url, usuario, usuario);
+            File.Delete(registroDeAbertos);
+            Principal = new FPrincipal();
+            Principal.Show();
+        }
+
+        /// <summary>
+        /// Clicks the menu item with the title and returns the screen it opened.
+        /// </summary>
+        public T AbreTela<T>(string titulo) where T : Form
+        {
+            var item = itens(Principal.MainMenuStrip.Items).Single(i => i.Text == titulo);
+            item.PerformClick();
+            Application.DoEvents();
+            return Principal.MdiChildren.OfType<T>().Last();
+        }
+
+        /// <summary>
+        /// The files the program asked the system to open, in order.
+        /// </summary>
+        public List<string> ArquivosAbertos()
+        {
+            System.Threading.Thread.Sleep(300);
+            return File.Exists(registroDeAbertos) ? File.ReadAllLines(registroDeAbertos).ToList() : new List<string>();
+        }
+
+        private static IEnumerable<ToolStripItem> itens(ToolStripItemCollection colecao) =>
+            colecao.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem m ? itens(m.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+
+        public void Dispose()
+        {
+            foreach (var f in Principal.MdiChildren)
+                f.Dispose();
+            Principal.Dispose();
+            Servidor.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Reaches a form's private controls and handlers, as the designer wires them.
+    /// </summary>
+    public static class Telas
+    {
+        public static T Controle<T>(this object tela, string nome) where T : class
+        {
+            for (var t = tela.GetType(); t != null; t = t.BaseType)
+            {
+                var campo = t.GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (campo != null)
+                    return (T)campo.GetValue(tela);
+            }
+            throw new ArgumentException($"{tela.GetType().Name} não tem {nome}");
+        }
+
+        public static void Aciona(this object tela, string metodo, params object[] argumentos) =>
+            tela.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(tela, argumentos);
+
+        public static void Tecla(this Form tela, Keys tecla) => tela.Aciona("view_KeyDown", tela, new KeyEventArgs(tecla));
+
+        public static void Clica(this Form tela, string nome)
+        {
+            var controle = tela.Controle<object>(nome);
+            if (controle is ToolStripItem item)
+                item.PerformClick();
+            else
+                ((Button)controle).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Selects the grid row whose bound item has the Id.
+        /// </summary>
+        public static void SelecionaId(this DataGridView grid, int id)
+        {
+            var linha = grid.Rows.Cast<DataGridViewRow>().Single(r => (int)r.DataBoundItem.GetType().GetProperty("Id").GetValue(r.DataBoundItem) == id);
+            grid.CurrentCell = linha.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            linha.Selected = true;
+        }
+
+        public static List<int> Ids(this DataGridView grid) =>
+            grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.DataBoundItem.GetType().GetProperty("Id").GetValue(r.DataBoundItem)).ToList();
+    }
+}

@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ValdaRio.Tests.Infra
+{
+    /// <summary>
+    /// Answers the modal windows an action opens, in order, as a user would.
+    /// </summary>
+    public static class Dialogos
+    {
+        public static void Com(Action acao, params Action<Form>[] respostas)
+        {
+            var fila = new Queue<Action<Form>>(respostas);
+            var vistas = new HashSet<Form>();
+            var erros = new List<Exception>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !vistas.Contains(f));
+                if (modal == null)
+                    return;
+                vistas.Add(modal);
+                var resposta = fila.Count > 0 ? fila.Dequeue() : null;
+                // The answer runs from the window's own loop, so it may open further windows.
+                modal.BeginInvoke((Action)(() =>
+                {
+                    try
+                    {
+                        if (resposta == null)
+                            throw new Exception("Janela inesperada: " + Texto(modal));
+                        resposta(modal);
+                    }
+                    catch (Exception ex)
+                    {
+                        erros.Add(ex);
+                        if (!modal.IsDisposed)
+                            modal.Close();
+                    }
+                }));
+            };
+            timer.Start();
+            try
+            {
+                acao();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            if (erros.Count > 0)
+                throw new AggregateException(erros);
+            Assert.True(fila.Count == 0, $"{fila.Count} janela(s) esperada(s) não abriram");
+        }
+
+        /// <summary>
+        /// The message of a message box, or the title of another window.
+        /// </summary>
+        public static string Texto(Form janela) =>
+            janela.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(janela) as string ?? janela.Text;
+
+        /// <summary>
+        /// A message box that holds the text, answered with the button.
+        /// </summary>
+        public static Action<Form> Mensagem(string contem, string botao = "OK") => f =>
+        {
+            Assert.Contains(contem, Texto(f));
+            Botao(f, botao);
+        };
+
+        public static Action<Form> Sim(string contem) => Mensagem(contem, "Yes");
+
+        public static void Botao(Form janela, string texto) =>
+            todos(janela).OfType<Button>().First(b => b.Text == texto).PerformClick();
+
+        private static IEnumerable<Control> todos(Control c) => c.Controls.Cast<Control>().SelectMany(f => new[] { f }.Concat(todos(f)));
+    }
+}
