@@ -384,7 +384,8 @@ namespace ValdaRio
                         CustoDoIngrediente = i.CustoDoIngrediente,
                         IdProduto = i.IdProduto,
                         NomeDoProduto = i.NomeDoProduto,
-                        Quantidade = i.Quantidade
+                        Quantidade = i.Quantidade,
+                        Tolerancia = i.Tolerancia
                     };
                     editada.Itens.Add(n);
                 }
@@ -401,10 +402,13 @@ namespace ValdaRio
                     return;
                 }
 
-                adapta(editada, item);
+                // The new version is a new row, as Incluir adds one; the source row stays.
+                FormulaDTO nova = new FormulaDTO();
+                adapta(editada, nova);
+                this.filterManager.Insert(this.grid.Rows.Count, nova);
 
 
-                SelectRow(grid, editada);
+                SelectRow(grid, nova);
 
             }
             catch (Exception err)

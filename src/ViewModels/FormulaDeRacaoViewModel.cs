@@ -392,11 +392,38 @@ namespace ValdaRio.ViewModels
          public virtual int? IdFormulaDeRacao => Item.IdFormulaDeRacao;
          public virtual int? IdProduto => Item.IdProduto;
          public virtual string NomeDoProduto => Item.NomeDoProduto;
-         public virtual decimal Quantidade => Item.Quantidade;
+         /// <summary>
+         /// A typed quantity recomputes the ingredient cost and reports the change to the totals row.
+         /// </summary>
+         public virtual decimal Quantidade
+         {
+            get => Item.Quantidade;
+            set
+            {
+               if (decimal.Equals(Item.Quantidade, value))
+                  return;
+
+               Item.Quantidade = value;
+               Item.CustoDoIngrediente = value * Item.CustoUnitario;
+               notify(nameof(Quantidade), nameof(CustoDoIngrediente));
+               QuantidadeAlterada?.Invoke();
+            }
+         }
          /// <summary>
          /// A tolerance of 0 is shown as an empty cell.
          /// </summary>
-         public virtual decimal? Tolerancia => Item.Tolerancia == 0 ? (decimal?)null : Item.Tolerancia;
+         public virtual decimal? Tolerancia
+         {
+            get => Item.Tolerancia == 0 ? (decimal?)null : Item.Tolerancia;
+            set
+            {
+               if (decimal.Equals(Item.Tolerancia, value ?? 0))
+                  return;
+
+               Item.Tolerancia = value ?? 0;
+               notify(nameof(Tolerancia));
+            }
+         }
          public virtual decimal? CustoUnitario => Item.CustoUnitario;
          public virtual decimal CustoDoIngrediente => Item.CustoDoIngrediente;
 

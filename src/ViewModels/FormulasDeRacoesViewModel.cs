@@ -213,7 +213,8 @@ namespace ValdaRio.ViewModels
 						CustoDoIngrediente = i.CustoDoIngrediente,
 						IdProduto = i.IdProduto,
 						NomeDoProduto = i.NomeDoProduto,
-						Quantidade = i.Quantidade
+						Quantidade = i.Quantidade,
+						Tolerancia = i.Tolerancia
 					};
 					dtoFormula.Itens.Add(item);
 				}

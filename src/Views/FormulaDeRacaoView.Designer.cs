@@ -42,11 +42,11 @@ namespace ValdaRio.Views
             this.btExcel = new System.Windows.Forms.ToolStripButton();
             this.btPdf = new System.Windows.Forms.ToolStripButton();
             this.gridItens = new System.Windows.Forms.DataGridView();
-            this.colNomeDoProduto = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colQuantidade = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colTolerancia = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colCustoUnitario = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colCustoDoIngrediente = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.NomeDoProduto = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Quantidade = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Tolerancia = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.CustoUnitario = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.CustoDoIngrediente = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.panelBotoes = new System.Windows.Forms.FlowLayoutPanel();
             this.btCancelar = new System.Windows.Forms.Button();
             this.btSalvar = new System.Windows.Forms.Button();
@@ -230,11 +230,11 @@ namespace ValdaRio.Views
             this.gridItens.AutoGenerateColumns = false;
             this.gridItens.BackgroundColor = System.Drawing.SystemColors.Window;
             this.gridItens.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.colNomeDoProduto,
-            this.colQuantidade,
-            this.colTolerancia,
-            this.colCustoUnitario,
-            this.colCustoDoIngrediente});
+            this.NomeDoProduto,
+            this.Quantidade,
+            this.Tolerancia,
+            this.CustoUnitario,
+            this.CustoDoIngrediente});
             this.gridItens.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridItens.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnKeystrokeOrF2;
             this.gridItens.Location = new System.Drawing.Point(0, 121);
@@ -249,55 +249,55 @@ namespace ValdaRio.Views
             this.gridItens.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.gridItens_CellFormatting);
             this.gridItens.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.gridItens_DataError);
             // 
-            // colNomeDoProduto
+            // NomeDoProduto
             // 
-            this.colNomeDoProduto.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.colNomeDoProduto.DataPropertyName = "NomeDoProduto";
-            this.colNomeDoProduto.HeaderText = "Ingrediente";
-            this.colNomeDoProduto.Name = "colNomeDoProduto";
-            this.colNomeDoProduto.ReadOnly = true;
+            this.NomeDoProduto.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.NomeDoProduto.DataPropertyName = "NomeDoProduto";
+            this.NomeDoProduto.HeaderText = "Ingrediente";
+            this.NomeDoProduto.Name = "NomeDoProduto";
+            this.NomeDoProduto.ReadOnly = true;
             // 
-            // colQuantidade
+            // Quantidade
             // 
-            this.colQuantidade.DataPropertyName = "Quantidade";
+            this.Quantidade.DataPropertyName = "Quantidade";
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             dataGridViewCellStyle1.Format = "#,##0.000";
-            this.colQuantidade.DefaultCellStyle = dataGridViewCellStyle1;
-            this.colQuantidade.HeaderText = "Quantidade (Kg)";
-            this.colQuantidade.Name = "colQuantidade";
-            this.colQuantidade.Width = 100;
+            this.Quantidade.DefaultCellStyle = dataGridViewCellStyle1;
+            this.Quantidade.HeaderText = "Quantidade (Kg)";
+            this.Quantidade.Name = "Quantidade";
+            this.Quantidade.Width = 100;
             // 
-            // colTolerancia
+            // Tolerancia
             // 
-            this.colTolerancia.DataPropertyName = "Tolerancia";
+            this.Tolerancia.DataPropertyName = "Tolerancia";
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             dataGridViewCellStyle2.Format = "##0.00";
-            this.colTolerancia.DefaultCellStyle = dataGridViewCellStyle2;
-            this.colTolerancia.HeaderText = "Tolerância (%)";
-            this.colTolerancia.Name = "colTolerancia";
-            this.colTolerancia.Width = 90;
+            this.Tolerancia.DefaultCellStyle = dataGridViewCellStyle2;
+            this.Tolerancia.HeaderText = "Tolerância (%)";
+            this.Tolerancia.Name = "Tolerancia";
+            this.Tolerancia.Width = 90;
             // 
-            // colCustoUnitario
+            // CustoUnitario
             // 
-            this.colCustoUnitario.DataPropertyName = "CustoUnitario";
+            this.CustoUnitario.DataPropertyName = "CustoUnitario";
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             dataGridViewCellStyle3.Format = "#,##0.000";
-            this.colCustoUnitario.DefaultCellStyle = dataGridViewCellStyle3;
-            this.colCustoUnitario.HeaderText = "Custo Unitário (R$)";
-            this.colCustoUnitario.Name = "colCustoUnitario";
-            this.colCustoUnitario.ReadOnly = true;
-            this.colCustoUnitario.Width = 110;
+            this.CustoUnitario.DefaultCellStyle = dataGridViewCellStyle3;
+            this.CustoUnitario.HeaderText = "Custo Unitário (R$)";
+            this.CustoUnitario.Name = "CustoUnitario";
+            this.CustoUnitario.ReadOnly = true;
+            this.CustoUnitario.Width = 110;
             // 
-            // colCustoDoIngrediente
+            // CustoDoIngrediente
             // 
-            this.colCustoDoIngrediente.DataPropertyName = "CustoDoIngrediente";
+            this.CustoDoIngrediente.DataPropertyName = "CustoDoIngrediente";
             dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             dataGridViewCellStyle4.Format = "#,##0.000";
-            this.colCustoDoIngrediente.DefaultCellStyle = dataGridViewCellStyle4;
-            this.colCustoDoIngrediente.HeaderText = "Custo do Ingrediente";
-            this.colCustoDoIngrediente.Name = "colCustoDoIngrediente";
-            this.colCustoDoIngrediente.ReadOnly = true;
-            this.colCustoDoIngrediente.Width = 120;
+            this.CustoDoIngrediente.DefaultCellStyle = dataGridViewCellStyle4;
+            this.CustoDoIngrediente.HeaderText = "Custo do Ingrediente";
+            this.CustoDoIngrediente.Name = "CustoDoIngrediente";
+            this.CustoDoIngrediente.ReadOnly = true;
+            this.CustoDoIngrediente.Width = 120;
             // 
             // panelBotoes
             // 
@@ -378,11 +378,11 @@ namespace ValdaRio.Views
         private System.Windows.Forms.ToolStripButton btExcel;
         private System.Windows.Forms.ToolStripButton btPdf;
         private System.Windows.Forms.DataGridView gridItens;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colNomeDoProduto;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colQuantidade;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colTolerancia;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colCustoUnitario;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colCustoDoIngrediente;
+        private System.Windows.Forms.DataGridViewTextBoxColumn NomeDoProduto;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Quantidade;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Tolerancia;
+        private System.Windows.Forms.DataGridViewTextBoxColumn CustoUnitario;
+        private System.Windows.Forms.DataGridViewTextBoxColumn CustoDoIngrediente;
         private System.Windows.Forms.FlowLayoutPanel panelBotoes;
         private System.Windows.Forms.Button btCancelar;
         private System.Windows.Forms.Button btSalvar;

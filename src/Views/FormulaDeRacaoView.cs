@@ -24,7 +24,7 @@ namespace ValdaRio.Views
         public override void AtribuiDataSources()
         {
             gridItens.DataSource = viewModel.Itens;
-            colTolerancia.Visible = viewModel.IsHabilitarToleranciaFormulas;
+            Tolerancia.Visible = viewModel.IsHabilitarToleranciaFormulas;
         }
 
         public override void AtribuiDataBindings()
@@ -132,7 +132,7 @@ namespace ValdaRio.Views
             if (!(gridItens.Rows[e.RowIndex].DataBoundItem is FormulaDeRacaoViewModel.SumarioVM))
                 return;
             e.CellStyle.Font = Fontes.Bold;
-            if (e.ColumnIndex == colNomeDoProduto.Index)
+            if (e.ColumnIndex == NomeDoProduto.Index)
             {
                 e.Value = "TOTAL";
                 e.FormattingApplied = true;

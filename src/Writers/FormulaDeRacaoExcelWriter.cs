@@ -82,7 +82,7 @@ namespace ValdaRio.Writers
                 WriteCellValue(item.Quantidade, row, 2, styles[1]);
                 WriteCellValue(item.Tolerancia, row, 3, styles[2]);
                 WriteCellValue(item.CustoUnitario, row, 4, styles[3]);
-                WriteCellValue(item.CustoUnitario, row, 5, styles[3]);
+                WriteCellValue(item.CustoDoIngrediente, row, 5, styles[3]);
 
                 rowIndex++;
             }

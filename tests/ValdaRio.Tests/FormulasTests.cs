@@ -221,5 +221,204 @@ namespace ValdaRio.Tests
                 Assert.Equal("Usuário ou senha inválidos!", erro.Message);
             }
         }
+            [Fact]
+        public void IncluiUmaFormulaComProdutoEIngrediente()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+                var grid = tela.Controle<DataGridView>("grid");
+
+                Dialogos.Com(() => tela.Clica("btIncluir"), editor =>
+                {
+                    editor.Clica("btSelecionarProduto");
+                    editor.Clica("btIncluirItem");
+                    editor.Controle<DataGridView>("gridItens").Digita(0, "Quantidade", "100");
+                    editor.Clica("btSalvar");
+                },
+                Dialogos.Escolhe("Selecione o produto", "Ração de postura"),
+                Dialogos.Escolhe("Selecione o ingrediente", "Farelo de soja"));
+
+                var nova = a.Servidor.Dados.Formulas.Single(f => f.IdProduto == 104 && f.Versao == 2);
+                var item = nova.Itens.Single();
+                Assert.Equal(203, item.IdProduto);
+                Assert.Equal(2.10m, item.CustoUnitario);
+                Assert.Equal(210m, item.CustoDoIngrediente);
+                Assert.Equal(nova.Id, grid.Ids().Last());
+                Assert.Equal(grid.RowCount - 1, grid.SelectedRows[0].Index);
+            }
+        }
+
+        [Fact]
+        public void AlteraComF2SeguindoOsTotais()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+                tela.Controle<DataGridView>("grid").SelecionaId(3);
+
+                Dialogos.Com(() => tela.Tecla(Keys.F2), editor =>
+                {
+                    var itens = editor.Controle<DataGridView>("gridItens");
+                    var total = (FormulaDeRacaoViewModel.SumarioVM)itens.Rows[itens.RowCount - 1].DataBoundItem;
+                    itens.Digita(0, "Quantidade", "700");
+                    itens.Digita(0, "Tolerancia", "3");
+                    Assert.Equal(1040m, total.Quantidade);
+                    Assert.Equal("665,000", itens.Rows[0].Cells["CustoDoIngrediente"].FormattedValue);
+
+                    itens.CurrentCell = itens.Rows[4].Cells["Quantidade"];
+                    editor.Clica("btExcluirItem");
+                    Assert.Equal(1035m, total.Quantidade);
+                    Assert.Equal("TOTAL", itens.Rows[itens.RowCount - 1].Cells["NomeDoProduto"].FormattedValue);
+
+                    editor.Controle<TextBox>("tbPercentagemMilhoSeco").Text = "40";
+                    editor.Controle<TextBox>("tbPercentagemMilhoUmido").Text = "20";
+                    editor.Clica("btSalvar");
+                });
+
+                var formula = a.Servidor.Dados.Formulas.Single(f => f.Id == 3);
+                Assert.Equal(4, formula.Itens.Count);
+                Assert.Equal(700m, formula.Itens[0].Quantidade);
+                Assert.Equal(3m, formula.Itens[0].Tolerancia);
+                Assert.Equal(40m, formula.PercentagemMilhoSeco);
+                Assert.Equal(20m, formula.PercentagemMilhoUmido);
+            }
+        }
+
+        [Fact]
+        public void DuploCliqueAbreAFormulaParaAlterar()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+                var grid = tela.Controle<DataGridView>("grid");
+                grid.SelecionaId(5);
+
+                Dialogos.Com(() => tela.Aciona("grid_CellDoubleClick", grid, new DataGridViewCellEventArgs(1, grid.SelectedRows[0].Index)), editor =>
+                {
+                    Assert.Equal("Ração de terminação para frangos", editor.Controle<TextBox>("tbProduto").Text);
+                    Assert.True(editor.Controle<Button>("btSalvar").Visible);
+                    editor.Clica("btCancelar");
+                });
+            }
+        }
+
+        [Fact]
+        public void CriaVersaoCopiandoAsTolerancias()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+                var grid = tela.Controle<DataGridView>("grid");
+                grid.SelecionaId(2);
+
+                Dialogos.Com(() => tela.Clica("btCriarVersao"), editor => editor.Clica("btSalvar"));
+
+                var origem = a.Servidor.Dados.Formulas.Single(f => f.Id == 2);
+                var nova = a.Servidor.Dados.Formulas.Single(f => f.IdProduto == 101 && f.Versao == 4);
+                Assert.Equal(origem.Itens.Select(i => i.Tolerancia), nova.Itens.Select(i => i.Tolerancia));
+                Assert.Contains(2, grid.Ids());
+                Assert.Equal(nova.Id, grid.Ids().Last());
+            }
+        }
+
+        [Fact]
+        public void CriaVersaoNaTelaAntigaAcrescentaUmaLinha()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = new FFormulasDeRacoes { MdiParent = a.Principal };
+                tela.Show();
+                var grid = tela.Controle<DataGridView>("grid");
+                grid.SelecionaId(2);
+
+                Dialogos.Com(() => tela.Clica("btNovaVersao"), editor => editor.Clica("btSalvar"));
+
+                var nova = a.Servidor.Dados.Formulas.Single(f => f.IdProduto == 101 && f.Versao == 4);
+                Assert.Contains(2, grid.Ids());
+                Assert.Contains(nova.Id, grid.Ids());
+                Assert.Equal(a.Servidor.Dados.Formulas.Single(f => f.Id == 2).Itens.Select(i => i.Tolerancia), nova.Itens.Select(i => i.Tolerancia));
+            }
+        }
+
+        [Fact]
+        public void ConsultaSomenteParaLeitura()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+                tela.Controle<DataGridView>("grid").SelecionaId(4);
+
+                Dialogos.Com(() => tela.Clica("mnConsultar"), editor =>
+                {
+                    Assert.False(editor.Controle<Button>("btSalvar").Visible);
+                    Assert.Equal("Fechar", editor.Controle<Button>("btCancelar").Text);
+                    Assert.True(editor.Controle<DataGridView>("gridItens").ReadOnly);
+                    Assert.False(editor.Controle<ToolStripButton>("btIncluirItem").Enabled);
+                    editor.Clica("btCancelar");
+                });
+            }
+        }
+
+        [Fact]
+        public void ExportaAFormulaParaExcelEPdf()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+                tela.Controle<DataGridView>("grid").SelecionaId(2);
+
+                Dialogos.Com(() => tela.Clica("mnConsultar"), editor =>
+                {
+                    editor.Clica("btExcel");
+                    editor.Clica("btPdf");
+                    editor.Clica("btCancelar");
+                });
+
+                var abertos = a.ArquivosAbertos();
+                var planilha = new XSSFWorkbook(abertos[0]).GetSheetAt(0);
+                var item = a.Servidor.Dados.Formulas.Single(f => f.Id == 2).Itens[1];
+                Assert.Equal("Custo Total", planilha.GetRow(3).GetCell(5).StringCellValue);
+                Assert.Equal((double)item.CustoDoIngrediente, planilha.GetRow(5).GetCell(5).NumericCellValue, 4);
+                Assert.Equal(1, new PdfReader(abertos[1]).NumberOfPages);
+            }
+        }
+
+        [Fact]
+        public void SalvarRecusaFormulaIncompleta()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+                var antes = a.Servidor.Dados.Formulas.Count;
+
+                Dialogos.Com(() => tela.Clica("btIncluir"), editor =>
+                {
+                    editor.Controle<TextBox>("tbPercentagemMilhoSeco").Text = "60";
+                    editor.Controle<TextBox>("tbPercentagemMilhoUmido").Text = "45";
+                    editor.Clica("btSalvar");
+                    editor.Clica("btSelecionarProduto");
+                    editor.Controle<TextBox>("tbPercentagemMilhoUmido").Text = "40";
+                    editor.Clica("btIncluirItem");
+                    editor.Clica("btIncluirItem");
+                    editor.Controle<DataGridView>("gridItens").Digita(0, "Tolerancia", "101");
+                    editor.Clica("btSalvar");
+                    editor.Clica("btCancelar");
+                },
+                f =>
+                {
+                    Assert.Contains("Produto não informado!", Dialogos.Texto(f));
+                    Assert.Contains("A percentagem máxima de milho é 100%!", Dialogos.Texto(f));
+                    Dialogos.Mensagem("Nenhum ingrediente informado!")(f);
+                },
+                Dialogos.Escolhe("Selecione o produto", "Ração de postura"),
+                Dialogos.Escolhe("Selecione o ingrediente", "Sal comum"),
+                Dialogos.Escolhe("Selecione o ingrediente", "Sal comum"),
+                Dialogos.Mensagem("O ingrediente já consta na composição da ração!"),
+                Dialogos.Mensagem("Tolerância acima do limite de 100%"));
+
+                Assert.Equal(antes, a.Servidor.Dados.Formulas.Count);
+            }
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace Infra.Type
     /// <summary>
     /// Lista para grades com ordenação por propriedade e busca textual sobre todos os itens incluídos.
     /// </summary>
-    public class ExtendedBindingList<T> : BindingList<T>
+    public class ExtendedBindingList<T> : BindingList<T>, ITypedList
     {
         // Every item added through AddItem/Replace/InsertNewItem, whether or not the search shows it.
         private readonly List<T> todos = new List<T>();
@@ -102,6 +102,14 @@ namespace Infra.Type
             var sumario = this.Skip(Count - linhasDeSumario).ToList();
             recarrega(ordena(corpo, propertyName, direcao).Concat(sumario).ToList());
         }
+
+        /// <summary>
+        /// The properties of T, whatever the runtime type of the first item (Mono's grids read that
+        /// one otherwise, and a totals row of a derived type would shift every column).
+        /// </summary>
+        public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors) => TypeDescriptor.GetProperties(typeof(T));
+
+        public string GetListName(PropertyDescriptor[] listAccessors) => typeof(T).Name;
 
         private static List<T> ordena(List<T> itens, string propriedade, ListSortDirection direcao)
         {

@@ -121,6 +121,17 @@ namespace ValdaRio.Tests.Infra
             linha.Selected = true;
         }
 
+        /// <summary>
+        /// Types the text into the cell, as a user edits it.
+        /// </summary>
+        public static void Digita(this DataGridView grid, int linha, string coluna, string texto)
+        {
+            grid.CurrentCell = grid.Rows[linha].Cells[coluna];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = texto;
+            grid.EndEdit();
+        }
+
         public static List<int> Ids(this DataGridView grid) =>
             grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.DataBoundItem.GetType().GetProperty("Id").GetValue(r.DataBoundItem)).ToList();
     }

@@ -74,6 +74,16 @@ namespace ValdaRio.Tests.Infra
 
         public static Action<Form> Sim(string contem) => Mensagem(contem, "Yes");
 
+        /// <summary>
+        /// Picks the first option that holds the text in a SelecionaItemView.
+        /// </summary>
+        public static Action<Form> Escolhe(string titulo, string opcao) => f =>
+        {
+            Assert.Equal(titulo, f.Text);
+            f.Controle<TextBox>("tbLocalizar").Text = opcao;
+            Botao(f, "OK");
+        };
+
         public static void Botao(Form janela, string texto) =>
             todos(janela).OfType<Button>().First(b => b.Text == texto).PerformClick();
 
