@@ -479,6 +479,9 @@ namespace ValdaRio
 
         private void grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            // A double-click on a column header sorts; it does not open the order.
+            if (e.RowIndex < 0)
+                return;
             btEditar_Click(btEditar, e);
         }
 

@@ -20,6 +20,8 @@ namespace ValdaRio
             this.menu = new System.Windows.Forms.MenuStrip();
             this.mnRacoes = new System.Windows.Forms.ToolStripMenuItem();
             this.mnFormulasDeRacoes = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnPedidosDeRacoes = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnInventarioDeRacoes = new System.Windows.Forms.ToolStripMenuItem();
             this.menu.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -35,7 +37,9 @@ namespace ValdaRio
             // mnRacoes
             // 
             this.mnRacoes.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnFormulasDeRacoes});
+            this.mnFormulasDeRacoes,
+            this.mnPedidosDeRacoes,
+            this.mnInventarioDeRacoes});
             this.mnRacoes.Name = "mnRacoes";
             this.mnRacoes.Text = "Rações";
             // 
@@ -44,6 +48,18 @@ namespace ValdaRio
             this.mnFormulasDeRacoes.Name = "mnFormulasDeRacoes";
             this.mnFormulasDeRacoes.Text = "067 - Fórmulas de rações";
             this.mnFormulasDeRacoes.Click += new System.EventHandler(this.mnFormulasDeRacoes_Click);
+            // 
+            // mnPedidosDeRacoes
+            // 
+            this.mnPedidosDeRacoes.Name = "mnPedidosDeRacoes";
+            this.mnPedidosDeRacoes.Text = "069 - Pedidos de rações";
+            this.mnPedidosDeRacoes.Click += new System.EventHandler(this.mnPedidosDeRacoes_Click);
+            // 
+            // mnInventarioDeRacoes
+            // 
+            this.mnInventarioDeRacoes.Name = "mnInventarioDeRacoes";
+            this.mnInventarioDeRacoes.Text = "080 - Criação de inventário de rações em granjas";
+            this.mnInventarioDeRacoes.Click += new System.EventHandler(this.mnInventarioDeRacoes_Click);
             // 
             // FPrincipal
             // 
@@ -68,5 +84,7 @@ namespace ValdaRio
         private System.Windows.Forms.MenuStrip menu;
         private System.Windows.Forms.ToolStripMenuItem mnRacoes;
         private System.Windows.Forms.ToolStripMenuItem mnFormulasDeRacoes;
+        private System.Windows.Forms.ToolStripMenuItem mnPedidosDeRacoes;
+        private System.Windows.Forms.ToolStripMenuItem mnInventarioDeRacoes;
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using DataTransfer.DTO;
 using ValdaRio.Views;
 
 namespace ValdaRio
@@ -32,5 +33,20 @@ namespace ValdaRio
         }
 
         private void mnFormulasDeRacoes_Click(object sender, EventArgs e) => abre(() => new FormulasDeRacoesView());
+
+        private void mnPedidosDeRacoes_Click(object sender, EventArgs e) => abre(() => new FPedidosDeRacoes());
+
+        private void mnInventarioDeRacoes_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                using (var tela = new FCriaInventarioDeRacoes(new InventarioDeRacoesEmGranjaDTO()))
+                    tela.ShowDialog(this);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
     }
 }

@@ -12,6 +12,19 @@ namespace RacoesApi
         public string Login { get; set; }
         public string Senha { get; set; }
         public List<int> Funcionalidades { get; set; } = new List<int>();
+
+        /// <summary>
+        /// As granjas em que o usuário pode lançar.
+        /// </summary>
+        public List<int> Granjas { get; set; } = new List<int>();
+    }
+
+    public class Granja
+    {
+        public int Id { get; set; }
+        public string Nome { get; set; }
+        public bool SituacaoAsBoolean { get; set; }
+        public int IdLocalDeArmazenagem { get; set; }
     }
 
     public class Dados
@@ -25,9 +38,20 @@ namespace RacoesApi
         public List<CadastroDeItemDeEstoqueDTO> ItensDeEstoque { get; set; } = new List<CadastroDeItemDeEstoqueDTO>();
         public List<CustoMedioDeEstoqueDTO> CustosMedios { get; set; } = new List<CustoMedioDeEstoqueDTO>();
         public List<FormulaDeRacaoDTO> Formulas { get; set; } = new List<FormulaDeRacaoDTO>();
+        public List<Granja> Granjas { get; set; } = new List<Granja>();
+        public List<LocalDeArmazenagemDTO> LocaisDeArmazenagem { get; set; } = new List<LocalDeArmazenagemDTO>();
+        public List<AnoAgricolaDTO> AnosAgricolas { get; set; } = new List<AnoAgricolaDTO>();
+        public List<PedidoDeRacaoDTO> Pedidos { get; set; } = new List<PedidoDeRacaoDTO>();
+        public List<InventarioDeRacoesEmGranjaDTO> Inventarios { get; set; } = new List<InventarioDeRacoesEmGranjaDTO>();
+
+        /// <summary>
+        /// As sessões abertas e os seus usuários.
+        /// </summary>
+        public Dictionary<string, Usuario> Sessoes { get; } = new Dictionary<string, Usuario>();
 
         public string NomeDoItem(int id) => ItensDeEstoque.FirstOrDefault(i => i.Id == id)?.Nome;
         public string NomeDoUsuario(int id) => Usuarios.FirstOrDefault(u => u.Id == id)?.Nome;
+        public string NomeDaGranja(int id) => Granjas.FirstOrDefault(g => g.Id == id)?.Nome;
         public string Parametro(string nome) => ParametrosDeSistema.FirstOrDefault(p => p.Nome == nome)?.Valor;
 
         /// <summary>

@@ -30,6 +30,11 @@ namespace RacoesApi
         public Dados Dados { get; }
         public string Url { get; }
 
+        /// <summary>
+        /// O usuário da sessão do pedido em atendimento.
+        /// </summary>
+        public Usuario Usuario { get; private set; }
+
         public Servidor(int porta, string arquivoDeDados)
         {
             Url = $"http://127.0.0.1:{porta}/";
@@ -38,6 +43,7 @@ namespace RacoesApi
             Sessoes.Registra(this);
             Cadastros.Registra(this);
             Formulas.Registra(this);
+            Pedidos.Registra(this);
         }
 
         /// <summary>
@@ -88,6 +94,8 @@ namespace RacoesApi
                 {
                     lock (Dados)
                     {
+                        var sessao = contexto.Request.Headers["SessionId"];
+                        Usuario = sessao != null && Dados.Sessoes.TryGetValue(sessao, out var u) ? u : null;
                         var resultado = rotas[contexto.Request.HttpMethod + " " + string.Join("/", segmentos.Take(n))](segmentos.Skip(n).ToArray(), corpo);
                         texto = JsonConvert.SerializeObject(resultado);
                     }

@@ -13,9 +13,11 @@ namespace RacoesApi
             {
                 var u = s.Dados.Usuarios.FirstOrDefault(x => string.Equals(x.Login, c.Usuario, StringComparison.OrdinalIgnoreCase) && x.Senha == c.Senha)
                     ?? throw new RecusaException("Usuário ou senha inválidos!");
+                var sessao = Guid.NewGuid().ToString("N");
+                s.Dados.Sessoes[sessao] = u;
                 return new SessaoDTO
                 {
-                    SessionId = Guid.NewGuid().ToString("N"),
+                    SessionId = sessao,
                     Usuario = new UsuarioDTO { Id = u.Id, Nome = u.Nome },
                     Funcionalidades = u.Funcionalidades
                 };

@@ -60,4 +60,22 @@ namespace DataTransfer.DTO
         public int IdGrupo { get; set; }
         public bool Ativo { get; set; }
     }
+
+    public class LocalDeArmazenagemDTO
+    {
+        public int Id { get; set; }
+        public string Nome { get; set; }
+        public bool ArmazenaRacoes { get; set; }
+    }
+
+    public class AnoAgricolaDTO
+    {
+        public int Id { get; set; }
+        public int AnoInicial { get; set; }
+
+        /// <summary>
+        /// O ano agrícola como "2025/2026".
+        /// </summary>
+        public string AnoFormatado => $"{AnoInicial}/{AnoInicial + 1}";
+    }
 }

@@ -11,6 +11,8 @@ namespace Facilities.Caches
         public static GrupoDeEstoqueCache GrupoDeEstoqueCache { get; } = new GrupoDeEstoqueCache();
         public static ItemDeEstoqueCache ItemDeEstoqueCache { get; } = new ItemDeEstoqueCache();
         public static ParametroDeSistemaCache ParametroDeSistemaCache { get; } = new ParametroDeSistemaCache();
+        public static LocalDeArmazenagemCache LocalDeArmazenagemCache { get; } = new LocalDeArmazenagemCache();
+        public static AnoAgricolaCache AnoAgricolaCache { get; } = new AnoAgricolaCache();
 
         /// <summary>
         /// Recarrega os caches da lista.

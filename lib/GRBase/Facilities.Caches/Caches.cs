@@ -75,4 +75,29 @@ namespace Facilities.Caches
 
         protected override void carrega() => parametros = RestClient.Get<List<ParametroDeSistemaDTO>>("RacoesAPI/ParametrosDeSistema");
     }
+
+    public class LocalDeArmazenagemCache : CacheBase
+    {
+        private List<LocalDeArmazenagemDTO> locais;
+
+        public LocalDeArmazenagemDTO Consulta(int id)
+        {
+            garanteCarga();
+            return locais.FirstOrDefault(l => l.Id == id);
+        }
+
+        protected override void carrega() => locais = RestClient.Get<List<LocalDeArmazenagemDTO>>("RacoesAPI/LocaisDeArmazenagem");
+    }
+
+    public class AnoAgricolaCache : CacheBase
+    {
+        private List<AnoAgricolaDTO> anos;
+
+        public List<AnoAgricolaDTO> AnosAgricolas
+        {
+            get { garanteCarga(); return anos; }
+        }
+
+        protected override void carrega() => anos = RestClient.Get<List<AnoAgricolaDTO>>("RacoesAPI/AnosAgricolas");
+    }
 }

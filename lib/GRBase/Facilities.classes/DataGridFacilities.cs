@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace Facilities.classes
@@ -7,6 +8,22 @@ namespace Facilities.classes
     /// </summary>
     public static class DataGridFacilities
     {
+        /// <summary>
+        /// Quebra os títulos das colunas onde eles têm "_".
+        /// </summary>
+        public static void WrapColumnHeaders(this DataGridView grid)
+        {
+            var linhas = 1;
+            foreach (DataGridViewColumn c in grid.Columns)
+            {
+                c.HeaderText = c.HeaderText.Replace("_", "\n");
+                linhas = Math.Max(linhas, c.HeaderText.Split('\n').Length);
+            }
+            grid.ColumnHeadersDefaultCellStyle.WrapMode = DataGridViewTriState.True;
+            grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.EnableResizing;
+            grid.ColumnHeadersHeight = linhas * (grid.ColumnHeadersDefaultCellStyle.Font ?? grid.Font).Height + 8;
+        }
+
         /// <summary>
         /// Índice da linha selecionada, ou -1 quando não há seleção.
         /// </summary>

@@ -84,17 +84,20 @@ namespace Infra.Type
         /// <summary>
         /// Ordena pela propriedade, começando pela direção dada; repetir a mesma propriedade inverte a direção.
         /// </summary>
-        public void Sort(string propertyName, ListSortDirection direcao) => Sort(propertyName, direcao, 0);
+        public void Sort(string propertyName, ListSortDirection direcao)
+        {
+            if (propertyName == SortProperty)
+                direcao = SortDirection == ListSortDirection.Ascending ? ListSortDirection.Descending : ListSortDirection.Ascending;
+            Sort(propertyName, direcao, 0);
+        }
 
         /// <summary>
-        /// Ordena mantendo no fim as últimas linhas de sumário.
+        /// Ordena na direção dada, mantendo no fim as últimas linhas de sumário.
         /// </summary>
         public void Sort(string propertyName, ListSortDirection direcao, int linhasDeSumario)
         {
             if (string.IsNullOrEmpty(propertyName))
                 return;
-            if (propertyName == SortProperty)
-                direcao = SortDirection == ListSortDirection.Ascending ? ListSortDirection.Descending : ListSortDirection.Ascending;
             SortProperty = propertyName;
             SortDirection = direcao;
 

@@ -16,6 +16,7 @@ namespace PdfUtility
         public const float TABLE_BODY_BORDER_WIDTH = 0.5f;
 
         public static readonly Font ARIAL_6_NORMAL = new Font(Font.HELVETICA, 6, Font.NORMAL);
+        public static readonly Font ARIAL_6_BOLD = new Font(Font.HELVETICA, 6, Font.BOLD);
         public static readonly Font ARIAL_8_NORMAL = new Font(Font.HELVETICA, 8, Font.NORMAL);
         public static readonly Font ARIAL_8_BOLD = new Font(Font.HELVETICA, 8, Font.BOLD);
         public static readonly Font ARIAL_10_BOLD = new Font(Font.HELVETICA, 10, Font.BOLD);
@@ -23,6 +24,7 @@ namespace PdfUtility
         public static readonly BaseColor TABLE_HEADER_BACKGROUND_COLOR = new BaseColor(230, 230, 230);
         public static readonly BaseColor TABLE_BODY_BORDER_COLOR = new BaseColor(128, 128, 128);
         public static readonly BaseColor TABLE_BODY_BORDER_LIGHT_GRAY = new BaseColor(192, 192, 192);
+        public static readonly BaseColor TABLE_HEADER_BORDER_LIGHT_GRAY = new BaseColor(192, 192, 192);
 
         private readonly MemoryStream saida = new MemoryStream();
 

@@ -53,10 +53,14 @@ namespace ValdaRio.Tests.Infra
         /// </summary>
         public T AbreTela<T>(string titulo) where T : Form
         {
-            var item = itens(Principal.MainMenuStrip.Items).Single(i => i.Text == titulo);
-            item.PerformClick();
-            Application.DoEvents();
+            ClicaNoMenu(titulo);
             return Principal.MdiChildren.OfType<T>().Last();
+        }
+
+        public void ClicaNoMenu(string titulo)
+        {
+            itens(Principal.MainMenuStrip.Items).Single(i => i.Text == titulo).PerformClick();
+            Application.DoEvents();
         }
 
         /// <summary>

@@ -1,0 +1,24 @@
+using DataTransfer.DTO;
+using Domain.entity;
+using WebserviceClients.Rest;
+
+namespace WebserviceClients.Services
+{
+    /// <summary>
+    /// Serviço de rações; cada chamada leva a sessão do usuário.
+    /// </summary>
+    public static class Racao
+    {
+        public static PedidoDeRacao ConsultaPedido(string sessionId, int idPedidoDeRacao) =>
+            RestClient.Get<PedidoDeRacao>("RacoesAPI/Pedidos/Pedido", idPedidoDeRacao);
+
+        /// <summary>
+        /// Grava o pedido, novo ou alterado, e devolve o seu identificador.
+        /// </summary>
+        public static IdentificadorDTO SalvaPedido(string sessionId, PedidoDeRacao pedido) =>
+            RestClient.Post<IdentificadorDTO>("RacoesAPI/Pedidos/SalvaPedido", pedido);
+
+        public static void ExcluiPedido(string sessionId, PedidoDeRacao pedido) =>
+            RestClient.Post("RacoesAPI/Pedidos/ExcluiPedido", pedido.Id);
+    }
+}
