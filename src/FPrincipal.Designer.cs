@@ -22,6 +22,7 @@ namespace ValdaRio
             this.mnFormulasDeRacoes = new System.Windows.Forms.ToolStripMenuItem();
             this.mnPedidosDeRacoes = new System.Windows.Forms.ToolStripMenuItem();
             this.mnInventarioDeRacoes = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnOrdensDeCarregamento = new System.Windows.Forms.ToolStripMenuItem();
             this.menu.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -39,7 +40,8 @@ namespace ValdaRio
             this.mnRacoes.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnFormulasDeRacoes,
             this.mnPedidosDeRacoes,
-            this.mnInventarioDeRacoes});
+            this.mnInventarioDeRacoes,
+            this.mnOrdensDeCarregamento});
             this.mnRacoes.Name = "mnRacoes";
             this.mnRacoes.Text = "Rações";
             // 
@@ -60,6 +62,12 @@ namespace ValdaRio
             this.mnInventarioDeRacoes.Name = "mnInventarioDeRacoes";
             this.mnInventarioDeRacoes.Text = "080 - Criação de inventário de rações em granjas";
             this.mnInventarioDeRacoes.Click += new System.EventHandler(this.mnInventarioDeRacoes_Click);
+            // 
+            // mnOrdensDeCarregamento
+            // 
+            this.mnOrdensDeCarregamento.Name = "mnOrdensDeCarregamento";
+            this.mnOrdensDeCarregamento.Text = "071 - Ordens de carregamento de rações";
+            this.mnOrdensDeCarregamento.Click += new System.EventHandler(this.mnOrdensDeCarregamento_Click);
             // 
             // FPrincipal
             // 
@@ -86,5 +94,6 @@ namespace ValdaRio
         private System.Windows.Forms.ToolStripMenuItem mnFormulasDeRacoes;
         private System.Windows.Forms.ToolStripMenuItem mnPedidosDeRacoes;
         private System.Windows.Forms.ToolStripMenuItem mnInventarioDeRacoes;
+        private System.Windows.Forms.ToolStripMenuItem mnOrdensDeCarregamento;
     }
 }

@@ -48,5 +48,7 @@ namespace ValdaRio
                 MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
+
+        private void mnOrdensDeCarregamento_Click(object sender, EventArgs e) => abre(() => new OrdensDeCarregamentoDeRacoesView());
     }
 }

@@ -1,4 +1,5 @@
 // Stand-in for the company server: the data it holds in memory.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using DataTransfer.DTO;
@@ -17,6 +18,23 @@ namespace RacoesApi
         /// As granjas em que o usuário pode lançar.
         /// </summary>
         public List<int> Granjas { get; set; } = new List<int>();
+    }
+
+    /// <summary>
+    /// Pesagem de um caminhão: expedição de ração ou recebimento de grãos.
+    /// </summary>
+    public class Pesagem
+    {
+        public int Id { get; set; }
+        public string PrefixoDaBalanca { get; set; }
+        public int NumeroDoTicket { get; set; }
+        public DateTime DataEHoraDaEntrada { get; set; }
+        public string PrimeiraPlaca { get; set; }
+        public decimal PesoNaEntrada { get; set; }
+        public decimal? PesoNaSaida { get; set; }
+        public bool IsExpedicao { get; set; }
+
+        public decimal? PesoLiquido => PesoNaSaida.HasValue ? System.Math.Abs(PesoNaSaida.Value - PesoNaEntrada) : (decimal?)null;
     }
 
     public class Granja
@@ -43,6 +61,11 @@ namespace RacoesApi
         public List<AnoAgricolaDTO> AnosAgricolas { get; set; } = new List<AnoAgricolaDTO>();
         public List<PedidoDeRacaoDTO> Pedidos { get; set; } = new List<PedidoDeRacaoDTO>();
         public List<InventarioDeRacoesEmGranjaDTO> Inventarios { get; set; } = new List<InventarioDeRacoesEmGranjaDTO>();
+        public List<Pesagem> Pesagens { get; set; } = new List<Pesagem>();
+        public List<MotoristaDTO> Motoristas { get; set; } = new List<MotoristaDTO>();
+        public List<VeiculoDTO> Veiculos { get; set; } = new List<VeiculoDTO>();
+        public List<OrdemDeCarregamentoDeRacaoDTO> OrdensDeCarregamento { get; set; } = new List<OrdemDeCarregamentoDeRacaoDTO>();
+        public DateTime? PrazoDeLancamento { get; set; }
 
         /// <summary>
         /// As sessões abertas e os seus usuários.

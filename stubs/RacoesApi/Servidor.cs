@@ -44,6 +44,7 @@ namespace RacoesApi
             Cadastros.Registra(this);
             Formulas.Registra(this);
             Pedidos.Registra(this);
+            OrdensDeCarregamento.Registra(this);
         }
 
         /// <summary>

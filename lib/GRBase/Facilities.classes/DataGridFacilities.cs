@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Facilities.classes
@@ -29,6 +31,17 @@ namespace Facilities.classes
         /// </summary>
         public static int SelectedIndex(this DataGridView grid) =>
             grid.SelectedRows.Count > 0 ? grid.SelectedRows[0].Index : grid.CurrentRow?.Index ?? -1;
+
+        /// <summary>
+        /// Índices das linhas selecionadas, em ordem crescente; sem seleção, o da linha corrente.
+        /// </summary>
+        public static List<int> SelectedIndexes(this DataGridView grid)
+        {
+            var indices = grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).ToList();
+            if (indices.Count == 0 && grid.CurrentRow != null)
+                indices.Add(grid.CurrentRow.Index);
+            return indices;
+        }
 
         /// <summary>
         /// Seleciona a linha, torna-a a linha corrente e rola até ela.

@@ -13,6 +13,17 @@ namespace Infra.TypeExtension
         public static int ToInt(this string s) => int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out var v) ? v : 0;
 
         /// <summary>
+        /// Completa o texto à direita com o preenchimento até o tamanho.
+        /// </summary>
+        public static string Complete(this string s, int tamanho, string preenchimento)
+        {
+            var texto = s ?? string.Empty;
+            while (texto.Length < tamanho)
+                texto += preenchimento;
+            return texto.Substring(0, System.Math.Max(tamanho, (s ?? string.Empty).Length));
+        }
+
+        /// <summary>
         /// O texto com a primeira letra maiúscula.
         /// </summary>
         public static string Capitalize(this string s) =>

@@ -13,6 +13,7 @@ namespace PdfUtility
         public const int HORIZONTAL_ALIGN_CENTER = Element.ALIGN_CENTER;
         public const int HORIZONTAL_ALIGN_RIGHT = Element.ALIGN_RIGHT;
         public const int VERTICAL_ALIGN_CENTER = Element.ALIGN_MIDDLE;
+        public const int VERTICAL_ALIGN_BOTTOM = Element.ALIGN_BOTTOM;
         public const float TABLE_BODY_BORDER_WIDTH = 0.5f;
 
         public static readonly Font ARIAL_6_NORMAL = new Font(Font.HELVETICA, 6, Font.NORMAL);
@@ -22,6 +23,7 @@ namespace PdfUtility
         public static readonly Font ARIAL_10_BOLD = new Font(Font.HELVETICA, 10, Font.BOLD);
 
         public static readonly BaseColor TABLE_HEADER_BACKGROUND_COLOR = new BaseColor(230, 230, 230);
+        public static readonly BaseColor TABLE_BODY_BACKGROUND_COLOR = new BaseColor(255, 255, 255);
         public static readonly BaseColor TABLE_BODY_BORDER_COLOR = new BaseColor(128, 128, 128);
         public static readonly BaseColor TABLE_BODY_BORDER_LIGHT_GRAY = new BaseColor(192, 192, 192);
         public static readonly BaseColor TABLE_HEADER_BORDER_LIGHT_GRAY = new BaseColor(192, 192, 192);
@@ -69,7 +71,14 @@ namespace PdfUtility
             table.AddCell(celula);
         }
 
-        private PdfPCell novaCelula(string texto, int alinhamentoHorizontal) =>
-            new PdfPCell(table.DefaultCell) { Phrase = new Phrase(texto ?? "", currentFont), HorizontalAlignment = alinhamentoHorizontal };
+        private PdfPCell novaCelula(string texto, int alinhamentoHorizontal)
+        {
+            var celula = new PdfPCell(table.DefaultCell) { Phrase = new Phrase(texto ?? "", currentFont), HorizontalAlignment = alinhamentoHorizontal };
+            // A fixed-height row keeps one line of the current font: its vertical padding shrinks
+            // to what is left, or the line would not be written at all.
+            if (celula.FixedHeight > 0)
+                celula.PaddingTop = celula.PaddingBottom = System.Math.Min(celula.PaddingTop, System.Math.Max(0, (celula.FixedHeight - currentFont.Size) / 2));
+            return celula;
+        }
     }
 }

@@ -105,6 +105,12 @@ namespace ValdaRio.Tests.Infra
 
         public static void Tecla(this Form tela, Keys tecla) => tela.Aciona("view_KeyDown", tela, new KeyEventArgs(tecla));
 
+        /// <summary>
+        /// A key pressed in the control.
+        /// </summary>
+        public static void Pressiona(this Control controle, Keys tecla) =>
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(controle, new object[] { new KeyEventArgs(tecla) });
+
         public static void Clica(this Form tela, string nome)
         {
             var controle = tela.Controle<object>(nome);
