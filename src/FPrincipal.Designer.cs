@@ -23,6 +23,7 @@ namespace ValdaRio
             this.mnPedidosDeRacoes = new System.Windows.Forms.ToolStripMenuItem();
             this.mnInventarioDeRacoes = new System.Windows.Forms.ToolStripMenuItem();
             this.mnOrdensDeCarregamento = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnAnalisesDeMilho = new System.Windows.Forms.ToolStripMenuItem();
             this.menu.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -41,7 +42,8 @@ namespace ValdaRio
             this.mnFormulasDeRacoes,
             this.mnPedidosDeRacoes,
             this.mnInventarioDeRacoes,
-            this.mnOrdensDeCarregamento});
+            this.mnOrdensDeCarregamento,
+            this.mnAnalisesDeMilho});
             this.mnRacoes.Name = "mnRacoes";
             this.mnRacoes.Text = "Rações";
             // 
@@ -69,6 +71,12 @@ namespace ValdaRio
             this.mnOrdensDeCarregamento.Text = "071 - Ordens de carregamento de rações";
             this.mnOrdensDeCarregamento.Click += new System.EventHandler(this.mnOrdensDeCarregamento_Click);
             // 
+            // mnAnalisesDeMilho
+            // 
+            this.mnAnalisesDeMilho.Name = "mnAnalisesDeMilho";
+            this.mnAnalisesDeMilho.Text = "221 - Análises de qualidade de milho";
+            this.mnAnalisesDeMilho.Click += new System.EventHandler(this.mnAnalisesDeMilho_Click);
+            // 
             // FPrincipal
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -95,5 +103,6 @@ namespace ValdaRio
         private System.Windows.Forms.ToolStripMenuItem mnPedidosDeRacoes;
         private System.Windows.Forms.ToolStripMenuItem mnInventarioDeRacoes;
         private System.Windows.Forms.ToolStripMenuItem mnOrdensDeCarregamento;
+        private System.Windows.Forms.ToolStripMenuItem mnAnalisesDeMilho;
     }
 }

@@ -50,5 +50,7 @@ namespace ValdaRio
         }
 
         private void mnOrdensDeCarregamento_Click(object sender, EventArgs e) => abre(() => new OrdensDeCarregamentoDeRacoesView());
+
+        private void mnAnalisesDeMilho_Click(object sender, EventArgs e) => abre(() => new AnalisesDeMilhoView());
     }
 }

@@ -11,6 +11,7 @@ using System;
 using System.Linq;
 using System.Text;
 using WebserviceClients;
+using Services = WebserviceClients.Services;
 
 namespace ValdaRio.ViewModels
 {
@@ -465,6 +466,7 @@ namespace ValdaRio.ViewModels
                     return;
 
                 analise.PercentualArdidos = value;
+                Tipo = calculaTipo();
                 NotifyPropertyChanged();
             }
         }

@@ -125,6 +125,8 @@ namespace ValdaRio.Views {
         /// </summary>
         private void AnaliseDeMilhoView_Load(object sender, EventArgs e) {
             this.AtribuiDataBindings();
+            // A date chosen in the picker does not validate the date box, so it is pushed here.
+            this.tbData.Picker.Validated += (s, a) => this.tbData.TextBox.DataBindings["Text"].WriteValue();
             if (this.viewModel.IsModoConsulta) {
                 this.AplicaModoConsulta();
             }

@@ -185,6 +185,9 @@ namespace ValdaRio.Views
 
         private void grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            // A double-click on a column header sorts; it does not open the analysis.
+            if (e.RowIndex < 0)
+                return;
             viewModel.AlteraAnalise(DataGridFacilities.SelectedIndexes(grid));
         }
 
@@ -386,12 +389,12 @@ namespace ValdaRio.Views
         private void btIncluir_Click(object sender, EventArgs e)
         {
             // The view model may reload the list, which resets scrolling. The top visible row is
-            // saved here and restored afterwards. The value is -1 when the grid shows no rows, and
-            // in that case nothing is restored.
+            // saved here and restored afterwards, when the list still has it. The value is -1 when
+            // the grid shows no rows, and in that case nothing is restored.
             var indice = grid.FirstDisplayedScrollingRowIndex;
             viewModel.IncluiAnalise();
 
-            if (indice >= 0)
+            if (indice >= 0 && indice < grid.RowCount)
             {
                 grid.FirstDisplayedScrollingRowIndex = indice;
             }
@@ -402,7 +405,7 @@ namespace ValdaRio.Views
             var indice = grid.FirstDisplayedScrollingRowIndex;
             viewModel.AlteraAnalise(DataGridFacilities.SelectedIndexes(grid));
 
-            if (indice >= 0)
+            if (indice >= 0 && indice < grid.RowCount)
             {
                 grid.FirstDisplayedScrollingRowIndex = indice;
             }
@@ -413,7 +416,7 @@ namespace ValdaRio.Views
             var indice = grid.FirstDisplayedScrollingRowIndex;
             viewModel.ExcluiAnalises(DataGridFacilities.SelectedIndexes(grid));
 
-            if (indice >= 0)
+            if (indice >= 0 && indice < grid.RowCount)
             {
                 grid.FirstDisplayedScrollingRowIndex = indice;
             }
@@ -1023,7 +1026,7 @@ namespace ValdaRio.Views
             // Observacoes
             // 
             Observacoes.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-            Observacoes.DataPropertyName = "Observações";
+            Observacoes.DataPropertyName = "Observacoes";
             dataGridViewCellStyle32.Alignment = DataGridViewContentAlignment.MiddleLeft;
             Observacoes.DefaultCellStyle = dataGridViewCellStyle32;
             Observacoes.HeaderText = "Observacoes";

@@ -66,6 +66,10 @@ namespace RacoesApi
         public List<VeiculoDTO> Veiculos { get; set; } = new List<VeiculoDTO>();
         public List<OrdemDeCarregamentoDeRacaoDTO> OrdensDeCarregamento { get; set; } = new List<OrdemDeCarregamentoDeRacaoDTO>();
         public DateTime? PrazoDeLancamento { get; set; }
+        public List<EmpresaDTO> Empresas { get; set; } = new List<EmpresaDTO>();
+        public List<ClienteFornecedorDTO> ClientesFornecedores { get; set; } = new List<ClienteFornecedorDTO>();
+        public List<BalancaDTO> Balancas { get; set; } = new List<BalancaDTO>();
+        public List<AnaliseDeMilhoDTO> AnalisesDeMilho { get; set; } = new List<AnaliseDeMilhoDTO>();
 
         /// <summary>
         /// As sessões abertas e os seus usuários.

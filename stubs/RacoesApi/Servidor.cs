@@ -45,6 +45,7 @@ namespace RacoesApi
             Formulas.Registra(this);
             Pedidos.Registra(this);
             OrdensDeCarregamento.Registra(this);
+            AnalisesDeMilho.Registra(this);
         }
 
         /// <summary>

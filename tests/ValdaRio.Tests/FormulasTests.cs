@@ -232,6 +232,7 @@ namespace ValdaRio.Tests
                 Dialogos.Com(() => tela.Clica("btIncluir"), editor =>
                 {
                     editor.Clica("btSelecionarProduto");
+                    Assert.Equal("Ração de postura", editor.Controle<TextBox>("tbProduto").Text);
                     editor.Clica("btIncluirItem");
                     editor.Controle<DataGridView>("gridItens").Digita(0, "Quantidade", "100");
                     editor.Clica("btSalvar");

@@ -78,4 +78,32 @@ namespace DataTransfer.DTO
         /// </summary>
         public string AnoFormatado => $"{AnoInicial}/{AnoInicial + 1}";
     }
+
+    public class EmpresaDTO
+    {
+        public int Id { get; set; }
+        public string Nome { get; set; }
+        public bool Ativa { get; set; }
+        public byte[] Logotipo { get; set; }
+    }
+
+    public class ClienteFornecedorDTO
+    {
+        public int Id { get; set; }
+        public string Nome { get; set; }
+        public bool IsFornecedor { get; set; }
+        public bool IsVeterinario { get; set; }
+        public bool Ativo { get; set; }
+    }
+
+    /// <summary>
+    /// Balança: como se comunica e o coeficiente que converte a leitura em quilos.
+    /// </summary>
+    public class BalancaDTO
+    {
+        public int Id { get; set; }
+        public string Nome { get; set; }
+        public string Comunicacao { get; set; }
+        public decimal CoeficienteDeCorrecao { get; set; }
+    }
 }

@@ -13,6 +13,8 @@ namespace Facilities.Caches
         public static ParametroDeSistemaCache ParametroDeSistemaCache { get; } = new ParametroDeSistemaCache();
         public static LocalDeArmazenagemCache LocalDeArmazenagemCache { get; } = new LocalDeArmazenagemCache();
         public static AnoAgricolaCache AnoAgricolaCache { get; } = new AnoAgricolaCache();
+        public static EmpresaCache EmpresaCache { get; } = new EmpresaCache();
+        public static ClienteFornecedorCache ClienteFornecedorCache { get; } = new ClienteFornecedorCache();
 
         /// <summary>
         /// Recarrega os caches da lista.

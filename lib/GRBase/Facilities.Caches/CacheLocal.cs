@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using DataTransfer.DTO;
 using Domain.entity;
 using WebserviceClients.Rest;
 
@@ -10,8 +11,11 @@ namespace Facilities.Caches
     public static class CacheLocal
     {
         private static List<Granja> granjas;
+        private static List<BalancaDTO> balancas;
         private static List<Granja> granjasAutorizadas;
         private static string sessaoDasGranjasAutorizadas;
+
+        public static IEnumerable<BalancaDTO> Balancas => balancas ?? (balancas = RestClient.Get<List<BalancaDTO>>("RacoesAPI/Balancas"));
 
         public static List<Granja> Granjas
         {

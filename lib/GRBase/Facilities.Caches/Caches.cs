@@ -100,4 +100,43 @@ namespace Facilities.Caches
 
         protected override void carrega() => anos = RestClient.Get<List<AnoAgricolaDTO>>("RacoesAPI/AnosAgricolas");
     }
+
+    public class EmpresaCache : CacheBase
+    {
+        private List<EmpresaDTO> empresas;
+
+        public EmpresaDTO Consulta(int id)
+        {
+            garanteCarga();
+            return empresas.FirstOrDefault(e => e.Id == id);
+        }
+
+        public IEnumerable<EmpresaDTO> EmpresasAtivas
+        {
+            get { garanteCarga(); return empresas.Where(e => e.Ativa); }
+        }
+
+        protected override void carrega() => empresas = RestClient.Get<List<EmpresaDTO>>("RacoesAPI/Empresas");
+    }
+
+    public class ClienteFornecedorCache : CacheBase
+    {
+        private List<ClienteFornecedorDTO> clientesFornecedores;
+
+        /// <summary>
+        /// O cliente ou fornecedor, ou nulo quando o identificador é nulo ou desconhecido.
+        /// </summary>
+        public ClienteFornecedorDTO Consulta(int? id)
+        {
+            garanteCarga();
+            return clientesFornecedores.FirstOrDefault(c => c.Id == id);
+        }
+
+        public IEnumerable<ClienteFornecedorDTO> FornecedoresAtivos
+        {
+            get { garanteCarga(); return clientesFornecedores.Where(c => c.Ativo && c.IsFornecedor); }
+        }
+
+        protected override void carrega() => clientesFornecedores = RestClient.Get<List<ClienteFornecedorDTO>>("RacoesAPI/ClientesFornecedores");
+    }
 }

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using DataTransfer.DTO;
 using Domain.selectable;
+using GRBase.generico.Views;
 using Facilities.classes;
 using GRBase.selecao;
 using Infra.Type;
@@ -82,6 +84,12 @@ namespace GRBase.generico
         public bool SelecionaOpcoesDeAutoFiltro(SelectableList opcoes)
         {
             using (var f = new FSelecionaOpcoes(opcoes))
+                return f.ShowDialog(this) == DialogResult.OK;
+        }
+
+        public bool EditaPeriodo(BasicPeriodoDTO periodo, int numeroMaximoDeDias)
+        {
+            using (var f = new EdicaoDePeriodoView(periodo, numeroMaximoDeDias))
                 return f.ShowDialog(this) == DialogResult.OK;
         }
 

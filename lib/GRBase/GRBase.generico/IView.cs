@@ -1,4 +1,5 @@
 using System;
+using DataTransfer.DTO;
 using Domain.selectable;
 
 namespace GRBase.generico
@@ -23,6 +24,11 @@ namespace GRBase.generico
         /// Edita as opções do filtro de uma coluna; verdadeiro quando confirmado.
         /// </summary>
         bool SelecionaOpcoesDeAutoFiltro(SelectableList opcoes);
+
+        /// <summary>
+        /// Edita um período de até o número de dias dado; verdadeiro quando confirmado.
+        /// </summary>
+        bool EditaPeriodo(BasicPeriodoDTO periodo, int numeroMaximoDeDias);
 
         /// <summary>
         /// Fecha a tela, confirmada ou cancelada.

@@ -10,6 +10,7 @@ namespace GRBase.viewModel
     /// <summary>
     /// Base dos view models: notificação de alterações e erros de validação por propriedade.
     /// </summary>
+    [TypeDescriptionProvider(typeof(NotificacaoDeAlteracoes))]
     public abstract class VmBase : INotifyPropertyChanged, INotifyDataErrorInfo
     {
         public event PropertyChangedEventHandler PropertyChanged;

@@ -24,6 +24,12 @@ namespace Infra.TypeExtension
         }
 
         /// <summary>
+        /// A hora HH:mm do texto, ou zero quando inválida.
+        /// </summary>
+        public static System.TimeSpan ToTimeSpan(this string s) =>
+            System.TimeSpan.TryParseExact(s ?? "", @"h\:mm", CultureInfo.InvariantCulture, out var hora) && hora < System.TimeSpan.FromDays(1) ? hora : System.TimeSpan.Zero;
+
+        /// <summary>
         /// O texto com a primeira letra maiúscula.
         /// </summary>
         public static string Capitalize(this string s) =>

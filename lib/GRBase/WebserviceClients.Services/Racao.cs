@@ -18,6 +18,12 @@ namespace WebserviceClients.Services
         public static IdentificadorDTO SalvaPedido(string sessionId, PedidoDeRacao pedido) =>
             RestClient.Post<IdentificadorDTO>("RacoesAPI/Pedidos/SalvaPedido", pedido);
 
+        /// <summary>
+        /// Grava a análise de qualidade de milho, nova ou alterada.
+        /// </summary>
+        public static IdentificadorDTO SalvaAnaliseDeQualidadeDeMilho(string sessionId, AnaliseDeMilhoDTO analise) =>
+            RestClient.Post<IdentificadorDTO>("RacoesAPI/AnalisesDeMilho/Salva", analise);
+
         public static void ExcluiPedido(string sessionId, PedidoDeRacao pedido) =>
             RestClient.Post("RacoesAPI/Pedidos/ExcluiPedido", pedido.Id);
     }

@@ -42,6 +42,8 @@ namespace ValdaRio.Tests.Infra
             ouvinte.Stop();
             Servidor = new Servidor(porta, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dados.json"));
             Servidor.Inicia();
+            // Each run keeps the user's preferences in a folder of its own.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), $"valdario-prefs-{Guid.NewGuid():N}")).FullName);
             Program.Inicia(Servidor.Url, usuario, usuario);
             File.Delete(registroDeAbertos);
             Principal = new FPrincipal();
@@ -55,6 +57,16 @@ namespace ValdaRio.Tests.Infra
         {
             ClicaNoMenu(titulo);
             return Principal.MdiChildren.OfType<T>().Last();
+        }
+
+        /// <summary>
+        /// Closes the screen and opens it again from the menu.
+        /// </summary>
+        public T ReabreTela<T>(T tela, string titulo) where T : Form
+        {
+            tela.Close();
+            tela.Dispose();
+            return AbreTela<T>(titulo);
         }
 
         public void ClicaNoMenu(string titulo)
