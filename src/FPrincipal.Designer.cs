@@ -24,6 +24,9 @@ namespace ValdaRio
             this.mnInventarioDeRacoes = new System.Windows.Forms.ToolStripMenuItem();
             this.mnOrdensDeCarregamento = new System.Windows.Forms.ToolStripMenuItem();
             this.mnAnalisesDeMilho = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnConsumoDeRacoes = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnProducaoDeRacoes = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnConsumoDeIngredientes = new System.Windows.Forms.ToolStripMenuItem();
             this.menu.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -43,7 +46,10 @@ namespace ValdaRio
             this.mnPedidosDeRacoes,
             this.mnInventarioDeRacoes,
             this.mnOrdensDeCarregamento,
-            this.mnAnalisesDeMilho});
+            this.mnAnalisesDeMilho,
+            this.mnConsumoDeRacoes,
+            this.mnProducaoDeRacoes,
+            this.mnConsumoDeIngredientes});
             this.mnRacoes.Name = "mnRacoes";
             this.mnRacoes.Text = "Rações";
             // 
@@ -77,6 +83,24 @@ namespace ValdaRio
             this.mnAnalisesDeMilho.Text = "221 - Análises de qualidade de milho";
             this.mnAnalisesDeMilho.Click += new System.EventHandler(this.mnAnalisesDeMilho_Click);
             // 
+            // mnConsumoDeRacoes
+            // 
+            this.mnConsumoDeRacoes.Name = "mnConsumoDeRacoes";
+            this.mnConsumoDeRacoes.Text = "177 - Consumo de rações";
+            this.mnConsumoDeRacoes.Click += new System.EventHandler(this.mnConsumoDeRacoes_Click);
+            // 
+            // mnProducaoDeRacoes
+            // 
+            this.mnProducaoDeRacoes.Name = "mnProducaoDeRacoes";
+            this.mnProducaoDeRacoes.Text = "Produção de rações";
+            this.mnProducaoDeRacoes.Click += new System.EventHandler(this.mnProducaoDeRacoes_Click);
+            // 
+            // mnConsumoDeIngredientes
+            // 
+            this.mnConsumoDeIngredientes.Name = "mnConsumoDeIngredientes";
+            this.mnConsumoDeIngredientes.Text = "Consumo de ingredientes de rações";
+            this.mnConsumoDeIngredientes.Click += new System.EventHandler(this.mnConsumoDeIngredientes_Click);
+            // 
             // FPrincipal
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -104,5 +128,8 @@ namespace ValdaRio
         private System.Windows.Forms.ToolStripMenuItem mnInventarioDeRacoes;
         private System.Windows.Forms.ToolStripMenuItem mnOrdensDeCarregamento;
         private System.Windows.Forms.ToolStripMenuItem mnAnalisesDeMilho;
+        private System.Windows.Forms.ToolStripMenuItem mnConsumoDeRacoes;
+        private System.Windows.Forms.ToolStripMenuItem mnProducaoDeRacoes;
+        private System.Windows.Forms.ToolStripMenuItem mnConsumoDeIngredientes;
     }
 }

@@ -52,5 +52,11 @@ namespace ValdaRio
         private void mnOrdensDeCarregamento_Click(object sender, EventArgs e) => abre(() => new OrdensDeCarregamentoDeRacoesView());
 
         private void mnAnalisesDeMilho_Click(object sender, EventArgs e) => abre(() => new AnalisesDeMilhoView());
+
+        private void mnConsumoDeRacoes_Click(object sender, EventArgs e) => abre(() => new ConsumoDeRacoesView());
+
+        private void mnProducaoDeRacoes_Click(object sender, EventArgs e) => abre(() => new ProducaoDeRacoesView());
+
+        private void mnConsumoDeIngredientes_Click(object sender, EventArgs e) => abre(() => new ConsumoDeIngredientesDeRacoesView());
     }
 }

@@ -275,10 +275,7 @@ namespace ValdaRio.ViewModels
         /// </summary>
         public void Ordena(string nomeDaPropriedade)
         {
-            var direcao = Itens.SortProperty == nomeDaPropriedade && Itens.SortDirection == ListSortDirection.Ascending
-                ? ListSortDirection.Descending
-                : ListSortDirection.Ascending;
-            Itens.Sort(nomeDaPropriedade, direcao, 1);
+            Itens.Sort(nomeDaPropriedade, System.ComponentModel.ListSortDirection.Ascending, 1);
         }
 
         private void alteraFiltro(Action altera)

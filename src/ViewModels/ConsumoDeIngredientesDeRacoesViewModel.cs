@@ -191,9 +191,8 @@ namespace ValdaRio.ViewModels
             try
             {
                 view.showWaitCursor();
-                // The total row is sorted along with the data rows and may stop being last, which
-                // changes what the total excludes.
-                Itens.Sort(nomeDaPropriedade, ListSortDirection.Descending);
+                // The total row stays last, since it sums the rows above it.
+                Itens.Sort(nomeDaPropriedade, ListSortDirection.Descending, 1);
                 view.showDefaultCursor();
             }
             catch (Exception ex)
@@ -272,10 +271,6 @@ namespace ValdaRio.ViewModels
                     var item = new ItemVM(it);
                     Itens.AddItem(item);
                 }
-                // Here the total is added before filtering, so it becomes part of the data the
-                // filter manager holds and filters. Its position after Replace depends on what the
-                // filter keeps.
-                Itens.AddItem(new SumarioVM(this));
                 // Creating the manager once keeps the chosen column filters across period changes.
                 if (filterManager == null)
                 {
@@ -291,6 +286,9 @@ namespace ValdaRio.ViewModels
                 {
                     Itens.Search(textoBusca);
                 }
+                // The total is appended after filtering and search, so the filters never hold it
+                // and it sums only the rows that are visible.
+                Itens.AddItem(new SumarioVM(this));
                 Itens.RaiseListChangedEvents = true;
                 Itens.ResetBindings();
             }

@@ -375,10 +375,7 @@ namespace ValdaRio.ViewModels
         /// </summary>
         public void Ordena(string nomeDaPropriedade)
         {
-            var direcao = Itens.SortProperty == nomeDaPropriedade && Itens.SortDirection == System.ComponentModel.ListSortDirection.Ascending
-                ? System.ComponentModel.ListSortDirection.Descending
-                : System.ComponentModel.ListSortDirection.Ascending;
-            Itens.Sort(nomeDaPropriedade, direcao, 1);
+            Itens.Sort(nomeDaPropriedade, System.ComponentModel.ListSortDirection.Ascending, 1);
         }
 
         private void carregaItens()

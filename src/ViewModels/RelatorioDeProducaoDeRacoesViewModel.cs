@@ -62,8 +62,8 @@ namespace ValdaRio.ViewModels
             public override string AbreviaturaDaUnidadeDeMedida => null;
             public override string NomeDaGranja => null;
             /// <summary>
-            /// Count() - 1 leaves out this row itself. With entries of 10, 20 and the total, the
-            /// result is 30. If the row is not last, a real entry is dropped from the sum instead.
+            /// Count() - 1 leaves out this row itself, which Ordena keeps last. With entries of 10,
+            /// 20 and the total, the result is 30.
             /// </summary>
             public override decimal QuantidadeProduzida => detalhes.Take(detalhes.Count() - 1).Sum(p => p.QuantidadeProduzida);
 
@@ -157,9 +157,8 @@ namespace ValdaRio.ViewModels
             try
             {
                 view.showWaitCursor();
-                // Sorting runs over the whole list, including the TOTAL row, so the total can move
-                // away from the last position.
-                Itens.Sort(nomeDaPropriedade, ListSortDirection.Descending);
+                // The TOTAL row stays last, since it sums the rows above it.
+                Itens.Sort(nomeDaPropriedade, ListSortDirection.Descending, 1);
                 view.showDefaultCursor();
             }
             catch (Exception ex)

@@ -574,7 +574,7 @@ namespace ValdaRio.Views
             // Valor27
             // 
             this.Valor27.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            this.Valor27.DataPropertyName = "Valor27";
+            this.Valor27.DataPropertyName = "Quantidade27";
             dataGridViewCellStyle31.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             dataGridViewCellStyle31.Format = "#,###";
             this.Valor27.DefaultCellStyle = dataGridViewCellStyle31;

@@ -18,6 +18,11 @@ namespace RacoesApi
         /// As granjas em que o usuário pode lançar.
         /// </summary>
         public List<int> Granjas { get; set; } = new List<int>();
+
+        /// <summary>
+        /// Os locais de armazenagem em que o usuário pode lançar.
+        /// </summary>
+        public List<int> LocaisDeArmazenagem { get; set; } = new List<int>();
     }
 
     /// <summary>
@@ -70,6 +75,9 @@ namespace RacoesApi
         public List<ClienteFornecedorDTO> ClientesFornecedores { get; set; } = new List<ClienteFornecedorDTO>();
         public List<BalancaDTO> Balancas { get; set; } = new List<BalancaDTO>();
         public List<AnaliseDeMilhoDTO> AnalisesDeMilho { get; set; } = new List<AnaliseDeMilhoDTO>();
+        public List<CentroDeCustoDTO> CentrosDeCusto { get; set; } = new List<CentroDeCustoDTO>();
+        public List<ConsumoDeRacaoDTO> ConsumosDeRacoes { get; set; } = new List<ConsumoDeRacaoDTO>();
+        public List<BateladaProduzida> Bateladas { get; set; } = new List<BateladaProduzida>();
 
         /// <summary>
         /// As sessões abertas e os seus usuários.

@@ -46,6 +46,7 @@ namespace RacoesApi
             Pedidos.Registra(this);
             OrdensDeCarregamento.Registra(this);
             AnalisesDeMilho.Registra(this);
+            Consumos.Registra(this);
         }
 
         /// <summary>

@@ -49,6 +49,12 @@ namespace Facilities.Caches
             get { garanteCarga(); return itens.Where(i => i.Ativo); }
         }
 
+        public ItemDeEstoque Consulta(int id)
+        {
+            garanteCarga();
+            return itens.FirstOrDefault(i => i.Id == id);
+        }
+
         protected override void carrega() => itens = RestClient.Get<List<ItemDeEstoque>>("RacoesAPI/ItensDeEstoque");
     }
 
@@ -85,6 +91,11 @@ namespace Facilities.Caches
             garanteCarga();
             return locais.FirstOrDefault(l => l.Id == id);
         }
+
+        /// <summary>
+        /// Os locais em que o usuário da sessão pode lançar.
+        /// </summary>
+        public IEnumerable<LocalDeArmazenagemDTO> LocaisPermitidos => RestClient.Get<List<LocalDeArmazenagemDTO>>("RacoesAPI/LocaisDeArmazenagem/PermitidosAoUsuario");
 
         protected override void carrega() => locais = RestClient.Get<List<LocalDeArmazenagemDTO>>("RacoesAPI/LocaisDeArmazenagem");
     }

@@ -130,7 +130,7 @@ namespace GRBase.generico
         {
             if (!(grid.DataSource is ExtendedBindingList<T> lista) || string.IsNullOrEmpty(propertyName))
                 return;
-            lista.Sort(propertyName, direcao, linhasDeSumario);
+            lista.OrdenaNaDirecao(propertyName, direcao, linhasDeSumario);
             ordemDasGrades[grid] = Tuple.Create(propertyName, direcao);
             foreach (DataGridViewColumn c in grid.Columns)
             {

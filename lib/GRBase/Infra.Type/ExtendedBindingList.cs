@@ -84,17 +84,20 @@ namespace Infra.Type
         /// <summary>
         /// Ordena pela propriedade, começando pela direção dada; repetir a mesma propriedade inverte a direção.
         /// </summary>
-        public void Sort(string propertyName, ListSortDirection direcao)
+        public void Sort(string propertyName, ListSortDirection direcao) => Sort(propertyName, direcao, 0);
+
+        /// <summary>
+        /// Ordena como Sort(propriedade, direção), mantendo no fim as últimas linhas de sumário.
+        /// </summary>
+        public void Sort(string propertyName, ListSortDirection direcao, int linhasDeSumario)
         {
             if (propertyName == SortProperty)
                 direcao = SortDirection == ListSortDirection.Ascending ? ListSortDirection.Descending : ListSortDirection.Ascending;
-            Sort(propertyName, direcao, 0);
+            OrdenaNaDirecao(propertyName, direcao, linhasDeSumario);
         }
 
-        /// <summary>
-        /// Ordena na direção dada, mantendo no fim as últimas linhas de sumário.
-        /// </summary>
-        public void Sort(string propertyName, ListSortDirection direcao, int linhasDeSumario)
+        // Sorts in the given direction, whatever the previous order.
+        internal void OrdenaNaDirecao(string propertyName, ListSortDirection direcao, int linhasDeSumario)
         {
             if (string.IsNullOrEmpty(propertyName))
                 return;

@@ -25,6 +25,10 @@ namespace ValdaRio.Tests.Infra
         public Servidor Servidor { get; }
         public FPrincipal Principal { get; }
 
+        // Closes a window no test action expected, so a test fails instead of waiting for it.
+        private readonly Timer vigia = new Timer { Interval = 200 };
+        private readonly List<string> inesperadas = new List<string>();
+
         static Ambiente()
         {
             var pasta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), $"valdario-bin-{Guid.NewGuid():N}")).FullName;
@@ -48,6 +52,15 @@ namespace ValdaRio.Tests.Infra
             File.Delete(registroDeAbertos);
             Principal = new FPrincipal();
             Principal.Show();
+            vigia.Tick += (s, e) =>
+            {
+                var modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (modal == null || Dialogos.Respondendo)
+                    return;
+                inesperadas.Add(Dialogos.Texto(modal));
+                modal.Close();
+            };
+            vigia.Start();
         }
 
         /// <summary>
@@ -89,6 +102,8 @@ namespace ValdaRio.Tests.Infra
 
         public void Dispose()
         {
+            vigia.Dispose();
+            Assert.True(inesperadas.Count == 0, "Janelas inesperadas: " + string.Join(" | ", inesperadas));
             foreach (var f in Principal.MdiChildren)
                 f.Dispose();
             Principal.Dispose();

@@ -12,14 +12,27 @@ namespace ValdaRio.Tests.Infra
     /// </summary>
     public static class Dialogos
     {
+        // Whether an action is running under Com, which answers the windows it opens.
+        internal static bool Respondendo;
+
         public static void Com(Action acao, params Action<Form>[] respostas)
         {
             var fila = new Queue<Action<Form>>(respostas);
             var vistas = new HashSet<Form>();
+            var respondidas = new Dictionary<Form, DateTime>();
             var erros = new List<Exception>();
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
+                // A window still on top two seconds after its answer would wait for ever: it fails.
+                var topo = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (topo != null && respondidas.TryGetValue(topo, out var quando) && DateTime.Now - quando > TimeSpan.FromSeconds(2))
+                {
+                    respondidas.Remove(topo);
+                    erros.Add(new Exception("A janela ficou aberta: " + Texto(topo)));
+                    topo.Close();
+                    return;
+                }
                 var modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !vistas.Contains(f));
                 if (modal == null)
                     return;
@@ -33,6 +46,7 @@ namespace ValdaRio.Tests.Infra
                         if (resposta == null)
                             throw new Exception("Janela inesperada: " + Texto(modal));
                         resposta(modal);
+                        respondidas[modal] = DateTime.Now;
                     }
                     catch (Exception ex)
                     {
@@ -43,12 +57,15 @@ namespace ValdaRio.Tests.Infra
                 }));
             };
             timer.Start();
+            var anterior = Respondendo;
+            Respondendo = true;
             try
             {
                 acao();
             }
             finally
             {
+                Respondendo = anterior;
                 timer.Stop();
                 timer.Dispose();
             }

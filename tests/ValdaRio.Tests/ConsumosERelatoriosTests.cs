@@ -1,0 +1,354 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DataTransfer.DTO;
+using GRBase.components;
+using iTextSharp.text.pdf;
+using NPOI.XSSF.UserModel;
+using ValdaRio.Tests.Infra;
+using ValdaRio.ViewModels;
+using ValdaRio.Views;
+using Xunit;
+
+namespace ValdaRio.Tests
+{
+    /// <summary>
+    /// Feed consumption (177) and the production and ingredient-consumption reports.
+    /// </summary>
+    public class ConsumosERelatoriosTests
+    {
+        private const string Consumo = "177 - Consumo de rações";
+
+        private static Action<Form> periodo(string inicio, string fim) => f =>
+        {
+            f.Controle<DateTextBox>("tbDataInicial").TextBox.Text = inicio;
+            f.Controle<DateTextBox>("tbDataFinal").TextBox.Text = fim;
+            Dialogos.Botao(f, "OK");
+        };
+
+        private static ConsumoDeRacoesView abreConsumo(Ambiente a, string inicio = "01/12/2026", string fim = "30/12/2026")
+        {
+            var tela = a.AbreTela<ConsumoDeRacoesView>(Consumo);
+            Dialogos.Com(() => tela.Aciona("lkDescricaoDoPeriodo_LinkClicked", tela, null), periodo(inicio, fim));
+            return tela;
+        }
+
+        private static ConsumoDeRacoesViewModel.GrupoClass linha(ConsumoDeRacoesView tela, string grupo, string nome)
+        {
+            var linhas = tela.Controle<DataGridView>("grid").Rows.Cast<DataGridViewRow>().Select(r => (ConsumoDeRacoesViewModel.GrupoClass)r.DataBoundItem).ToList();
+            var inicio = linhas.FindIndex(l => l.IsGrupo && l.Nome == grupo);
+            return linhas.Skip(inicio + 1).TakeWhile(l => !l.IsGrupo).Single(l => l.Nome == nome);
+        }
+
+        private static void seleciona(ConsumoDeRacoesView tela, ConsumoDeRacoesViewModel.GrupoClass item)
+        {
+            var grid = tela.Controle<DataGridView>("grid");
+            var r = grid.Rows.Cast<DataGridViewRow>().Single(x => x.DataBoundItem == item);
+            grid.CurrentCell = r.Cells[0];
+            r.Selected = true;
+        }
+
+        [Fact]
+        public void MostraOConsumoDoPeriodoPorCentroEDia()
+        {
+            using (var a = new Ambiente())
+            {
+                a.Servidor.Dados.ConsumosDeRacoes.Add(new ConsumoDeRacaoDTO { Id = 20, IdCentroDeCusto = 4, IdItemDeEstoque = 104, DataDeReferencia = new DateTime(2026, 12, 27), Quantidade = 300 });
+                var tela = abreConsumo(a);
+
+                var grid = tela.Controle<DataGridView>("grid");
+                var aviario = linha(tela, "Granja Boa Vista", "Aviário 1");
+                Assert.Equal(810m, aviario.Quantidade10);
+                Assert.Equal(1638m, aviario.QuantidadeAcumulada);
+                var grupo = tela.Controle<ConsumoDeRacoesViewModel>("viewModel").Detalhes.First(l => l.IsGrupo && l.Nome == "Granja Boa Vista");
+                Assert.Equal(1685m, grupo.Quantidade10);
+                var recria = grid.Rows.Cast<DataGridViewRow>().Single(r => ((ConsumoDeRacoesViewModel.GrupoClass)r.DataBoundItem).Nome == "Recria");
+                Assert.Equal("300", recria.Cells["Valor27"].FormattedValue);
+                Assert.Equal("27/12", grid.Columns["Valor27"].HeaderText);
+            }
+        }
+
+        [Fact]
+        public void MudaOPeriodoERecusaUmMaiorQueODialogoPermite()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = abreConsumo(a, "05/12/2026", "11/12/2026");
+                var grid = tela.Controle<DataGridView>("grid");
+                Assert.True(grid.Columns[7].Visible);
+                Assert.False(grid.Columns[8].Visible);
+                Assert.Equal("De 05/12/2026 a 11/12/2026", tela.Controle<LinkLabel>("lkDescricaoDoPeriodo").Text);
+
+                Dialogos.Com(() => tela.Aciona("lkDescricaoDoPeriodo_LinkClicked", tela, null), f =>
+                {
+                    f.Controle<DateTextBox>("tbDataInicial").TextBox.Text = "01/11/2026";
+                    Dialogos.Botao(f, "OK");
+                    Dialogos.Botao(f, "Cancelar");
+                }, Dialogos.Mensagem("Período superior a 29 dias!"));
+                Assert.Equal("De 05/12/2026 a 11/12/2026", tela.Controle<LinkLabel>("lkDescricaoDoPeriodo").Text);
+            }
+        }
+
+        [Fact]
+        public void IncluiUmConsumoDeAnimaisVezesConsumoPorAnimal()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = abreConsumo(a);
+
+                Dialogos.Com(() => tela.Tecla(Keys.Insert), f =>
+                {
+                    f.Controle<ComboBox>("cbAnoAgricola").SelectedValue = 3;
+                    f.Controle<ComboBox>("cbCentroDeCustos").SelectedValue = 2;
+                    Assert.True(f.Controle<NumericTextBox>("tbNumeroDeAnimais").Visible);
+                    Assert.Equal("17.500", f.Controle<NumericTextBox>("tbNumeroDeAnimais").Text);
+                    f.Controle<ComboBox>("cbLocalDeArmazenagem").SelectedValue = 2;
+                    f.Controle<ComboBox>("cbItemDeEstoque").SelectedValue = 101;
+                    f.Controle<DateTextBox>("tbDataDeReferencia").TextBox.Text = "13/12/2026";
+                    f.Controle<NumericTextBox>("tbConsumoPorAnimal").Text = "0,05";
+                    f.ValidateChildren();
+                    Assert.Equal("875", f.Controle<NumericTextBox>("tbQuantidade").Text);
+                    f.Clica("btSalvar");
+                });
+
+                var novo = a.Servidor.Dados.ConsumosDeRacoes.Single(c => c.Id == 6);
+                Assert.Equal(875m, novo.Quantidade);
+                Assert.Equal(17500, novo.NumeroDeAnimais);
+                Assert.Equal(875m, linha(tela, "Granja Boa Vista", "Aviário 2").Quantidade13);
+            }
+        }
+
+        [Fact]
+        public void RecusaSalvarSemRacao()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = abreConsumo(a);
+
+                Dialogos.Com(() => tela.Clica("btIncluir"), f =>
+                {
+                    f.Controle<ComboBox>("cbAnoAgricola").SelectedValue = 3;
+                    f.Controle<ComboBox>("cbCentroDeCustos").SelectedValue = 5;
+                    f.Controle<ComboBox>("cbLocalDeArmazenagem").SelectedValue = 1;
+                    f.Controle<ComboBox>("cbItemDeEstoque").SelectedIndex = -1;
+                    f.Controle<NumericTextBox>("tbQuantidade").Text = "50";
+                    f.ValidateChildren();
+                    f.Clica("btSalvar");
+                    f.Clica("btCancelar");
+                }, Dialogos.Mensagem("Ração não informada!"));
+
+                Assert.Equal(5, a.Servidor.Dados.ConsumosDeRacoes.Count);
+            }
+        }
+
+        [Fact]
+        public void ConsultaOsLancamentosDaLinhaEIncluiUmNoDia()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = abreConsumo(a);
+                seleciona(tela, linha(tela, "Granja Boa Vista", "Aviário 1"));
+
+                Dialogos.Com(() => tela.Clica("btConsultarLancamentos"), lista =>
+                {
+                    Assert.Equal(new[] { 3 }, lista.Controle<DataGridView>("gridItens").Rows.Cast<DataGridViewRow>().Select(r => ((ConsumoDeRacaoDTO)r.DataBoundItem).Id));
+                    lista.Clica("btIncluir");
+                    Assert.Equal(2, lista.Controle<DataGridView>("gridItens").RowCount);
+                    lista.Clica("btFechar");
+                }, f =>
+                {
+                    Assert.Equal("11/12/2026", f.Controle<DateTextBox>("tbDataDeReferencia").TextBox.Text);
+                    f.Controle<ComboBox>("cbAnoAgricola").SelectedValue = 3;
+                    f.Controle<ComboBox>("cbLocalDeArmazenagem").SelectedValue = 2;
+                    f.Controle<ComboBox>("cbItemDeEstoque").SelectedValue = 102;
+                    f.Controle<NumericTextBox>("tbConsumoPorAnimal").Text = "0,01";
+                    f.ValidateChildren();
+                    f.Clica("btSalvar");
+                });
+
+                Assert.Equal(1008m, linha(tela, "Granja Boa Vista", "Aviário 1").Quantidade11);
+            }
+        }
+
+        [Fact]
+        public void AlteraConsultaEExcluiUmLancamentoDoDia()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = abreConsumo(a);
+                seleciona(tela, linha(tela, "Granja Boa Vista", "Aviário 1"));
+
+                Dialogos.Com(() => tela.Clica("btConsultarLancamentos"), lista =>
+                {
+                    var grid = lista.Controle<DataGridView>("gridItens");
+                    grid.CurrentCell = grid.Rows[0].Cells[0];
+                    lista.Clica("btAlterar");
+                    lista.Clica("btConsultar");
+                    lista.Clica("btExcluir");
+                    Assert.Equal(0, grid.RowCount);
+                    lista.Clica("btFechar");
+                }, f =>
+                {
+                    f.Controle<NumericTextBox>("tbConsumoPorAnimal").Text = "0,05";
+                    f.ValidateChildren();
+                    f.Clica("btSalvar");
+                }, f =>
+                {
+                    Assert.Equal("900", f.Controle<NumericTextBox>("tbQuantidade").Text);
+                    Assert.False(f.Controle<Button>("btSalvar").Visible);
+                    f.Clica("btCancelar");
+                }, Dialogos.Sim("Confirma exclusão?"));
+
+                Assert.DoesNotContain(a.Servidor.Dados.ConsumosDeRacoes, c => c.Id == 3);
+                Assert.Null(linha(tela, "Granja Boa Vista", "Aviário 1").Quantidade11);
+            }
+        }
+
+        [Fact]
+        public void AtualizaEExportaOConsumo()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = abreConsumo(a);
+                a.Servidor.Dados.ConsumosDeRacoes.Add(new ConsumoDeRacaoDTO { Id = 20, IdCentroDeCusto = 4, IdItemDeEstoque = 104, DataDeReferencia = new DateTime(2026, 12, 1), Quantidade = 300 });
+
+                tela.Tecla(Keys.F5);
+                Assert.Equal(300m, linha(tela, "Granja São João", "Recria").Quantidade01);
+
+                tela.Clica("mnExportarParaExcel");
+                Dialogos.Com(() => tela.Clica("pdfToolStripMenuItem"), f => Dialogos.Botao(f, "OK"));
+                var abertos = a.ArquivosAbertos();
+                Assert.Equal("Local", new XSSFWorkbook(abertos[0]).GetSheetAt(0).GetRow(3).GetCell(1).StringCellValue);
+                Assert.Equal(1, new PdfReader(abertos[1]).NumberOfPages);
+            }
+        }
+
+        private static T abreRelatorio<T>(Ambiente a, string titulo) where T : Form
+        {
+            var tela = a.AbreTela<T>(titulo);
+            Dialogos.Com(() => tela.Aciona("lkDescricaoDoPeriodo_LinkClicked", tela, null), periodo("01/11/2026", "31/12/2026"));
+            return tela;
+        }
+
+        private static object[] linhas(Form tela) =>
+            tela.Controle<DataGridView>("grid").Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem).ToArray();
+
+        [Fact]
+        public void RelatorioDeProducaoDoPeriodoComTotal()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = abreRelatorio<ProducaoDeRacoesView>(a, "Produção de rações");
+
+                var itens = linhas(tela).Cast<RelatorioDeProducaoDeRacoesViewModel.ItemVM>().ToList();
+                Assert.Equal(4, itens.Count);
+                Assert.Equal("Ração inicial para frangos - 101", itens[0].NomeDoItemDeEstoque);
+                Assert.Equal(5000m, itens[0].QuantidadeProduzida);
+                Assert.Equal("TOTAL", itens.Last().NomeDoItemDeEstoque);
+                Assert.Equal(10000m, itens.Last().QuantidadeProduzida);
+            }
+        }
+
+        [Fact]
+        public void RelatorioDeProducaoFiltraOrdenaELocaliza()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = abreRelatorio<ProducaoDeRacoesView>(a, "Produção de rações");
+                var vm = tela.Controle<RelatorioDeProducaoDeRacoesViewModel>("viewModel");
+                var grid = tela.Controle<DataGridView>("grid");
+
+                tela.Aciona("grid_ColumnHeaderMouseClick", grid, new DataGridViewCellMouseEventArgs(grid.Columns["QuantidadeProduzida"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                var ordenados = linhas(tela).Cast<RelatorioDeProducaoDeRacoesViewModel.ItemVM>().ToList();
+                Assert.Equal(new decimal[] { 5000, 3000, 2000, 10000 }, ordenados.Select(i => i.QuantidadeProduzida));
+
+                var granja = tela.Controle<ToolStripDropDownButton>("btFiltrar").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Granja");
+                Dialogos.Com(() => granja.PerformClick(), marca("Granja Santa Rita"));
+                Assert.Equal(new decimal[] { 2000, 2000 }, linhas(tela).Cast<RelatorioDeProducaoDeRacoesViewModel.ItemVM>().Select(i => i.QuantidadeProduzida));
+
+                vm.TextoBusca = "crescimento";
+                Assert.Equal("Ração de crescimento para frangos - 102", linhas(tela).Cast<RelatorioDeProducaoDeRacoesViewModel.ItemVM>().First().NomeDoItemDeEstoque);
+            }
+        }
+
+        [Fact]
+        public void RelatorioDeProducaoExportaParaExcelEPdf()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = abreRelatorio<ProducaoDeRacoesView>(a, "Produção de rações");
+
+                tela.Clica("mnExportarParaExcel");
+                Dialogos.Com(() => tela.Clica("mnExportarPdf"), f => Dialogos.Botao(f, "OK"));
+
+                var abertos = a.ArquivosAbertos();
+                Assert.Equal("TOTAL", new XSSFWorkbook(abertos[0]).GetSheetAt(0).GetRow(7).GetCell(2).StringCellValue);
+                Assert.Equal(1, new PdfReader(abertos[1]).NumberOfPages);
+            }
+        }
+
+        [Fact]
+        public void ConsumoDeIngredientesDoPeriodoComTotal()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = abreRelatorio<ConsumoDeIngredientesDeRacoesView>(a, "Consumo de ingredientes de rações");
+
+                var itens = linhas(tela).Cast<ConsumoDeIngredientesDeRacoesViewModel.ItemVM>().ToList();
+                Assert.Equal(4 * 6 + 1, itens.Count);
+                Assert.Equal("Milho grão seco", itens[0].NomeDoIngrediente);
+                Assert.Equal("Kg", itens[0].UnidadeDoIngrediente);
+                Assert.Equal(10000m, Math.Round(itens.Last().QuantidadeDeIngredienteUtilizada));
+            }
+        }
+
+        [Fact]
+        public void ConsumoDeIngredientesFiltraOrdenaELocaliza()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = abreRelatorio<ConsumoDeIngredientesDeRacoesView>(a, "Consumo de ingredientes de rações");
+                var grid = tela.Controle<DataGridView>("grid");
+
+                var ingrediente = tela.Controle<ToolStripDropDownButton>("btFiltrar").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Ingrediente");
+                Dialogos.Com(() => ingrediente.PerformClick(), marca("Farelo de soja"));
+                var itens = linhas(tela).Cast<ConsumoDeIngredientesDeRacoesViewModel.ItemVM>().ToList();
+                Assert.Equal(5, itens.Count);
+                Assert.IsType<ConsumoDeIngredientesDeRacoesViewModel.SumarioVM>(itens.Last());
+
+                tela.Aciona("grid_ColumnHeaderMouseClick", grid, new DataGridViewCellMouseEventArgs(grid.Columns["QuantidadeDeIngredienteUtilizada"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                itens = linhas(tela).Cast<ConsumoDeIngredientesDeRacoesViewModel.ItemVM>().ToList();
+                Assert.IsType<ConsumoDeIngredientesDeRacoesViewModel.SumarioVM>(itens.Last());
+                Assert.Equal(itens.Take(4).Sum(i => i.QuantidadeDeIngredienteUtilizada), itens.Last().QuantidadeDeIngredienteUtilizada);
+                Assert.True(itens[0].QuantidadeDeIngredienteUtilizada >= itens[1].QuantidadeDeIngredienteUtilizada);
+
+                tela.Controle<ConsumoDeIngredientesDeRacoesViewModel>("viewModel").TextoBusca = "crescimento";
+                Assert.All(linhas(tela).Cast<ConsumoDeIngredientesDeRacoesViewModel.ItemVM>(), i => Assert.Contains("crescimento", i.NomeDoProduto));
+            }
+        }
+
+        [Fact]
+        public void ConsumoDeIngredientesExportaParaExcelEPdf()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = abreRelatorio<ConsumoDeIngredientesDeRacoesView>(a, "Consumo de ingredientes de rações");
+
+                tela.Clica("mnExportarParaExcel");
+                Dialogos.Com(() => tela.Clica("mnExportarPdf"), f => Dialogos.Botao(f, "OK"));
+
+                var abertos = a.ArquivosAbertos();
+                Assert.Equal("Ingrediente", new XSSFWorkbook(abertos[0]).GetSheetAt(0).GetRow(3).GetCell(9).StringCellValue);
+                Assert.True(new PdfReader(abertos[1]).NumberOfPages >= 1);
+            }
+        }
+
+        private static Action<Form> marca(string opcao) => f =>
+        {
+            var lista = f.Controle<CheckedListBox>("lista");
+            for (var i = 0; i < lista.Items.Count; i++)
+                lista.SetItemChecked(i, lista.Items[i].ToString() == opcao);
+            Dialogos.Botao(f, "OK");
+        };
+    }
+}
