@@ -27,6 +27,7 @@ namespace ValdaRio
             this.mnConsumoDeRacoes = new System.Windows.Forms.ToolStripMenuItem();
             this.mnProducaoDeRacoes = new System.Windows.Forms.ToolStripMenuItem();
             this.mnConsumoDeIngredientes = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnCustosPorFormula = new System.Windows.Forms.ToolStripMenuItem();
             this.menu.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -49,7 +50,8 @@ namespace ValdaRio
             this.mnAnalisesDeMilho,
             this.mnConsumoDeRacoes,
             this.mnProducaoDeRacoes,
-            this.mnConsumoDeIngredientes});
+            this.mnConsumoDeIngredientes,
+            this.mnCustosPorFormula});
             this.mnRacoes.Name = "mnRacoes";
             this.mnRacoes.Text = "Rações";
             // 
@@ -101,6 +103,12 @@ namespace ValdaRio
             this.mnConsumoDeIngredientes.Text = "Consumo de ingredientes de rações";
             this.mnConsumoDeIngredientes.Click += new System.EventHandler(this.mnConsumoDeIngredientes_Click);
             // 
+            // mnCustosPorFormula
+            // 
+            this.mnCustosPorFormula.Name = "mnCustosPorFormula";
+            this.mnCustosPorFormula.Text = "Custos por fórmula";
+            this.mnCustosPorFormula.Click += new System.EventHandler(this.mnCustosPorFormula_Click);
+            // 
             // FPrincipal
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -131,5 +139,6 @@ namespace ValdaRio
         private System.Windows.Forms.ToolStripMenuItem mnConsumoDeRacoes;
         private System.Windows.Forms.ToolStripMenuItem mnProducaoDeRacoes;
         private System.Windows.Forms.ToolStripMenuItem mnConsumoDeIngredientes;
+        private System.Windows.Forms.ToolStripMenuItem mnCustosPorFormula;
     }
 }

@@ -58,5 +58,7 @@ namespace ValdaRio
         private void mnProducaoDeRacoes_Click(object sender, EventArgs e) => abre(() => new ProducaoDeRacoesView());
 
         private void mnConsumoDeIngredientes_Click(object sender, EventArgs e) => abre(() => new ConsumoDeIngredientesDeRacoesView());
+
+        private void mnCustosPorFormula_Click(object sender, EventArgs e) => abre(() => new CustosPorFormulaView());
     }
 }

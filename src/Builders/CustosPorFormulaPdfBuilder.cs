@@ -148,7 +148,7 @@ namespace ValdaRio.Builders
 			};
 
 			tabela.SetWidths(largurasDasColunas);
-			tabela.DefaultCell.BackgroundColor = Color.WHITE;
+			tabela.DefaultCell.BackgroundColor = BaseColor.White;
 			tabela.DefaultCell.BorderWidth = 0.3f;
 			tabela.DefaultCell.VerticalAlignment = VERTICAL_ALIGN_CENTER;
 			tabela.DefaultCell.HorizontalAlignment = HORIZONTAL_ALIGN_LEFT;

@@ -33,10 +33,10 @@ namespace ValdaRio.Views
         btSalvar.Focus();
       }
 
-      // The window stays open when Salva returns false.
+      // The window stays open when Salva returns false; a save closes it as confirmed.
       if (viewModel.Salva())
       {
-        Close();
+        DialogResult = true;
       }
     }
 

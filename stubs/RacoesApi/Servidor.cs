@@ -47,6 +47,7 @@ namespace RacoesApi
             OrdensDeCarregamento.Registra(this);
             AnalisesDeMilho.Registra(this);
             Consumos.Registra(this);
+            Custos.Registra(this);
         }
 
         /// <summary>

@@ -27,7 +27,8 @@ namespace ValdaRio.Tests
             Dialogos.Com(() => tela.Aciona("lbPeriodo_TextClick", tela, EventArgs.Empty), f =>
             {
                 f.Controle<DateTextBox>("tbDataInicial").TextBox.Text = "01/11/2026";
-                f.Controle<DateTextBox>("tbDataFinal").TextBox.Text = "31/12/2026";
+                // The period reaches today, so the analyses the tests include are in it.
+                f.Controle<DateTextBox>("tbDataFinal").TextBox.Text = (DateTime.Today > new DateTime(2026, 12, 31) ? DateTime.Today : new DateTime(2026, 12, 31)).ToString("dd/MM/yyyy");
                 Dialogos.Botao(f, "OK");
             });
             tela.Clica("btAplicarFiltro");

@@ -350,5 +350,125 @@ namespace ValdaRio.Tests
                 lista.SetItemChecked(i, lista.Items[i].ToString() == opcao);
             Dialogos.Botao(f, "OK");
         };
+            private const string Custos = "Custos por fórmula";
+
+        // The only batches: feed 103 for farm 3's order 3, produced on the day, with two ingredients.
+        private static void produz(Ambiente a, int id, DateTime dia, decimal quantidade) =>
+            a.Servidor.Dados.Bateladas.Add(new RacoesApi.BateladaProduzida
+            {
+                Id = id, Numero = id, DataDeProducao = dia, DataAtualizacao = dia, IdRacao = 103, IdItemDoPedido = 4, QuantidadeProduzida = quantidade,
+                Ingredientes = { new RacoesApi.IngredienteUsado { IdIngrediente = 201, Quantidade = quantidade * 0.6m }, new RacoesApi.IngredienteUsado { IdIngrediente = 203, Quantidade = quantidade * 0.4m } }
+            });
+
+        private static CustosPorFormulaViewModel.ItemVM[] custos(CustosPorFormulaView tela) =>
+            tela.Controle<DataGridView>("grid").Rows.Cast<DataGridViewRow>().Select(r => (CustosPorFormulaViewModel.ItemVM)r.DataBoundItem).ToArray();
+
+        [Fact]
+        public void CustosPorFormulaComOFiltroPadrao()
+        {
+            using (var a = new Ambiente())
+            {
+                a.Servidor.Dados.Bateladas.Clear();
+                produz(a, 50, DateTime.Today.AddDays(-3), 1000);
+                a.Servidor.Dados.CustosFabris.Add(new CustosFabrisDTO { IdGranja = 3, Ano = DateTime.Today.AddDays(-3).Year, Parcelas = { new CustosFabrisDTO.Parcela { Mes = DateTime.Today.AddDays(-3).Month, CustoPorKg = 0.1m } } });
+
+                var tela = a.AbreTela<CustosPorFormulaView>(Custos);
+
+                var itens = custos(tela);
+                Assert.Equal(4, itens.Length);
+                Assert.Equal($"{DateTime.Today.AddDays(-3):dd/MM/yyyy} - Ração de terminação para frangos - Granja São João", itens[0].Descricao);
+                Assert.Equal(1000m, itens[0].Quantidade);
+                Assert.Equal(600m * 0.95m + 400m * 2.10m + 100m, itens[0].CustoTotal);
+                Assert.Equal(0.95m, itens[1].PrecoUnitario);
+                Assert.Equal("Custos fabris", itens[3].Descricao);
+                Assert.Null(itens[3].PrecoUnitario);
+            }
+        }
+
+        [Fact]
+        public void CustosPorFormulaAtualiza()
+        {
+            using (var a = new Ambiente())
+            {
+                a.Servidor.Dados.Bateladas.Clear();
+                var tela = a.AbreTela<CustosPorFormulaView>(Custos);
+                Assert.Empty(custos(tela));
+
+                produz(a, 50, DateTime.Today, 500);
+                tela.Tecla(Keys.F5);
+
+                Assert.Equal(500m, custos(tela)[0].Quantidade);
+            }
+        }
+
+        [Fact]
+        public void CustosPorFormulaExportaParaExcelEPdf()
+        {
+            using (var a = new Ambiente())
+            {
+                a.Servidor.Dados.Bateladas.Clear();
+                produz(a, 50, DateTime.Today, 500);
+                var tela = a.AbreTela<CustosPorFormulaView>(Custos);
+
+                tela.Clica("btExcel");
+                tela.Clica("btPdf");
+
+                var abertos = a.ArquivosAbertos();
+                var planilha = new XSSFWorkbook(abertos[0]).GetSheetAt(0);
+                Assert.Equal("Milho grão seco", planilha.GetRow(9).GetCell(4).StringCellValue);
+                Assert.Equal(0.57, planilha.GetRow(9).GetCell(8).NumericCellValue, 4);
+                var pdf = new PdfReader(abertos[1]);
+                Assert.Contains("gina 1/1", System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(pdf.GetPageContent(1)));
+            }
+        }
+
+        [Fact]
+        public void FiltroDosCustosMudaERecusaDataFinalAnterior()
+        {
+            using (var a = new Ambiente())
+            {
+                var filtro = new FiltroCustosPorFormulaDTO { DataInicial = new DateTime(2026, 12, 1), DataFinal = new DateTime(2026, 12, 31), IdsDosProdutos = { 101 }, IdsDasGranjas = { 1, 2 } };
+                var vm = new FiltroCustosPorFormulaViewModel(new GRBase.ViewServices(), filtro);
+                Assert.Equal("☑ Ração inicial para frangos", vm.Produtos.Single(p => p.Id == 101).Descricao);
+
+                vm.DataInicial = "01/11/2026";
+                vm.DataFinal = "30/11/2026";
+                vm.ComutaMarcacoesDeProdutos();
+                vm.ComutaMarcacaoDeGranja(vm.Granjas.Single(g => g.Id == 2));
+                Assert.True(vm.AplicaAlteracoes());
+                Assert.Equal(new DateTime(2026, 11, 1), filtro.DataInicial);
+                Assert.Equal(4, filtro.IdsDosProdutos.Count);
+                Assert.Equal(new[] { 1 }, filtro.IdsDasGranjas);
+
+                vm.DataFinal = "01/10/2026";
+                var aplicou = true;
+                Dialogos.Com(() => aplicou = vm.AplicaAlteracoes(), Dialogos.Mensagem("Data final menor que data inicial!"));
+                Assert.False(aplicou);
+                Assert.Equal(new DateTime(2026, 11, 30), filtro.DataFinal);
+            }
+        }
+
+        [Fact]
+        public void CustosFabrisSalvosMudamORelatorio()
+        {
+            using (var a = new Ambiente())
+            {
+                a.Servidor.Dados.Bateladas.Clear();
+                produz(a, 50, DateTime.Today, 500);
+                var tela = a.AbreTela<CustosPorFormulaView>(Custos);
+                Assert.Equal(0m, custos(tela)[3].CustoTotal);
+
+                var vm = new CustosFabrisViewModel(new GRBase.ViewServices(), 3, DateTime.Today.Year, false);
+                Assert.Equal(12, vm.Parcelas.Count);
+                vm.Parcelas[DateTime.Today.Month - 1].CustoPorKg = 0.2m;
+                vm.Desfaz();
+                Assert.Equal(0m, vm.Parcelas[DateTime.Today.Month - 1].CustoPorKg);
+                vm.Parcelas[DateTime.Today.Month - 1].CustoPorKg = 0.2m;
+                Assert.True(vm.Salva());
+
+                tela.Tecla(Keys.F5);
+                Assert.Equal(100m, custos(tela)[3].CustoTotal);
+            }
+        }
     }
 }

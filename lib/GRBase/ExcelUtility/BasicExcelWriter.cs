@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 
@@ -24,6 +25,17 @@ namespace ExcelUtility
             var celula = (sheet.GetRow(linha) ?? sheet.CreateRow(linha)).CreateCell(1);
             celula.SetCellValue(texto);
             celula.CellStyle = estilo;
+            if (ultimaColuna > 1)
+                sheet.AddMergedRegion(new CellRangeAddress(linha, linha, 1, ultimaColuna));
+        }
+
+        /// <summary>
+        /// Os filtros numa só linha, mesclada até a última coluna.
+        /// </summary>
+        protected void WriteFilters(List<string> filtros, int linha, int ultimaColuna)
+        {
+            var celula = (sheet.GetRow(linha) ?? sheet.CreateRow(linha)).CreateCell(1);
+            celula.SetCellValue(string.Join("   ", filtros));
             if (ultimaColuna > 1)
                 sheet.AddMergedRegion(new CellRangeAddress(linha, linha, 1, ultimaColuna));
         }
