@@ -28,6 +28,7 @@ namespace ValdaRio
             this.mnProducaoDeRacoes = new System.Windows.Forms.ToolStripMenuItem();
             this.mnConsumoDeIngredientes = new System.Windows.Forms.ToolStripMenuItem();
             this.mnCustosPorFormula = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnRelatorioDeLotesDeIngredientes = new System.Windows.Forms.ToolStripMenuItem();
             this.menu.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -51,7 +52,8 @@ namespace ValdaRio
             this.mnConsumoDeRacoes,
             this.mnProducaoDeRacoes,
             this.mnConsumoDeIngredientes,
-            this.mnCustosPorFormula});
+            this.mnCustosPorFormula,
+            this.mnRelatorioDeLotesDeIngredientes});
             this.mnRacoes.Name = "mnRacoes";
             this.mnRacoes.Text = "Rações";
             // 
@@ -109,6 +111,12 @@ namespace ValdaRio
             this.mnCustosPorFormula.Text = "Custos por fórmula";
             this.mnCustosPorFormula.Click += new System.EventHandler(this.mnCustosPorFormula_Click);
             // 
+            // mnRelatorioDeLotesDeIngredientes
+            // 
+            this.mnRelatorioDeLotesDeIngredientes.Name = "mnRelatorioDeLotesDeIngredientes";
+            this.mnRelatorioDeLotesDeIngredientes.Text = "282 - Relatório de lotes de ingredientes para rações";
+            this.mnRelatorioDeLotesDeIngredientes.Click += new System.EventHandler(this.mnRelatorioDeLotesDeIngredientes_Click);
+            // 
             // FPrincipal
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -140,5 +148,6 @@ namespace ValdaRio
         private System.Windows.Forms.ToolStripMenuItem mnProducaoDeRacoes;
         private System.Windows.Forms.ToolStripMenuItem mnConsumoDeIngredientes;
         private System.Windows.Forms.ToolStripMenuItem mnCustosPorFormula;
+        private System.Windows.Forms.ToolStripMenuItem mnRelatorioDeLotesDeIngredientes;
     }
 }

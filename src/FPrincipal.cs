@@ -60,5 +60,7 @@ namespace ValdaRio
         private void mnConsumoDeIngredientes_Click(object sender, EventArgs e) => abre(() => new ConsumoDeIngredientesDeRacoesView());
 
         private void mnCustosPorFormula_Click(object sender, EventArgs e) => abre(() => new CustosPorFormulaView());
+
+        private void mnRelatorioDeLotesDeIngredientes_Click(object sender, EventArgs e) => abre(() => new MDIChilds.RelatorioDeLotesIngredientesParaRacoesMdiChildView());
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DataTransfer.DTO;
 using Facilities.classes;
+using Facilities.Caches;
 using Presentation.Infra.Collections;
 using GRBase;
 using GRBase.Interfaces;

@@ -199,6 +199,7 @@ namespace ValdaRio.ViewModels
          IsFiltroAlterado = false;
          
          cloneDoFiltro = Filtro.Clona();
+         Login.SetPreferencia("FiltroDoRelatorioDeLotesDeIngredientesParaRacoes", JsonConvert.SerializeObject(Filtro));
             
          Atualiza();
       }
@@ -208,8 +209,9 @@ namespace ValdaRio.ViewModels
          IsFiltroAlterado = false;
 
          // The saved snapshot is copied back into the live filter object, so bindings to Filtro
-         // stay valid. Both date fields are then re-notified.
+         // stay valid. The errors of the discarded dates go, and both date fields are re-notified.
          FiltroDoRelatorioDeLotesDeIngredientesParaRacoesDTO.Copia(cloneDoFiltro, filtro);
+         errors.Clear();
          
          notify(nameof(DataInicial));
          notify(nameof(DataFinal));

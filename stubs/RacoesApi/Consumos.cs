@@ -1,5 +1,5 @@
 // Stand-in for the company server: cost centres and their manual feed consumption entries, and
-// the production reports computed from the batches produced.
+// the production and ingredient-lot reports computed from the batches produced.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,6 +27,26 @@ namespace RacoesApi
     {
         public int IdIngrediente { get; set; }
         public decimal Quantidade { get; set; }
+
+        /// <summary>
+        /// O lote de ingrediente de onde saiu a quantidade.
+        /// </summary>
+        public int? IdLote { get; set; }
+    }
+
+    /// <summary>
+    /// Lote de ingrediente recebido de um fornecedor.
+    /// </summary>
+    public class LoteDeIngrediente
+    {
+        public int Id { get; set; }
+        public int IdItemDeEstoque { get; set; }
+        public string Numero { get; set; }
+        public DateTime DataDeEntrada { get; set; }
+        public DateTime? DataDeValidade { get; set; }
+        public int IdFornecedor { get; set; }
+        public int NumeroNotaFiscal { get; set; }
+        public decimal QuantidadeRecebida { get; set; }
     }
 
     public static class Consumos
@@ -34,6 +54,7 @@ namespace RacoesApi
         public static void Registra(Servidor s)
         {
             var d = s.Dados;
+            registraLotes(s);
 
             s.Get("RacoesAPI/CentrosDeCusto", p => d.CentrosDeCusto.OrderBy(c => c.NomeDoGrupo).ThenBy(c => c.Nome).ToList());
             s.Get("RacoesAPI/LocaisDeArmazenagem/PermitidosAoUsuario", p => d.LocaisDeArmazenagem.Where(l => s.Usuario?.LocaisDeArmazenagem.Contains(l.Id) == true).ToList());
@@ -126,6 +147,50 @@ namespace RacoesApi
                 };
             });
         }
+
+        private static void registraLotes(Servidor s)
+        {
+            var d = s.Dados;
+
+            // The lots received in the period, with what the batches used of each.
+            s.Get("RacoesAPI/RelatorioDeLotesDeIngredientes", p =>
+            {
+                DateTime inicio = DateTime.Parse(p[0]).Date, fim = DateTime.Parse(p[1]).Date;
+                return new RelatorioDeLotesIngredientesParaRacoesDTO
+                {
+                    Itens = d.LotesDeIngredientes.Where(l => l.DataDeEntrada.Date >= inicio && l.DataDeEntrada.Date <= fim).OrderBy(l => l.DataDeEntrada).Select(l =>
+                    {
+                        var usos = usosDoLote(d, l.Id).ToList();
+                        return new RelatorioDeLotesIngredientesParaRacoesDTO.Item
+                        {
+                            IdLote = l.Id, IdItemDeEstoque = l.IdItemDeEstoque, DataDeEntrada = l.DataDeEntrada, NomeDoProduto = d.NomeDoItem(l.IdItemDeEstoque),
+                            NumeroDoLote = l.Numero, DataDeValidade = l.DataDeValidade, NomeDoFornecedor = d.ClientesFornecedores.FirstOrDefault(f => f.Id == l.IdFornecedor)?.Nome,
+                            NumeroNotaFiscal = l.NumeroNotaFiscal, QuantidadeRecebida = l.QuantidadeRecebida,
+                            PrimeiroUso = usos.Count == 0 ? (DateTime?)null : usos.Min(u => u.Batelada.DataDeProducao),
+                            UltimoUso = usos.Count == 0 ? (DateTime?)null : usos.Max(u => u.Batelada.DataDeProducao),
+                            QuantidadeEmEstoque = l.QuantidadeRecebida - usos.Sum(u => u.Uso.Quantidade)
+                        };
+                    }).ToList()
+                };
+            });
+
+            s.Get("RacoesAPI/ConsumoDeLoteDeIngredientes", p => new ConsumoDeLoteDeIngredientesDeRacoesDTO
+            {
+                Itens = usosDoLote(d, int.Parse(p[0])).OrderBy(u => u.Batelada.DataDeProducao).ThenBy(u => u.Batelada.Numero).Select(u =>
+                {
+                    var ped = pedido(d, u.Batelada);
+                    return new ConsumoDeLoteDeIngredientesDeRacoesDTO.Item
+                    {
+                        DataDeProducao = u.Batelada.DataDeProducao, NumeroDaBatelada = u.Batelada.Numero, IdProduto = u.Batelada.IdRacao, IdPedido = ped.Id,
+                        DataDeEmissaoDoPedido = ped.DataDeEmissao, IdGranja = ped.IdGranja, QuantidadeProduzida = u.Batelada.QuantidadeProduzida,
+                        QuantidadeDeIngredienteUtilizada = u.Uso.Quantidade
+                    };
+                }).ToList()
+            });
+        }
+
+        private static IEnumerable<(BateladaProduzida Batelada, IngredienteUsado Uso)> usosDoLote(Dados d, int idLote) =>
+            d.Bateladas.SelectMany(b => b.Ingredientes.Where(i => i.IdLote == idLote).Select(i => (b, i)));
 
         private static PedidoDeRacaoDTO pedido(Dados d, BateladaProduzida b) => d.Pedidos.First(p => p.Itens.Any(i => i.Id == b.IdItemDoPedido));
 

@@ -78,6 +78,7 @@ namespace RacoesApi
         public List<CentroDeCustoDTO> CentrosDeCusto { get; set; } = new List<CentroDeCustoDTO>();
         public List<ConsumoDeRacaoDTO> ConsumosDeRacoes { get; set; } = new List<ConsumoDeRacaoDTO>();
         public List<BateladaProduzida> Bateladas { get; set; } = new List<BateladaProduzida>();
+        public List<LoteDeIngrediente> LotesDeIngredientes { get; set; } = new List<LoteDeIngrediente>();
         public List<CustosFabrisDTO> CustosFabris { get; set; } = new List<CustosFabrisDTO>();
 
         /// <summary>

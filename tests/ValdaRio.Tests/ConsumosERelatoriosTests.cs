@@ -470,5 +470,115 @@ namespace ValdaRio.Tests
                 Assert.Equal(100m, custos(tela)[3].CustoTotal);
             }
         }
+
+        private class ConsultaDeLote : Interfaces.IRelatorioDeLotesIngredientesParaRacoesView
+        {
+            public int? IdLote;
+
+            public bool ConsultaMovimentacao(int idLote)
+            {
+                IdLote = idLote;
+                return true;
+            }
+        }
+
+        private static RelatorioDeLotesIngredientesParaRacoesViewModel relatorioDeLotes(ConsultaDeLote consulta, string inicio, string fim)
+        {
+            var vm = new RelatorioDeLotesIngredientesParaRacoesViewModel(consulta);
+            vm.DataInicial = inicio;
+            vm.DataFinal = fim;
+            vm.AplicaFiltro();
+            return vm;
+        }
+
+        [Fact]
+        public void RelatorioDeLotesDoPeriodoEDetalheDeUmLote()
+        {
+            using (var a = new Ambiente())
+            {
+                var consulta = new ConsultaDeLote();
+                var vm = relatorioDeLotes(consulta, "01/09/2026", "14/12/2026");
+
+                Assert.False(vm.IsFiltroAlterado);
+                Assert.Equal(new[] { "FB-0926", "FS-2611-01", "FB-1124", "FS-2612-01", "PX-1201" }, vm.Itens.Select(i => i.NumeroDoLote));
+                var farelo = vm.Itens[1];
+                Assert.Equal("Farelo de soja", farelo.NomeDoProduto);
+                Assert.Equal("Agropecuária Três Rios", farelo.NomeDoFornecedor);
+                Assert.Equal(3000m, farelo.VolumeRecebido);
+                Assert.Equal(473.684m, farelo.QuantidadeEmEstoque);
+                Assert.Equal(new DateTime(2026, 11, 21), farelo.PrimeiroUso);
+                Assert.Null(farelo.UltimoUso);
+                // A lot used up shows its last use.
+                Assert.Equal(0m, vm.Itens[0].QuantidadeEmEstoque);
+                Assert.Equal(new DateTime(2026, 11, 24), vm.Itens[0].UltimoUso);
+                Assert.Null(vm.Itens[4].PrimeiroUso);
+
+                vm.ItensSelecionados = new[] { farelo, vm.Itens[0] }.ToList();
+                vm.ConsultaMovimentacao();
+                Assert.Equal(1, consulta.IdLote);
+
+                // The applied filter is the user's next starting filter.
+                Assert.Equal("01/09/2026", new RelatorioDeLotesIngredientesParaRacoesViewModel(consulta).DataInicial);
+            }
+        }
+
+        [Fact]
+        public void RelatorioDeLotesRecusaDataFinalAnteriorECancela()
+        {
+            using (var a = new Ambiente())
+            {
+                var vm = relatorioDeLotes(new ConsultaDeLote(), "01/11/2026", "30/11/2026");
+                Assert.Equal(2, vm.Itens.Count);
+
+                vm.DataFinal = "20/10/2026";
+                Assert.True(vm.IsFiltroAlterado);
+                vm.AplicaFiltro();
+                Assert.Equal(new[] { "Data anterior à inicial" }, vm.GetErrors("DataFinal").Cast<string>());
+                Assert.Equal(2, vm.Itens.Count);
+
+                vm.CancelaFiltro();
+                Assert.Equal("30/11/2026", vm.DataFinal);
+                Assert.False(vm.IsFiltroAlterado);
+                Assert.False(vm.HasErrors);
+            }
+        }
+
+        [Fact]
+        public void RelatorioDeLotesLocalizaEOrdena()
+        {
+            using (var a = new Ambiente())
+            {
+                var vm = relatorioDeLotes(new ConsultaDeLote(), "01/09/2026", "14/12/2026");
+
+                vm.Ordena("QuantidadeEmEstoque");
+                Assert.Equal(new[] { 3, 5, 4, 1, 2 }, vm.Itens.Select(i => i.IdLote));
+                vm.Ordena("QuantidadeEmEstoque");
+                Assert.Equal(System.ComponentModel.ListSortDirection.Descending, vm.Itens.SortDirection);
+                Assert.Equal(new[] { 2, 1, 4, 5, 3 }, vm.Itens.Select(i => i.IdLote));
+
+                vm.TextToSearch = "fosfato";
+                Assert.Equal(new[] { 4, 3 }, vm.Itens.Select(i => i.IdLote));
+                vm.TextToSearch = "";
+                Assert.Equal(5, vm.Itens.Count);
+            }
+        }
+
+        [Fact]
+        public void ConsumoDeUmLoteComTotal()
+        {
+            using (var a = new Ambiente())
+            {
+                var vm = new ConsumoDeLoteDeIngredientesViewModel(1, "Farelo de soja", "FS-2611-01");
+
+                Assert.Equal(4, vm.ItensVM.Count);
+                Assert.Equal(new int?[] { 1, 2, 1, null }, vm.ItensVM.Select(i => i.NumeroDaBatelada));
+                Assert.Equal("Ração de crescimento para frangos", vm.ItensVM[2].NomeDoProduto);
+                Assert.NotNull(vm.ItensVM[0].NomeDaGranja);
+                var total = Assert.IsType<ConsumoDeLoteDeIngredientesViewModel.SumarioVM>(vm.ItensVM[3]);
+                Assert.Equal(8000m, total.QuantidadeProduzida);
+                Assert.Equal(2526.316m, total.QuantidadeDeIngredienteUtilizada);
+                Assert.Equal("FS-2611-01", vm.DescricoesDosFiltros["Lote: "]);
+            }
+        }
     }
 }

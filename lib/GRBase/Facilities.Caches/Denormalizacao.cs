@@ -31,6 +31,15 @@ namespace Facilities.Caches
             }
         }
 
+        public static void Denormaliza(this ConsumoDeLoteDeIngredientesDeRacoesDTO consumo)
+        {
+            foreach (var i in consumo.Itens)
+            {
+                i.NomeDoProduto = Cache.ItemDeEstoqueCache.Consulta(i.IdProduto)?.Nome;
+                i.NomeDaGranja = CacheLocal.Granjas.FirstOrDefault(g => g.Id == i.IdGranja)?.Nome;
+            }
+        }
+
         private static string abreviatura(ItemDeEstoque item) =>
             item == null ? null : Cache.UnidadeDeMedidaCache.Unidades.FirstOrDefault(u => u.Id == item.IdUnidade)?.Abreviatura;
     }

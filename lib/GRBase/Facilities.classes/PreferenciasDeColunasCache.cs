@@ -28,5 +28,21 @@ namespace Facilities.classes
             foreach (DataGridViewColumn c in colunas)
                 c.Visible = !escondidas.Contains(c.Name);
         }
+
+        /// <summary>
+        /// Esconde as colunas que o usuário escondeu na grade WPF da tela.
+        /// </summary>
+        public static void AplicaPreferencias(string chave, System.Windows.Controls.DataGrid grade)
+        {
+            var escondidas = ColunasEscondidas(chave);
+            foreach (var c in grade.Columns)
+                c.Visibility = escondidas.Contains(NomeDaColuna(c)) ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
+        }
+
+        /// <summary>
+        /// O nome de uma coluna WPF nas preferências: a propriedade pela qual ela ordena, ou o seu título.
+        /// </summary>
+        public static string NomeDaColuna(System.Windows.Controls.DataGridColumn coluna) =>
+            string.IsNullOrEmpty(coluna.SortMemberPath) ? coluna.Header?.ToString() : coluna.SortMemberPath;
     }
 }

@@ -117,7 +117,7 @@ namespace Infra.Type
 
         public string GetListName(PropertyDescriptor[] listAccessors) => typeof(T).Name;
 
-        private static List<T> ordena(List<T> itens, string propriedade, ListSortDirection direcao)
+        internal static List<T> ordena(List<T> itens, string propriedade, ListSortDirection direcao)
         {
             var info = typeof(T).GetProperty(propriedade);
             if (info == null)
@@ -126,7 +126,7 @@ namespace Infra.Type
             return (direcao == ListSortDirection.Ascending ? itens.OrderBy(chave, Comparer<object>.Default) : itens.OrderByDescending(chave, Comparer<object>.Default)).ToList();
         }
 
-        private static bool contem(T item, string texto)
+        internal static bool contem(T item, string texto)
         {
             foreach (var p in typeof(T).GetProperties().Where(p => p.CanRead && p.GetIndexParameters().Length == 0))
             {

@@ -13,6 +13,12 @@ namespace Infra.TypeExtension
         public static int ToInt(this string s) => int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out var v) ? v : 0;
 
         /// <summary>
+        /// A data dd/MM/yyyy do texto, ou DateTime.MinValue quando vazia ou inválida.
+        /// </summary>
+        public static System.DateTime ToDateTime(this string s) =>
+            System.DateTime.TryParseExact(s ?? "", "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var data) ? data : System.DateTime.MinValue;
+
+        /// <summary>
         /// Completa o texto à direita com o preenchimento até o tamanho.
         /// </summary>
         public static string Complete(this string s, int tamanho, string preenchimento)

@@ -17,6 +17,30 @@ namespace PdfUtility
 
         public static MemoryStream Build(int indiceDoPapel, DataGridView grid, string titulo, Dictionary<string, string> descricoesDosFiltros, string textoDoRodape, bool paisagem)
         {
+            var colunas = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
+            var linhas = grid.Rows.Cast<DataGridViewRow>().Select(linha => colunas.Select(c => linha.Cells[c.Index])
+                .Select(c => new Celula(c.FormattedValue?.ToString(), c.InheritedStyle.Font?.Bold == true, alinhamento(c.InheritedStyle))).ToArray());
+            return Build(indiceDoPapel, colunas.Select(c => new Coluna(c.HeaderText, c.Width, alinhamento(c.DefaultCellStyle))).ToList(), linhas, titulo, descricoesDosFiltros, textoDoRodape, paisagem);
+        }
+
+        internal struct Coluna
+        {
+            public readonly string Titulo;
+            public readonly float Largura;
+            public readonly int Alinhamento;
+            public Coluna(string titulo, float largura, int alinhamento) { Titulo = titulo; Largura = largura; Alinhamento = alinhamento; }
+        }
+
+        internal struct Celula
+        {
+            public readonly string Texto;
+            public readonly bool Negrito;
+            public readonly int Alinhamento;
+            public Celula(string texto, bool negrito, int alinhamento) { Texto = texto; Negrito = negrito; Alinhamento = alinhamento; }
+        }
+
+        internal static MemoryStream Build(int indiceDoPapel, List<Coluna> colunas, IEnumerable<Celula[]> linhas, string titulo, Dictionary<string, string> descricoesDosFiltros, string textoDoRodape, bool paisagem)
+        {
             var papel = papeis[indiceDoPapel < 0 || indiceDoPapel >= papeis.Length ? 0 : indiceDoPapel];
             var me = new PdfBuilder();
             me.initDocument(paisagem ? papel.Rotate() : papel, 20, 20, 20, 20);
@@ -40,24 +64,22 @@ namespace PdfUtility
                 me.document.Add(new Paragraph(" ", ARIAL_6_NORMAL));
             }
 
-            var colunas = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
             if (colunas.Count > 0)
             {
-                me.table = new PdfPTable(colunas.Select(c => (float)c.Width).ToArray()) { WidthPercentage = 100, HeaderRows = 1 };
+                me.table = new PdfPTable(colunas.Select(c => c.Largura).ToArray()) { WidthPercentage = 100, HeaderRows = 1 };
                 me.table.DefaultCell.BorderColor = TABLE_BODY_BORDER_LIGHT_GRAY;
                 me.table.DefaultCell.BorderWidth = TABLE_BODY_BORDER_WIDTH;
                 me.table.DefaultCell.BackgroundColor = TABLE_HEADER_BACKGROUND_COLOR;
                 me.currentFont = ARIAL_8_BOLD;
                 foreach (var c in colunas)
-                    me.AddCell(c.HeaderText.Replace("\n", " ").Replace("_", " "), alinhamento(c.DefaultCellStyle));
+                    me.AddCell(c.Titulo?.Replace("\n", " ").Replace("_", " "), c.Alinhamento);
                 me.table.DefaultCell.BackgroundColor = BaseColor.White;
-                foreach (DataGridViewRow linha in grid.Rows)
+                foreach (var linha in linhas)
                 {
-                    foreach (var c in colunas)
+                    foreach (var celula in linha)
                     {
-                        var celula = linha.Cells[c.Index];
-                        me.currentFont = celula.InheritedStyle.Font?.Bold == true ? ARIAL_8_BOLD : ARIAL_8_NORMAL;
-                        me.AddCell(celula.FormattedValue?.ToString(), alinhamento(celula.InheritedStyle));
+                        me.currentFont = celula.Negrito ? ARIAL_8_BOLD : ARIAL_8_NORMAL;
+                        me.AddCell(celula.Texto, celula.Alinhamento);
                     }
                 }
                 me.document.Add(me.table);
