@@ -29,6 +29,7 @@ namespace ValdaRio
             this.mnConsumoDeIngredientes = new System.Windows.Forms.ToolStripMenuItem();
             this.mnCustosPorFormula = new System.Windows.Forms.ToolStripMenuItem();
             this.mnRelatorioDeLotesDeIngredientes = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnGradesDeSensibilidade = new System.Windows.Forms.ToolStripMenuItem();
             this.menu.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -53,7 +54,8 @@ namespace ValdaRio
             this.mnProducaoDeRacoes,
             this.mnConsumoDeIngredientes,
             this.mnCustosPorFormula,
-            this.mnRelatorioDeLotesDeIngredientes});
+            this.mnRelatorioDeLotesDeIngredientes,
+            this.mnGradesDeSensibilidade});
             this.mnRacoes.Name = "mnRacoes";
             this.mnRacoes.Text = "Rações";
             // 
@@ -117,6 +119,12 @@ namespace ValdaRio
             this.mnRelatorioDeLotesDeIngredientes.Text = "282 - Relatório de lotes de ingredientes para rações";
             this.mnRelatorioDeLotesDeIngredientes.Click += new System.EventHandler(this.mnRelatorioDeLotesDeIngredientes_Click);
             // 
+            // mnGradesDeSensibilidade
+            // 
+            this.mnGradesDeSensibilidade.Name = "mnGradesDeSensibilidade";
+            this.mnGradesDeSensibilidade.Text = "265 - Grades de Sensibilidade";
+            this.mnGradesDeSensibilidade.Click += new System.EventHandler(this.mnGradesDeSensibilidade_Click);
+            // 
             // FPrincipal
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -149,5 +157,6 @@ namespace ValdaRio
         private System.Windows.Forms.ToolStripMenuItem mnConsumoDeIngredientes;
         private System.Windows.Forms.ToolStripMenuItem mnCustosPorFormula;
         private System.Windows.Forms.ToolStripMenuItem mnRelatorioDeLotesDeIngredientes;
+        private System.Windows.Forms.ToolStripMenuItem mnGradesDeSensibilidade;
     }
 }

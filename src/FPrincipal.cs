@@ -61,6 +61,8 @@ namespace ValdaRio
 
         private void mnCustosPorFormula_Click(object sender, EventArgs e) => abre(() => new CustosPorFormulaView());
 
-        private void mnRelatorioDeLotesDeIngredientes_Click(object sender, EventArgs e) => abre(() => new MDIChilds.RelatorioDeLotesIngredientesParaRacoesMdiChildView());
+        private void mnRelatorioDeLotesDeIngredientes_Click(object sender, EventArgs e) => abre(() => new MDIChilds.ControleWpfMdiChildView("282 - Relatório de lotes de ingredientes para rações", dono => new UserControls.RelatorioDeLotesIngredientesParaRacoesView()));
+
+        private void mnGradesDeSensibilidade_Click(object sender, EventArgs e) => abre(() => new MDIChilds.ControleWpfMdiChildView("265 - Grades de Sensibilidade", dono => new UserControls.GradesDeSensibilidadeUserControl(dono)));
     }
 }

@@ -121,10 +121,10 @@ namespace ValdaRio.UserControls {
                 this.viewServices.ShowWaitCursor();
 
                 int indicePapel = configuraImpressao.cbPapel.SelectedIndex;
-                // Portrait is chosen by comparing the combo text with "Retrato"; any other text
-                // gives landscape.
-                bool isTipoOrientacaoRetrato = configuraImpressao.cbOrientacao.Text == "Retrato";
-                var nomeDoArquivo = WpfPdfBuilder.Build(indicePapel, this.gridGrades, "Grades de Sensibilidade", null, Context.NomeDoAplicativo, isTipoOrientacaoRetrato);
+                // Landscape is chosen by comparing the combo text with "Paisagem"; any other text
+                // gives portrait.
+                bool isOrientacaoPaisagem = configuraImpressao.cbOrientacao.Text == "Paisagem";
+                var nomeDoArquivo = WpfPdfBuilder.Build(indicePapel, this.gridGrades, "Grades de Sensibilidade", null, Context.NomeDoAplicativo, isOrientacaoPaisagem);
                 PdfViewer.View(FileWriter.Write(nomeDoArquivo));
             }
             catch (Exception ex) {

@@ -79,6 +79,8 @@ namespace RacoesApi
         public List<ConsumoDeRacaoDTO> ConsumosDeRacoes { get; set; } = new List<ConsumoDeRacaoDTO>();
         public List<BateladaProduzida> Bateladas { get; set; } = new List<BateladaProduzida>();
         public List<LoteDeIngrediente> LotesDeIngredientes { get; set; } = new List<LoteDeIngrediente>();
+        public List<CategoriaDeRacao> CategoriasDeRacoes { get; set; } = new List<CategoriaDeRacao>();
+        public List<GradeDeSensibilidadeDTO> GradesDeSensibilidade { get; set; } = new List<GradeDeSensibilidadeDTO>();
         public List<CustosFabrisDTO> CustosFabris { get; set; } = new List<CustosFabrisDTO>();
 
         /// <summary>

@@ -48,6 +48,7 @@ namespace RacoesApi
             AnalisesDeMilho.Registra(this);
             Consumos.Registra(this);
             Custos.Registra(this);
+            GradesDeSensibilidade.Registra(this);
         }
 
         /// <summary>

@@ -580,5 +580,121 @@ namespace ValdaRio.Tests
                 Assert.Equal("FS-2611-01", vm.DescricoesDosFiltros["Lote: "]);
             }
         }
+
+        private class EdicaoDeGrade : Interfaces.IGradesDeSensibilidadeUserControl
+        {
+            public Func<GradeDeSensibilidadeViewModel, bool> Edita = editor => false;
+            public GradeDeSensibilidadeViewModel Editor;
+
+            public bool EditaGrade(GradeDeSensibilidadeDTO grade, bool isModoConsulta)
+            {
+                Editor = new GradeDeSensibilidadeViewModel(grade, isModoConsulta);
+                return Edita(Editor);
+            }
+        }
+
+        private static GradeDeSensibilidadeViewModel.SensibilidadeVM regra(GradeDeSensibilidadeViewModel editor, string anterior, string seguinte) =>
+            editor.Sensibilidades.Single(x => x.NomeDaCategoriaAnterior == anterior && x.NomeDaCategoriaSeguinte == seguinte);
+
+        private static void novaVersao(Ambiente a, string usuario) => a.Servidor.Dados.GradesDeSensibilidade.Add(new GradeDeSensibilidadeDTO
+        {
+            Id = 7, NumeroDaVersao = 2, DataEHoraDeCriacao = new DateTime(2026, 11, 2, 8, 0, 0), NomeDoUsuarioCriador = usuario
+        });
+
+        [Fact]
+        public void GradesDeSensibilidadeListaEAtualiza()
+        {
+            using (var a = new Ambiente())
+            {
+                var vm = new GradesDeSensibilidadeViewModel(new EdicaoDeGrade());
+                vm.Atualiza();
+                Assert.Equal(new[] { 1 }, vm.GradesVM.Select(g => g.NumeroDaVersao));
+                Assert.Equal("Administrador", vm.GradesVM[0].NomeDoUsuarioCriador);
+
+                novaVersao(a, "Operador");
+                vm.Atualiza();
+                Assert.Equal(new[] { 1, 2 }, vm.GradesVM.Select(g => g.NumeroDaVersao));
+            }
+        }
+
+        [Fact]
+        public void GradesDeSensibilidadeIncluiUmaVersaoComAsRegrasVigentes()
+        {
+            using (var a = new Ambiente())
+            {
+                var edicao = new EdicaoDeGrade();
+                var vm = new GradesDeSensibilidadeViewModel(edicao);
+                vm.Atualiza();
+                edicao.Edita = editor =>
+                {
+                    Assert.Equal(20, editor.Sensibilidades.Count);
+                    Assert.True(regra(editor, "Medicada", "Inicial").IsExigeLimpezaDeLinha);
+                    Assert.True(editor.IsBotaoSalvarVisivel && editor.IsBotaoCancelarVisivel && !editor.IsBotaoFecharVisivel);
+                    regra(editor, "Inicial", "Medicada").IsExigeLimpezaDeLinha = true;
+                    return editor.Salva();
+                };
+
+                vm.IncluiGrade();
+
+                Assert.Equal(new[] { 1, 2 }, vm.GradesVM.Select(g => g.NumeroDaVersao));
+                Assert.Equal("Administrador", vm.GradesVM[1].NomeDoUsuarioCriador);
+                var vigente = WebserviceClients.Rest.RestClient.Get<GradeDeSensibilidadeDTO>("RacoesAPI/GradesDeSensibilidade/GradeVigente");
+                Assert.Equal(vm.GradesVM[1].Id, vigente.Id);
+                Assert.True(vigente.Sensibilidades.Single(x => x.CategoriaAnterior.Nome == "Inicial" && x.CategoriaSeguinte.Nome == "Medicada").IsExigeLimpezaDeLinha);
+            }
+        }
+
+        [Fact]
+        public void GradesDeSensibilidadeRecusaIncluirSemPermissao()
+        {
+            using (var a = new Ambiente("operador"))
+            {
+                var edicao = new EdicaoDeGrade();
+                var vm = new GradesDeSensibilidadeViewModel(edicao);
+                vm.Atualiza();
+
+                Dialogos.Com(vm.IncluiGrade, Dialogos.Mensagem("Sem permissão!"));
+
+                Assert.Null(edicao.Editor);
+                Assert.Single(vm.GradesVM);
+            }
+        }
+
+        [Fact]
+        public void GradesDeSensibilidadeConsultaASelecionada()
+        {
+            using (var a = new Ambiente())
+            {
+                var edicao = new EdicaoDeGrade();
+                var vm = new GradesDeSensibilidadeViewModel(edicao);
+                vm.Atualiza();
+                Dialogos.Com(vm.ConsultaGrade, Dialogos.Mensagem("Nenhuma grade selecionada!"));
+
+                vm.GradeSelecionada = vm.GradesVM[0];
+                vm.ConsultaGrade();
+
+                Assert.True(edicao.Editor.IsModoConsulta && edicao.Editor.IsBotaoFecharVisivel && !edicao.Editor.IsBotaoSalvarVisivel);
+                Assert.Equal(1, edicao.Editor.NumeroDaVersao);
+                Assert.True(regra(edicao.Editor, "Postura", "Inicial").IsExigeLimpezaDeLinha);
+                Assert.False(regra(edicao.Editor, "Inicial", "Postura").IsExigeLimpezaDeLinha);
+            }
+        }
+
+        [Fact]
+        public void GradesDeSensibilidadeLocalizaEOrdena()
+        {
+            using (var a = new Ambiente())
+            {
+                novaVersao(a, "Operador");
+                var vm = new GradesDeSensibilidadeViewModel(new EdicaoDeGrade());
+                vm.Atualiza();
+
+                vm.Ordena("NumeroDaVersao");
+                vm.Ordena("NumeroDaVersao");
+                Assert.Equal(new[] { 2, 1 }, vm.GradesVM.Select(g => g.NumeroDaVersao));
+                vm.TextToSearch = "operador";
+                Assert.Equal(new[] { 7 }, vm.GradesVM.Select(g => g.Id));
+            }
+        }
     }
 }

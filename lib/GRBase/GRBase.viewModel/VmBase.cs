@@ -41,6 +41,8 @@ namespace GRBase.viewModel
 
         protected void NotifyPropertyChanged([CallerMemberName] string propertyName = null) => Notify(propertyName);
 
+        protected void OnPropertyChanged([CallerMemberName] string propertyName = null) => Notify(propertyName);
+
         protected void AddError(string propertyName, string message)
         {
             if (!errors.TryGetValue(propertyName, out var lista))

@@ -1,23 +1,35 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ValdaRio.UserControls;
 
 namespace ValdaRio.MDIChilds
 {
-   public class RelatorioDeLotesIngredientesParaRacoesMdiChildView : GRBase.generico.GenericFormChild
+   /// <summary>
+   /// Janela filha do MDI que hospeda uma tela WPF.
+   /// </summary>
+   public class ControleWpfMdiChildView : GRBase.generico.GenericFormChild
    {
       private IContainer components;
       private System.Windows.Forms.Integration.ElementHost elementHost;
+      // Typed object, not UIElement: a WPF type in the callers' delegate fields would break the
+      // whole main menu where WPF is absent (Mono), instead of only this screen.
+      private readonly Func<IntPtr, object> criaControle;
 
-      public RelatorioDeLotesIngredientesParaRacoesMdiChildView()
+      /// <param name="titulo">Título da janela.</param>
+      /// <param name="criaControle">Cria a tela WPF, recebendo a janela que será a dona dos seus diálogos.</param>
+      public ControleWpfMdiChildView(string titulo, Func<IntPtr, object> criaControle)
       {
+         this.criaControle = criaControle;
          InitializeComponent();
+         Text = titulo;
       }
 
+      /// <summary>
+      /// The WPF control is built in Load, when Handle already exists to serve as its dialog owner.
+      /// </summary>
       private void view_Load(object sender, EventArgs e)
       {
-         elementHost.Child = new RelatorioDeLotesIngredientesParaRacoesView();
+         elementHost.Child = (System.Windows.UIElement)criaControle(Handle);
       }
 
       protected override void Dispose(bool disposing)
@@ -42,7 +54,7 @@ namespace ValdaRio.MDIChilds
          this.elementHost.TabIndex = 0;
          this.elementHost.Child = null;
          //
-         // RelatorioDeLotesIngredientesParaRacoesMdiChildView
+         // ControleWpfMdiChildView
          //
          this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
          this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -51,9 +63,8 @@ namespace ValdaRio.MDIChilds
          this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
          this.KeyPreview = true;
          this.MinimizeBox = false;
-         this.Name = "RelatorioDeLotesIngredientesParaRacoesMdiChildView";
+         this.Name = "ControleWpfMdiChildView";
          this.ShowInTaskbar = false;
-         this.Text = "282 - Relatório de lotes de ingredientes para rações";
          this.Load += new System.EventHandler(this.view_Load);
          this.ResumeLayout(false);
       }
