@@ -30,6 +30,7 @@ namespace ValdaRio
             this.mnCustosPorFormula = new System.Windows.Forms.ToolStripMenuItem();
             this.mnRelatorioDeLotesDeIngredientes = new System.Windows.Forms.ToolStripMenuItem();
             this.mnGradesDeSensibilidade = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnPlanosDiarios = new System.Windows.Forms.ToolStripMenuItem();
             this.menu.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -55,7 +56,8 @@ namespace ValdaRio
             this.mnConsumoDeIngredientes,
             this.mnCustosPorFormula,
             this.mnRelatorioDeLotesDeIngredientes,
-            this.mnGradesDeSensibilidade});
+            this.mnGradesDeSensibilidade,
+            this.mnPlanosDiarios});
             this.mnRacoes.Name = "mnRacoes";
             this.mnRacoes.Text = "Rações";
             // 
@@ -125,6 +127,12 @@ namespace ValdaRio
             this.mnGradesDeSensibilidade.Text = "265 - Grades de Sensibilidade";
             this.mnGradesDeSensibilidade.Click += new System.EventHandler(this.mnGradesDeSensibilidade_Click);
             // 
+            // mnPlanosDiarios
+            // 
+            this.mnPlanosDiarios.Name = "mnPlanosDiarios";
+            this.mnPlanosDiarios.Text = "Planos diários de produção de rações";
+            this.mnPlanosDiarios.Click += new System.EventHandler(this.mnPlanosDiarios_Click);
+            // 
             // FPrincipal
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -158,5 +166,6 @@ namespace ValdaRio
         private System.Windows.Forms.ToolStripMenuItem mnCustosPorFormula;
         private System.Windows.Forms.ToolStripMenuItem mnRelatorioDeLotesDeIngredientes;
         private System.Windows.Forms.ToolStripMenuItem mnGradesDeSensibilidade;
+        private System.Windows.Forms.ToolStripMenuItem mnPlanosDiarios;
     }
 }

@@ -64,5 +64,7 @@ namespace ValdaRio
         private void mnRelatorioDeLotesDeIngredientes_Click(object sender, EventArgs e) => abre(() => new MDIChilds.ControleWpfMdiChildView("282 - Relatório de lotes de ingredientes para rações", dono => new UserControls.RelatorioDeLotesIngredientesParaRacoesView()));
 
         private void mnGradesDeSensibilidade_Click(object sender, EventArgs e) => abre(() => new MDIChilds.ControleWpfMdiChildView("265 - Grades de Sensibilidade", dono => new UserControls.GradesDeSensibilidadeUserControl(dono)));
+
+        private void mnPlanosDiarios_Click(object sender, EventArgs e) => abre(() => new MDIChilds.ControleWpfMdiChildView("Planos diários de produção de rações", dono => new UserControls.PlanosDiariosDeProducaoDeRacoesUserControl(dono)));
     }
 }

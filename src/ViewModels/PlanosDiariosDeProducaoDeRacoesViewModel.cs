@@ -132,6 +132,8 @@ namespace ValdaRio.ViewModels
         if (consulta != null)
           throw new Exception("Data já utilizada!");
 
+        // The new plan is no listed day's, so no summary stays selected under it.
+        SumarioSelecionado = null;
         Plano = new PlanoDiarioDeProducaoDeRacoesDTO
         {
           DataDeProducao = (DateTime)data,
@@ -171,6 +173,7 @@ namespace ValdaRio.ViewModels
         viewServices.ShowDefaultCursor();
 
         Sumarios.RemoveItem(SumarioSelecionado);
+        SumarioSelecionado = null;
       }
       catch (Exception ex)
       {
@@ -221,14 +224,19 @@ namespace ValdaRio.ViewModels
         Plano = RestClient.Post<PlanoDiarioDeProducaoDeRacoesDTO>("RacoesAPI/PlanosDiariosDeProducao/SalvaPlano", Plano);
         carregaPlano();
         verificaSensibilidades();
-        atualizaSumarioSelecionado();
         IsBotoesSalvarDesfazerVisiveis = false;
         // Selects the tree week containing the saved date, adding year and week nodes when the
-        // date falls outside the loaded tree.
-        NodeSelecionado = localizaNode(Plano.DataDeProducao) ?? criaNodeSemana(Plano.DataDeProducao);
+        // date falls outside the loaded tree, reloads its summaries and selects the saved day.
+        DateTime dataSalva = Plano.DataDeProducao;
+        TreeItem semana = localizaNode(dataSalva) ?? criaNodeSemana(dataSalva);
+        if (Equals(NodeSelecionado, semana))
+          atualizaSumarios();
+        else
+          NodeSelecionado = semana;
         NodeSelecionado.Parent.IsExpanded = true;
         NodeSelecionado.IsExpanded = true;
         NodeSelecionado.IsSelected = true;
+        SumarioSelecionado = Sumarios.FirstOrDefault(s => s.DataDeProducao == dataSalva);
       }
       catch (Exception ex)
       {
@@ -329,12 +337,13 @@ namespace ValdaRio.ViewModels
         if (selecionados.Any(i => i >= ItensDoPlano.LastIndex)) // Não permite excluir o sumário
           throw new Exception("Seleção inválida!");
 
+        // Checked before any removal, so a refusal leaves the plan whole.
+        if (selecionados.Any(i => ItensDoPlano[i].Item.QuantidadeProduzida > 0))
+          throw new Exception("Operação não permitida para itens já produzidos!");
+
         foreach (int posicao in selecionados)
         {
           ItemDePlanoVM itemVM = ItensDoPlano[posicao];
-
-          if (itemVM.Item.QuantidadeProduzida > 0)
-            throw new Exception("Operação não permitida para itens já produzidos!");
 
           Plano.Itens.Remove(itemVM.Item);
           ItensDoPlano.RemoveItem(itemVM);
@@ -659,7 +668,7 @@ namespace ValdaRio.ViewModels
           Semanas = new List<NodeSemana>()
         };
         node = criaNodeAno(noAno);
-        Nodes.Add(node);
+        Nodes.Insert(Nodes.Count(n => ((NodeAno)n.Dados).Ano < ano), node);
       }
 
       NodeSemana noSemana = new NodeSemana
@@ -668,18 +677,20 @@ namespace ValdaRio.ViewModels
         DataInicial = semana.DataInicial,
         Numero = semana.Numero
       };
-      (node.Dados as NodeAno).Semanas.Add(noSemana);
+      // Years and weeks are inserted in ascending order, which localizaNode relies on.
+      List<NodeSemana> semanas = (node.Dados as NodeAno).Semanas;
+      semanas.Insert(semanas.Count(s => s.DataFinal < noSemana.DataFinal), noSemana);
 
       TreeItem filho = criaNodeSemana(noSemana);
       filho.Parent = node;
-      node.Nodes.Add(filho);
+      node.Nodes.Insert(node.Nodes.Count(n => ((NodeSemana)n.Dados).DataFinal < noSemana.DataFinal), filho);
 
       return filho;
     }
 
     /// <summary>
-    /// Returns the first week whose final date is on or after the given date. This assumes years
-    /// and weeks are in ascending order. It returns null when no loaded week reaches the date.
+    /// Returns the week that holds the given date. This assumes years and weeks are in ascending
+    /// order. It returns null when no loaded week holds the date.
     /// </summary>
     private TreeItem localizaNode(DateTime data)
     {
@@ -692,7 +703,7 @@ namespace ValdaRio.ViewModels
         {
           if (((NodeSemana)filho.Dados).DataFinal < data)
             continue;
-          return filho;
+          return ((NodeSemana)filho.Dados).DataInicial <= data ? filho : null;
         }
       }
 
@@ -1005,7 +1016,18 @@ namespace ValdaRio.ViewModels
 
       public virtual string NomeDaGranja => Item.Granja?.Nome;
 
-      public virtual decimal QuantidadeAProduzir => Item.QuantidadeAProduzir;
+      public virtual decimal QuantidadeAProduzir
+      {
+        get => Item.QuantidadeAProduzir;
+        set
+        {
+          if (Item.QuantidadeAProduzir == value)
+            return;
+          Item.QuantidadeAProduzir = value;
+          notify(nameof(QuantidadeAProduzir));
+          QuantidadeAProduzirChanged?.Invoke();
+        }
+      }
 
       public virtual decimal QuantidadeProduzida => Item.QuantidadeProduzida;
       #endregion

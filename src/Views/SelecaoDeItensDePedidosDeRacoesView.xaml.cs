@@ -79,8 +79,8 @@ namespace ValdaRio.Views
 
         private void gridItens_OnMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            // Uses the row already selected, which may not be the row being clicked.
-            ViewModel.ComutaMarcacao(gridItens.SelectedIndex);
+            // The clicked row is the one whose item the clicked element shows.
+            ViewModel.ComutaMarcacao((e.OriginalSource as FrameworkElement)?.DataContext as SelecaoDeItensDePedidosDeRacoesViewModel.ItemDePedidoVM);
         }
     }
 }

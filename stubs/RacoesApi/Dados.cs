@@ -80,6 +80,9 @@ namespace RacoesApi
         public List<BateladaProduzida> Bateladas { get; set; } = new List<BateladaProduzida>();
         public List<LoteDeIngrediente> LotesDeIngredientes { get; set; } = new List<LoteDeIngrediente>();
         public List<CategoriaDeRacao> CategoriasDeRacoes { get; set; } = new List<CategoriaDeRacao>();
+        public Dictionary<int, int> CategoriasDasRacoes { get; set; } = new Dictionary<int, int>();
+        public List<PlanoDiarioDeProducaoDeRacoesDTO> PlanosDiarios { get; set; } = new List<PlanoDiarioDeProducaoDeRacoesDTO>();
+        public List<TransacaoRealizada> TransacoesRealizadas { get; set; } = new List<TransacaoRealizada>();
         public List<GradeDeSensibilidadeDTO> GradesDeSensibilidade { get; set; } = new List<GradeDeSensibilidadeDTO>();
         public List<CustosFabrisDTO> CustosFabris { get; set; } = new List<CustosFabrisDTO>();
 

@@ -24,7 +24,7 @@ namespace RacoesApi
             // A new version, not saved: every ordered pair of feed categories, with the flags of the version in force.
             s.Get("RacoesAPI/GradesDeSensibilidade/CriaGrade", p =>
             {
-                exigePermissao(s);
+                s.ExigePermissao(InclusaoDeGrade);
                 var atual = vigente(d);
                 return new GradeDeSensibilidadeDTO
                 {
@@ -43,7 +43,7 @@ namespace RacoesApi
 
             s.Post<GradeDeSensibilidadeDTO>("RacoesAPI/GradesDeSensibilidade/SalvaGrade", grade =>
             {
-                exigePermissao(s);
+                s.ExigePermissao(InclusaoDeGrade);
                 if (grade.Id == 0)
                 {
                     grade.Id = d.GradesDeSensibilidade.Select(g => g.Id).DefaultIfEmpty().Max() + 1;
@@ -64,12 +64,6 @@ namespace RacoesApi
             if (grade != null)
                 grade.IsAtiva = grade == vigente(d);
             return grade;
-        }
-
-        private static void exigePermissao(Servidor s)
-        {
-            if (s.Usuario?.Funcionalidades.Contains(InclusaoDeGrade) != true)
-                throw new RecusaException("Sem permissão!");
         }
     }
 }

@@ -49,11 +49,21 @@ namespace RacoesApi
             Consumos.Registra(this);
             Custos.Registra(this);
             GradesDeSensibilidade.Registra(this);
+            Planos.Registra(this);
         }
 
         /// <summary>
         /// Rota GET: a ação recebe os segmentos do caminho depois do recurso.
         /// </summary>
+        /// <summary>
+        /// Recusa a operação quando o usuário da sessão não tem a funcionalidade.
+        /// </summary>
+        public void ExigePermissao(int funcionalidade)
+        {
+            if (Usuario?.Funcionalidades.Contains(funcionalidade) != true)
+                throw new RecusaException("Sem permissão!");
+        }
+
         public void Get(string recurso, Func<string[], object> acao) => rotas["GET " + recurso] = (p, corpo) => acao(p);
 
         /// <summary>

@@ -19,10 +19,28 @@ namespace Presentation.Infra.Collections
 
         public ListSortDirection? SortDirection { get; private set; }
 
+        /// <summary>
+        /// Índice da última linha.
+        /// </summary>
+        public int LastIndex => Count - 1;
+
         public void AddItem(T item)
         {
             todos.Add(item);
             Add(item);
+        }
+
+        public void InsertNewItem(int index, T item)
+        {
+            var posicao = index < Count ? todos.IndexOf(this[index]) : -1;
+            todos.Insert(posicao < 0 ? todos.Count : posicao, item);
+            Insert(index, item);
+        }
+
+        public void RemoveItem(T item)
+        {
+            todos.Remove(item);
+            Remove(item);
         }
 
         public void ClearAll()
@@ -44,10 +62,16 @@ namespace Presentation.Infra.Collections
         /// <summary>
         /// Mostra só os itens em que alguma propriedade contém o texto; texto vazio mostra todos.
         /// </summary>
-        public void Search(string texto)
+        public void Search(string texto) => Search(texto, 0);
+
+        /// <summary>
+        /// Busca como Search(texto), mantendo sempre no fim as últimas linhas de sumário.
+        /// </summary>
+        public void Search(string texto, int linhasDeSumario)
         {
-            var itens = string.IsNullOrEmpty(texto) ? todos : todos.Where(i => ExtendedBindingList<T>.contem(i, texto)).ToList();
-            recarrega(SortProperty == null ? itens : ExtendedBindingList<T>.ordena(itens, SortProperty, SortDirection.Value));
+            var corpo = todos.Take(todos.Count - linhasDeSumario).ToList();
+            var itens = string.IsNullOrEmpty(texto) ? corpo : corpo.Where(i => ExtendedBindingList<T>.contem(i, texto)).ToList();
+            recarrega((SortProperty == null ? itens : ExtendedBindingList<T>.ordena(itens, SortProperty, SortDirection.Value)).Concat(todos.Skip(corpo.Count)).ToList());
         }
 
         /// <summary>
