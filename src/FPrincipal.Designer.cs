@@ -31,6 +31,7 @@ namespace ValdaRio
             this.mnRelatorioDeLotesDeIngredientes = new System.Windows.Forms.ToolStripMenuItem();
             this.mnGradesDeSensibilidade = new System.Windows.Forms.ToolStripMenuItem();
             this.mnPlanosDiarios = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnWorkflowDeProducao = new System.Windows.Forms.ToolStripMenuItem();
             this.menu.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -57,7 +58,8 @@ namespace ValdaRio
             this.mnCustosPorFormula,
             this.mnRelatorioDeLotesDeIngredientes,
             this.mnGradesDeSensibilidade,
-            this.mnPlanosDiarios});
+            this.mnPlanosDiarios,
+            this.mnWorkflowDeProducao});
             this.mnRacoes.Name = "mnRacoes";
             this.mnRacoes.Text = "Rações";
             // 
@@ -133,6 +135,12 @@ namespace ValdaRio
             this.mnPlanosDiarios.Text = "Planos diários de produção de rações";
             this.mnPlanosDiarios.Click += new System.EventHandler(this.mnPlanosDiarios_Click);
             // 
+            // mnWorkflowDeProducao
+            // 
+            this.mnWorkflowDeProducao.Name = "mnWorkflowDeProducao";
+            this.mnWorkflowDeProducao.Text = "Workflow de produção de rações";
+            this.mnWorkflowDeProducao.Click += new System.EventHandler(this.mnWorkflowDeProducao_Click);
+            // 
             // FPrincipal
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -167,5 +175,6 @@ namespace ValdaRio
         private System.Windows.Forms.ToolStripMenuItem mnRelatorioDeLotesDeIngredientes;
         private System.Windows.Forms.ToolStripMenuItem mnGradesDeSensibilidade;
         private System.Windows.Forms.ToolStripMenuItem mnPlanosDiarios;
+        private System.Windows.Forms.ToolStripMenuItem mnWorkflowDeProducao;
     }
 }

@@ -66,5 +66,7 @@ namespace ValdaRio
         private void mnGradesDeSensibilidade_Click(object sender, EventArgs e) => abre(() => new MDIChilds.ControleWpfMdiChildView("265 - Grades de Sensibilidade", dono => new UserControls.GradesDeSensibilidadeUserControl(dono)));
 
         private void mnPlanosDiarios_Click(object sender, EventArgs e) => abre(() => new MDIChilds.ControleWpfMdiChildView("Planos diários de produção de rações", dono => new UserControls.PlanosDiariosDeProducaoDeRacoesUserControl(dono)));
+
+        private void mnWorkflowDeProducao_Click(object sender, EventArgs e) => abre(() => new MDIChilds.ControleWpfMdiChildView("Workflow de produção de rações", dono => new UserControls.WorkflowDeProducaoDeRacoesUserControl(dono)));
     }
 }

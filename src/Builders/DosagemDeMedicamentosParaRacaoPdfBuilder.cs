@@ -169,10 +169,8 @@ namespace ValdaRio.Builders
 			if (array == null)
 				return null;
 			var logotipo = new MemoryStream(array);
-			// The bytes are decoded through System.Drawing and re-encoded as BMP, so any format
-			// System.Drawing can read is accepted.
-			return Image.GetInstance(System.Drawing.Image.FromStream(logotipo),
-				ImageFormat.Bmp);
+			// The image is read from the stream in any format iTextSharp reads.
+			return Image.GetInstance(logotipo);
 		}
 		/// <summary>
 		/// Every label table starts with header background, 0.5 black borders and 3 points of
@@ -188,7 +186,7 @@ namespace ValdaRio.Builders
 			};
 
 			tabela.DefaultCell.BackgroundColor = TABLE_HEADER_BACKGROUND_COLOR;
-			tabela.DefaultCell.BorderColor = Color.BLACK;
+			tabela.DefaultCell.BorderColor = BaseColor.Black;
 			tabela.DefaultCell.BorderWidth = (float)0.5;
 			tabela.DefaultCell.VerticalAlignment = VERTICAL_ALIGN_CENTER;
 			tabela.DefaultCell.HorizontalAlignment = HORIZONTAL_ALIGN_LEFT;

@@ -172,7 +172,7 @@ namespace ValdaRio.Writers
 
             table.SetWidths(largurasDasColunas);
             table.DefaultCell.BackgroundColor = TABLE_HEADER_BACKGROUND_COLOR;
-            table.DefaultCell.BorderColor = iTextSharp.text.Color.BLACK;
+            table.DefaultCell.BorderColor = iTextSharp.text.BaseColor.Black;
             table.DefaultCell.BorderWidth = 0.5f;
             table.DefaultCell.VerticalAlignment = VERTICAL_ALIGN_CENTER;
             table.DefaultCell.HorizontalAlignment = HORIZONTAL_ALIGN_LEFT;

@@ -168,7 +168,7 @@ namespace RacoesApi
                             NumeroNotaFiscal = l.NumeroNotaFiscal, QuantidadeRecebida = l.QuantidadeRecebida,
                             PrimeiroUso = usos.Count == 0 ? (DateTime?)null : usos.Min(u => u.Batelada.DataDeProducao),
                             UltimoUso = usos.Count == 0 ? (DateTime?)null : usos.Max(u => u.Batelada.DataDeProducao),
-                            QuantidadeEmEstoque = l.QuantidadeRecebida - usos.Sum(u => u.Uso.Quantidade)
+                            QuantidadeEmEstoque = Saldo(d, l)
                         };
                     }).ToList()
                 };
@@ -188,6 +188,11 @@ namespace RacoesApi
                 }).ToList()
             });
         }
+
+        /// <summary>
+        /// O que resta do lote: o recebido menos o que as bateladas usaram.
+        /// </summary>
+        public static decimal Saldo(Dados d, LoteDeIngrediente lote) => lote.QuantidadeRecebida - usosDoLote(d, lote.Id).Sum(u => u.Uso.Quantidade);
 
         private static IEnumerable<(BateladaProduzida Batelada, IngredienteUsado Uso)> usosDoLote(Dados d, int idLote) =>
             d.Bateladas.SelectMany(b => b.Ingredientes.Where(i => i.IdLote == idLote).Select(i => (b, i)));

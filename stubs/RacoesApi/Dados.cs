@@ -83,6 +83,8 @@ namespace RacoesApi
         public Dictionary<int, int> CategoriasDasRacoes { get; set; } = new Dictionary<int, int>();
         public List<PlanoDiarioDeProducaoDeRacoesDTO> PlanosDiarios { get; set; } = new List<PlanoDiarioDeProducaoDeRacoesDTO>();
         public List<TransacaoRealizada> TransacoesRealizadas { get; set; } = new List<TransacaoRealizada>();
+        public List<WorkflowDeProducaoDeRacoesDTO> Workflows { get; set; } = new List<WorkflowDeProducaoDeRacoesDTO>();
+        public ToleranciasPesagemIngredientesParaRacoesDTO Tolerancias { get; set; } = new ToleranciasPesagemIngredientesParaRacoesDTO();
         public List<GradeDeSensibilidadeDTO> GradesDeSensibilidade { get; set; } = new List<GradeDeSensibilidadeDTO>();
         public List<CustosFabrisDTO> CustosFabris { get; set; } = new List<CustosFabrisDTO>();
 

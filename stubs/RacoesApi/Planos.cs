@@ -30,7 +30,7 @@ namespace RacoesApi
 
             s.Get("RacoesAPI/PlanosDiariosDeProducao/ListaArvore", p => new ArvoreDeProducoesDeRacoesDTO
             {
-                Anos = d.PlanosDiarios.Select(x => semana(x.DataDeProducao)).GroupBy(w => w.DataFinal).Select(g => g.First())
+                Anos = d.PlanosDiarios.Select(x => Semana(x.DataDeProducao)).GroupBy(w => w.DataFinal).Select(g => g.First())
                     .GroupBy(w => w.DataFinal.Year).OrderBy(g => g.Key)
                     .Select(g => new ArvoreDeProducoesDeRacoesDTO.NodeAno { Ano = g.Key, Semanas = g.OrderBy(w => w.DataFinal).ToList() }).ToList()
             });
@@ -45,7 +45,7 @@ namespace RacoesApi
                     QuantidadeAProduzir = x.Itens.Sum(i => i.QuantidadeAProduzir), QuantidadeProduzida = x.Itens.Sum(i => i.QuantidadeProduzida)
                 }).ToList());
 
-            s.Post<DateTime>("RacoesAPI/PlanosDiariosDeProducao/ConsultaPlano", data => plano(d, data));
+            s.Post<DateTime>("RacoesAPI/PlanosDiariosDeProducao/ConsultaPlano", data => PlanoDoDia(d, data));
 
             s.Post<PlanoDiarioDeProducaoDeRacoesDTO>("RacoesAPI/PlanosDiariosDeProducao/SalvaPlano", novo =>
             {
@@ -53,6 +53,9 @@ namespace RacoesApi
                 s.ExigePermissao(antigo == null ? Inclusao : Alteracao);
                 if (d.PlanosDiarios.Any(x => x.Id != novo.Id && x.DataDeProducao.Date == novo.DataDeProducao.Date))
                     throw new RecusaException("Data já utilizada!");
+                var workflow = d.Workflows.FirstOrDefault(w => w.DataDeProducao.Date == novo.DataDeProducao.Date);
+                if (workflow?.EtapaDeVerificacaoDeIngredientes.Log != null)
+                    throw new RecusaException("Plano com verificação de ingredientes realizada!");
                 if (antigo != null && antigo.Itens.Any(i => i.QuantidadeProduzida > 0 && novo.Itens.All(n => n.Id != i.Id)))
                     throw new RecusaException("Operação não permitida para itens já produzidos!");
                 if (antigo != null)
@@ -72,7 +75,9 @@ namespace RacoesApi
                 d.PlanosDiarios.Add(novo);
                 programa(d, novo, 1);
                 registra(s, novo.Id, antigo == null ? "Inclusão" : "Alteração");
-                return plano(d, novo.DataDeProducao);
+                if (workflow != null)
+                    workflow.EtapaDePlanoDeProducao.Log = Workflows.Log(s);
+                return PlanoDoDia(d, novo.DataDeProducao);
             });
 
             s.Post<int>("RacoesAPI/PlanosDiariosDeProducao/ExcluiPlano", id =>
@@ -114,13 +119,13 @@ namespace RacoesApi
         /// <summary>
         /// A semana de domingo a sábado da data, numerada no ano do seu sábado, como a tela a numera.
         /// </summary>
-        private static ArvoreDeProducoesDeRacoesDTO.NodeSemana semana(DateTime data)
+        public static ArvoreDeProducoesDeRacoesDTO.NodeSemana Semana(DateTime data)
         {
             var inicio = data.Date.AddDays(-(int)data.DayOfWeek);
             return new ArvoreDeProducoesDeRacoesDTO.NodeSemana { DataInicial = inicio, DataFinal = inicio.AddDays(6), Numero = (inicio.AddDays(6).DayOfYear - 1) / 7 + 1 };
         }
 
-        private static PlanoDiarioDeProducaoDeRacoesDTO plano(Dados d, DateTime data)
+        public static PlanoDiarioDeProducaoDeRacoesDTO PlanoDoDia(Dados d, DateTime data)
         {
             var plano = d.PlanosDiarios.FirstOrDefault(x => x.DataDeProducao.Date == data.Date);
             plano?.Itens.Sort((a, b) => a.Sequencia.CompareTo(b.Sequencia));

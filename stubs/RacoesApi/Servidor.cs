@@ -50,6 +50,7 @@ namespace RacoesApi
             Custos.Registra(this);
             GradesDeSensibilidade.Registra(this);
             Planos.Registra(this);
+            Workflows.Registra(this);
         }
 
         /// <summary>

@@ -319,5 +319,115 @@ namespace ValdaRio.Tests
                 Assert.Equal("Semana 02 - 03/01 a 09/01", vm.Nodes[1].Nodes.Single().Texto);
             }
         }
+
+        private static WorkflowDeProducaoDeRacoesViewModel.EtapaVM etapa(WorkflowDeProducaoDeRacoesViewModel vm, WorkflowDeProducaoDeRacoesViewModel.TipoDeEtapa tipo) => vm.Etapas.Single(e => e.Tipo == tipo);
+
+        [Fact]
+        public void WorkflowMostraOsDiasEAsEtapasDoUltimo()
+        {
+            using (var a = new Ambiente())
+            {
+                var vm = new TelaDeWorkflow().Abre();
+
+                var semana = vm.Nodes.Single().Nodes.Single();
+                Assert.Equal("Semana 49 - 29/11 a 05/12", semana.Texto);
+                Assert.Equal(new[] { "04/12/2026 - sexta-feira", "05/12/2026 - sábado" }, semana.Nodes.Select(n => n.Texto));
+                Assert.Same(semana.Nodes[1], vm.NodeSelecionado);
+                Assert.Equal(new DateTime(2026, 12, 5), vm.Workflow.DataDeProducao);
+                Assert.Equal(new[] { true, false, false, false, false, false }, vm.Etapas.Select(e => e.IsRealizada));
+                Assert.Equal(new[] { true, true, false, false, false, false }, vm.Etapas.Select(e => e.IsHabilitada));
+                Assert.StartsWith("Realizada em 04/12/2026 17:00 por Administrador", vm.Etapas[0].DescricaoDoLog);
+            }
+        }
+
+        [Fact]
+        public void WorkflowIncluiUmDiaERecusaUmDiaQueTem()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = new TelaDeWorkflow { Data = new DateTime(2026, 12, 5) };
+                var vm = tela.Abre();
+                Dialogos.Com(vm.IncluiWorkflow, Dialogos.Mensagem("Data já utilizada!"));
+
+                tela.Data = new DateTime(2026, 12, 8);
+                vm.IncluiWorkflow();
+
+                Assert.Equal("Semana 50 - 06/12 a 12/12", vm.Nodes.Single().Nodes[1].Texto);
+                Assert.Same(vm.Nodes.Single().Nodes[1].Nodes.Single(), vm.NodeSelecionado);
+                Assert.Equal(new DateTime(2026, 12, 8), vm.Workflow.DataDeProducao);
+                Assert.False(vm.Etapas[0].IsRealizada);
+                Assert.False(vm.Etapas[1].IsHabilitada);
+            }
+        }
+
+        [Fact]
+        public void WorkflowExcluiUmDiaERecusaUmComEtapaRealizada()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = new TelaDeWorkflow { Data = new DateTime(2026, 12, 8) };
+                var vm = tela.Abre();
+                vm.IncluiWorkflow();
+
+                Dialogos.Com(vm.ExcluiWorkflow, Dialogos.Sim("Confirma a exclusão?"));
+
+                Assert.DoesNotContain(a.Servidor.Dados.Workflows, w => w.DataDeProducao == new DateTime(2026, 12, 8));
+                Assert.Single(vm.Nodes.Single().Nodes);
+                Assert.Null(vm.Workflow);
+
+                vm.SelecionaUltimoDia();
+                Dialogos.Com(vm.ExcluiWorkflow, Dialogos.Sim("Confirma a exclusão?"), Dialogos.Mensagem("Workflow com etapas realizadas!"));
+                Assert.Equal(2, a.Servidor.Dados.Workflows.Count);
+            }
+        }
+
+        [Fact]
+        public void WorkflowAbreCadaEtapaSoDepoisDaAnterior()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = new TelaDeWorkflow();
+                var vm = tela.Abre();
+                foreach (var e in vm.Etapas)
+                    vm.SelecionaEtapa(e);
+                Assert.Equal(new[] { "Plano", "Verificacao" }, tela.EtapasEditadas);
+                Assert.Same(vm.Etapas[1], vm.EtapaSelecionada);
+
+                tela.EtapasEditadas.Clear();
+                vm.NodeSelecionado = vm.Nodes.Single().Nodes.Single().Nodes[0];
+                foreach (var e in vm.Etapas)
+                    vm.SelecionaEtapa(e);
+                Assert.Equal(new[] { "Verificacao", "Plano", "Verificacao", "Medicamentos", "Micro", "Conferencia", "Mistura" }, tela.EtapasEditadas);
+            }
+        }
+
+        [Fact]
+        public void WorkflowEditaESalvaOPlanoDoDiaComPdfELog()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = new TelaDeWorkflow { Data = new DateTime(2026, 12, 8) };
+                var vm = tela.Abre();
+                vm.IncluiWorkflow();
+                vm.SelecionaEtapa(etapa(vm, WorkflowDeProducaoDeRacoesViewModel.TipoDeEtapa.PlanoDeProducao));
+                Assert.Equal(new DateTime(2026, 12, 8), tela.Plano.DataDeProducao);
+                Assert.Equal(new[] { "TOTAL" }, tela.Plano.ItensDoPlano.Select(i => i.NomeDoItemDeEstoque));
+
+                tela.Plano.IncluiItensNoPlano();
+                tela.Plano.ItensDoPlano[0].QuantidadeAProduzir = 5000;
+                tela.Plano.SalvaPlano();
+
+                Assert.NotEqual(0, tela.Plano.Plano.Id);
+                Assert.True(vm.Etapas[0].IsRealizada);
+                Assert.True(vm.Etapas[1].IsHabilitada);
+                Assert.Equal(5000m, a.Servidor.Dados.Pedidos.Single(p => p.Id == 3).Itens.Single().QuantidadeProgramada);
+
+                var pdf = tela.Plano.ExportaPdf();
+                Assert.Contains("PLANO DI", System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(new iTextSharp.text.pdf.PdfReader(pdf).GetPageContent(1)));
+
+                tela.Plano.ConsultaLogDoPlano();
+                Assert.Equal(new[] { "Inclusão" }, tela.Log.Transacoes.Select(t => t.Operacao));
+            }
+        }
     }
 }

@@ -81,7 +81,7 @@ namespace DataTransfer.DTO
     }
 
     /// <summary>
-    /// Os anos e, em cada um, as semanas que têm planos, em ordem crescente.
+    /// Os anos e, em cada um, as semanas que têm planos ou workflows, em ordem crescente.
     /// </summary>
     public class ArvoreDeProducoesDeRacoesDTO
     {
@@ -98,6 +98,11 @@ namespace DataTransfer.DTO
             public int Numero { get; set; }
             public DateTime DataInicial { get; set; }
             public DateTime DataFinal { get; set; }
+
+            /// <summary>
+            /// Os dias da semana que têm workflow (só na árvore dos workflows).
+            /// </summary>
+            public List<DateTime> Dias { get; set; } = new List<DateTime>();
         }
     }
 

@@ -14,11 +14,16 @@ namespace Domain.selectable
     /// </summary>
     public class ExtendedSelectableListFactory
     {
-        public ExtendedSelectableList Create<TItem>(IEnumerable<TItem> itens)
+        public ExtendedSelectableList Create<TItem>(IEnumerable<TItem> itens) => Create(itens, null);
+
+        /// <summary>
+        /// Cria a lista com a descrição tirada da propriedade dada; nula usa Nome, Descricao ou o texto do objeto.
+        /// </summary>
+        public ExtendedSelectableList Create<TItem>(IEnumerable<TItem> itens, string propriedadeDaDescricao)
         {
             var lista = new ExtendedSelectableList();
             var id = typeof(TItem).GetProperty("Id");
-            var nome = typeof(TItem).GetProperty("Nome") ?? typeof(TItem).GetProperty("Descricao");
+            var nome = propriedadeDaDescricao != null ? typeof(TItem).GetProperty(propriedadeDaDescricao) : typeof(TItem).GetProperty("Nome") ?? typeof(TItem).GetProperty("Descricao");
             foreach (var item in itens)
             {
                 lista.Add(new SelectableItem

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 
 namespace GRBase.viewModel
@@ -26,7 +27,7 @@ namespace GRBase.viewModel
         /// <summary>
         /// Notifica a alteração de uma propriedade.
         /// </summary>
-        public void Notify(string propertyName) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        public void Notify([CallerMemberName] string propertyName = null) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 
         /// <summary>
         /// Notifica a alteração de todas as propriedades.
@@ -43,6 +44,11 @@ namespace GRBase.viewModel
 
         protected void OnPropertyChanged([CallerMemberName] string propertyName = null) => Notify(propertyName);
 
+        /// <summary>
+        /// Notifica a alteração da propriedade da expressão, como () => Propriedade.
+        /// </summary>
+        protected void NotifyOf<T>(Expression<Func<T>> propriedade) => Notify(((MemberExpression)propriedade.Body).Member.Name);
+
         protected void AddError(string propertyName, string message)
         {
             if (!errors.TryGetValue(propertyName, out var lista))
@@ -51,7 +57,7 @@ namespace GRBase.viewModel
                 lista.Add(message);
         }
 
-        protected void RemoveErrors(string propertyName) => errors.Remove(propertyName);
+        public void RemoveErrors(string propertyName) => errors.Remove(propertyName);
 
         protected void RaiseErrorsChanged(string propertyName) => ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(propertyName));
     }

@@ -13,6 +13,12 @@ namespace Infra.TypeExtension
         public static int ToInt(this string s) => int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out var v) ? v : 0;
 
         /// <summary>
+        /// O decimal do texto com o separador decimal dado, ou 0 quando inválido.
+        /// </summary>
+        public static decimal ToDecimal(this string s, string separadorDecimal) =>
+            decimal.TryParse(s, NumberStyles.Number, new NumberFormatInfo { NumberDecimalSeparator = separadorDecimal, NumberGroupSeparator = separadorDecimal == "." ? "," : "." }, out var v) ? v : 0;
+
+        /// <summary>
         /// A data dd/MM/yyyy do texto, ou DateTime.MinValue quando vazia ou inválida.
         /// </summary>
         public static System.DateTime ToDateTime(this string s) =>

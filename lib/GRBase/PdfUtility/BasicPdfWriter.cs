@@ -14,13 +14,16 @@ namespace PdfUtility
         public const int HORIZONTAL_ALIGN_RIGHT = Element.ALIGN_RIGHT;
         public const int VERTICAL_ALIGN_CENTER = Element.ALIGN_MIDDLE;
         public const int VERTICAL_ALIGN_BOTTOM = Element.ALIGN_BOTTOM;
+        public const int VERTICAL_ALIGN_TOP = Element.ALIGN_TOP;
         public const float TABLE_BODY_BORDER_WIDTH = 0.5f;
 
         public static readonly Font ARIAL_6_NORMAL = new Font(Font.HELVETICA, 6, Font.NORMAL);
         public static readonly Font ARIAL_6_BOLD = new Font(Font.HELVETICA, 6, Font.BOLD);
+        public static readonly Font ARIAL_7_BOLD = new Font(Font.HELVETICA, 7, Font.BOLD);
         public static readonly Font ARIAL_8_NORMAL = new Font(Font.HELVETICA, 8, Font.NORMAL);
         public static readonly Font ARIAL_8_BOLD = new Font(Font.HELVETICA, 8, Font.BOLD);
         public static readonly Font ARIAL_10_BOLD = new Font(Font.HELVETICA, 10, Font.BOLD);
+        public static readonly Font ARIAL_12_BOLD = new Font(Font.HELVETICA, 12, Font.BOLD);
 
         public static readonly BaseColor TABLE_HEADER_BACKGROUND_COLOR = new BaseColor(230, 230, 230);
         public static readonly BaseColor TABLE_BODY_BACKGROUND_COLOR = new BaseColor(255, 255, 255);
@@ -34,6 +37,7 @@ namespace PdfUtility
         protected PdfPTable table;
         protected Font currentFont = ARIAL_8_NORMAL;
         protected string reportTitle;
+        protected HeaderFooter pageFooter;
 
         protected void initDocument(Rectangle pageSize, float left, float right, float top, float bottom)
         {

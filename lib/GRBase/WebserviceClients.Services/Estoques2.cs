@@ -1,3 +1,4 @@
+using DataTransfer.DTO;
 using System.Collections.Generic;
 using DataTransfer.Proxy;
 using WebserviceClients.Rest;
@@ -14,5 +15,11 @@ namespace WebserviceClients.Services
         /// </summary>
         public static PesagemProxy[] ListaPesagensDeMilhoSemAnaliseDeQualidade(string sessionId) =>
             RestClient.Get<List<PesagemProxy>>("EstoquesAPI/Pesagens/MilhoSemAnaliseDeQualidade").ToArray();
+
+        /// <summary>
+        /// Uma balança pelo seu identificador, ou nulo.
+        /// </summary>
+        public static BalancaDTO ConsultaBalanca(string sessionId, int idBalanca) =>
+            RestClient.Get<BalancaDTO>("EstoquesAPI/Balancas/Balanca", idBalanca);
     }
 }
