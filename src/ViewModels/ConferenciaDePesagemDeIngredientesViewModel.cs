@@ -36,9 +36,9 @@ namespace ValdaRio.ViewModels
         {
             get
             {
-                // Save stays available only while the micro-ingredient weighing step has no log.
-                // Once that step is logged, the check can no longer be changed from here.
-                return Login.PodeAcessar(1182) && Workflow?.EtapaDePesagemDeMicroIngredientes?.Log == null;
+                // Save stays available only while the mixing step has no log. Once that step is
+                // logged, the check can no longer be changed from here.
+                return Login.PodeAcessar(1184) && Workflow?.EtapaDeMisturaArmazenagem?.Log == null;
             }
         }
 
@@ -46,7 +46,7 @@ namespace ValdaRio.ViewModels
         {
             get
             {
-                return Login.PodeAcessar(1182) && Workflow?.EtapaDePesagemDeMicroIngredientes?.Log == null;
+                return Login.PodeAcessar(1184) && Workflow?.EtapaDeMisturaArmazenagem?.Log == null;
             }
         }
 
@@ -322,6 +322,7 @@ namespace ValdaRio.ViewModels
                     // For a new check the server assigns the Id, so a later save updates the same
                     // record and does not insert a second one.
                     Batelada.Conferencia.Id = identificador.Id;
+                    Batelada.Conferencia.TimeStamp = identificador.TimeStamp;
 
                     Batelada.Conferencia.Log = new ConferenciasDePesagens.LogDTO
                     {

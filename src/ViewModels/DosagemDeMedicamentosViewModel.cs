@@ -393,6 +393,7 @@ namespace ValdaRio.ViewModels
 					Dosagem.Id = 0;
 					Dosagem.Log = null;
 					notify(nameof(Log));
+					notify(nameof(IsLogVisivel), nameof(IsBotaoImprimirVisivel));
 					notify(nameof(IsBotaoExcluirVisivel));
 
 					// Deletion reuses the save event so listeners refresh after either change.
@@ -475,8 +476,9 @@ namespace ValdaRio.ViewModels
 					MedicamentoDosado.InclusaoEfetivaKgTotal = balanca.Comunicacao == "Serial" ? Convert.ToInt32(new LeitorDeBalancaSerial().LePeso(balanca)) : Convert.ToInt32(new LeitorDeBalancaTcpIp().LePeso(balanca));
 					// A coefficient of zero or less leaves the raw integer reading as the weight.
 					if (balanca.CoeficienteDeCorrecao > 0) MedicamentoDosado.InclusaoEfetivaKgTotal /= (decimal)balanca.CoeficienteDeCorrecao;
-					// The DTO is written directly rather than through the property setter, so no
-					// validation runs here and the change notification is raised by hand.
+					// The DTO is written directly rather than through the property setter, so the
+					// reading is validated and the change notification is raised by hand.
+					ValidaInclusaoEFetiva();
 					notify(nameof(InclusaoEfetivaKgTotal));
 				}
 				catch (Exception exception)

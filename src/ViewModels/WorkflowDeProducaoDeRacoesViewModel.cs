@@ -306,7 +306,12 @@ namespace ValdaRio.ViewModels
 
       public string DescricaoDoLog => Log == null ? null : $"Realizada em {Log.DataEHoraRealizacao:dd/MM/yyyy HH:mm} por {Log.NomeDoUsuario}";
 
-      public bool IsHabilitada => viewModel.Workflow != null && (Tipo == TipoDeEtapa.PlanoDeProducao || etapa(Tipo - 1)?.Log != null);
+      /// <summary>
+      /// A stage opens once the stage before it is done; the two weighings (medicines, micro and
+      /// meso) both follow the verification, as their screens assume.
+      /// </summary>
+      public bool IsHabilitada => viewModel.Workflow != null
+        && (Tipo == TipoDeEtapa.PlanoDeProducao || etapa(Tipo == TipoDeEtapa.PesagemDeMicroIngredientes ? TipoDeEtapa.VerificacaoDeIngredientes : Tipo - 1)?.Log != null);
 
       public bool IsSelecionada
       {

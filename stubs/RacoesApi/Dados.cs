@@ -73,7 +73,7 @@ namespace RacoesApi
         public DateTime? PrazoDeLancamento { get; set; }
         public List<EmpresaDTO> Empresas { get; set; } = new List<EmpresaDTO>();
         public List<ClienteFornecedorDTO> ClientesFornecedores { get; set; } = new List<ClienteFornecedorDTO>();
-        public List<BalancaDTO> Balancas { get; set; } = new List<BalancaDTO>();
+        public List<Balanca> Balancas { get; set; } = new List<Balanca>();
         public List<AnaliseDeMilhoDTO> AnalisesDeMilho { get; set; } = new List<AnaliseDeMilhoDTO>();
         public List<CentroDeCustoDTO> CentrosDeCusto { get; set; } = new List<CentroDeCustoDTO>();
         public List<ConsumoDeRacaoDTO> ConsumosDeRacoes { get; set; } = new List<ConsumoDeRacaoDTO>();
@@ -85,6 +85,12 @@ namespace RacoesApi
         public List<TransacaoRealizada> TransacoesRealizadas { get; set; } = new List<TransacaoRealizada>();
         public List<WorkflowDeProducaoDeRacoesDTO> Workflows { get; set; } = new List<WorkflowDeProducaoDeRacoesDTO>();
         public ToleranciasPesagemIngredientesParaRacoesDTO Tolerancias { get; set; } = new ToleranciasPesagemIngredientesParaRacoesDTO();
+        public FaixasDePesoDeIngredientesParaRacoesDTO FaixasDePeso { get; set; } = new FaixasDePesoDeIngredientesParaRacoesDTO();
+        public List<Prescricao> Prescricoes { get; set; } = new List<Prescricao>();
+        public List<PesagemGravada> PesagensDeIngredientes { get; set; } = new List<PesagemGravada>();
+        public List<DosagemDeMedicamentosParaRacaoDTO> Dosagens { get; set; } = new List<DosagemDeMedicamentosParaRacaoDTO>();
+        public List<ConferenciaGravada> Conferencias { get; set; } = new List<ConferenciaGravada>();
+        public List<RegistroDeProducao> RegistrosDeProducao { get; set; } = new List<RegistroDeProducao>();
         public List<GradeDeSensibilidadeDTO> GradesDeSensibilidade { get; set; } = new List<GradeDeSensibilidadeDTO>();
         public List<CustosFabrisDTO> CustosFabris { get; set; } = new List<CustosFabrisDTO>();
 

@@ -51,6 +51,7 @@ namespace RacoesApi
             GradesDeSensibilidade.Registra(this);
             Planos.Registra(this);
             Workflows.Registra(this);
+            Pesagens.Registra(this);
         }
 
         /// <summary>

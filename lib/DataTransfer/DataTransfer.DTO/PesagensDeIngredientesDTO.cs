@@ -317,4 +317,23 @@ namespace DataTransfer.DTO
         public int IdUsuario { get; set; }
         public DateTime DataEHora { get; set; }
     }
+
+    /// <summary>
+    /// Uma batelada produzida e os ingredientes que usou, com o lote, o custo médio e o estoque de cada um.
+    /// </summary>
+    public class BateladaDeRacaoDTO
+    {
+        public DateTime? DataDeProducao { get; set; }
+        public string NomeDoItemDeEstoque { get; set; }
+        public List<Ingrediente> Ingredientes { get; set; } = new List<Ingrediente>();
+
+        public class Ingrediente
+        {
+            public string NomeDoProduto { get; set; }
+            public string NumeroDoLote { get; set; }
+            public decimal Quantidade { get; set; }
+            public decimal? CustoMedio { get; set; }
+            public decimal? EstoqueAtual { get; set; }
+        }
+    }
 }

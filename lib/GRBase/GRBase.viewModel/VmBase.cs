@@ -44,6 +44,8 @@ namespace GRBase.viewModel
 
         protected void OnPropertyChanged([CallerMemberName] string propertyName = null) => Notify(propertyName);
 
+        protected void RaisePropertyChanged([CallerMemberName] string propertyName = null) => Notify(propertyName);
+
         /// <summary>
         /// Notifica a alteração da propriedade da expressão, como () => Propriedade.
         /// </summary>

@@ -16,7 +16,7 @@ namespace ValdaRio.Tests.Infra
 {
     /// <summary>
     /// The program as a user starts it: the stand-in server in-process, the sign-in of Program and
-    /// the main window. Documents the program opens are recorded by a fake xdg-open.
+    /// the main window. Documents the program opens or prints are recorded by a fake xdg-open and lp.
     /// </summary>
     public sealed class Ambiente : IDisposable
     {
@@ -34,7 +34,8 @@ namespace ValdaRio.Tests.Infra
             var pasta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), $"valdario-bin-{Guid.NewGuid():N}")).FullName;
             var script = Path.Combine(pasta, "xdg-open");
             File.WriteAllText(script, $"#!/bin/sh\necho \"$1\" >> \"{registroDeAbertos}\"\n");
-            System.Diagnostics.Process.Start("chmod", $"+x \"{script}\"").WaitForExit();
+            File.WriteAllText(Path.Combine(pasta, "lp"), $"#!/bin/sh\necho \"lp $1\" >> \"{registroDeAbertos}\"\n");
+            System.Diagnostics.Process.Start("chmod", $"+x \"{script}\" \"{Path.Combine(pasta, "lp")}\"").WaitForExit();
             Environment.SetEnvironmentVariable("PATH", pasta + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
         }
 
@@ -89,7 +90,7 @@ namespace ValdaRio.Tests.Infra
         }
 
         /// <summary>
-        /// The files the program asked the system to open, in order.
+        /// The files the program asked the system to open, in order; the printed ones start with "lp ".
         /// </summary>
         public List<string> ArquivosAbertos()
         {

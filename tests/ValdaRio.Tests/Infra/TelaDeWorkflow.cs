@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using DataTransfer.DTO;
 using ValdaRio.ViewModels;
 
@@ -9,11 +10,17 @@ namespace ValdaRio.Tests.Infra
     /// The workflow screen as its WPF control answers its view model: each stage's control gets
     /// the workflow (and the plan or demand) and reports its saves back, as the control does.
     /// </summary>
-    public class TelaDeWorkflow : Interfaces.IWorkflowDeProducaoDeRacoesUserControl, Interfaces.IPlanoDiarioDeProducaoDeRacoesUserControl
+    public class TelaDeWorkflow : Interfaces.IWorkflowDeProducaoDeRacoesUserControl, Interfaces.IPlanoDiarioDeProducaoDeRacoesUserControl,
+        Interfaces.IPesagemDeMicroEMesoIngredientesUserControl, Interfaces.IMisturaEArmazenagemUserControl
     {
         public WorkflowDeProducaoDeRacoesViewModel ViewModel;
         public readonly PlanoDiarioDeProducaoDeRacoesViewModel Plano;
         public readonly VerificacaoDeIngredientesParaRacoesViewModel Verificacao = new VerificacaoDeIngredientesParaRacoesViewModel();
+        public readonly DosagemDeMedicamentosViewModel Dosagem = new DosagemDeMedicamentosViewModel();
+        public readonly PesagemDeMicroEMesoIngredientesViewModel MicroEMeso;
+        public readonly ConferenciaDePesagemDeIngredientesViewModel Conferencia = new ConferenciaDePesagemDeIngredientesViewModel();
+        public readonly MisturaEArmazenagemViewModel Mistura;
+        public string LocalDeArmazenagem = "Fábrica de rações";
         public readonly List<string> EtapasEditadas = new List<string>();
         public DateTime? Data;
         public Func<ToleranciasPesagemIngredientesParaRacoesDTO, bool> Tolerancias = t => false;
@@ -24,7 +31,14 @@ namespace ValdaRio.Tests.Infra
         public TelaDeWorkflow()
         {
             Plano = new PlanoDiarioDeProducaoDeRacoesViewModel(this);
+            MicroEMeso = new PesagemDeMicroEMesoIngredientesViewModel(this);
+            Mistura = new MisturaEArmazenagemViewModel(this);
         }
+
+        // The user picks the first prescription offered.
+        public Domain.selectable.SelectableItem SelecionaPrescricao(string titulo, Domain.selectable.ExtendedSelectableList opcoes) => opcoes.FirstOrDefault();
+
+        public LocalDeArmazenagemDTO SelecionaLocalDeArmazenagem(List<LocalDeArmazenagemDTO> locais) => locais.FirstOrDefault(l => l.Nome == LocalDeArmazenagem);
 
         public WorkflowDeProducaoDeRacoesViewModel Abre()
         {
@@ -68,12 +82,36 @@ namespace ValdaRio.Tests.Infra
             Verificacao.VerificacaoSalva += ViewModel.VerificacaoDeIngredientesParaRacoesViewModel_VerificacaoSalva;
         }
 
-        public void EditaPesagemDeMedicamentos() => EtapasEditadas.Add("Medicamentos");
+        public void EditaPesagemDeMedicamentos()
+        {
+            EtapasEditadas.Add("Medicamentos");
+            Dosagem.Workflow = ViewModel.Workflow;
+            Dosagem.PesagemSalva -= ViewModel.PesagemDeMicroIngredientesViewModel_PesagemSalva;
+            Dosagem.PesagemSalva += ViewModel.PesagemDeMicroIngredientesViewModel_PesagemSalva;
+        }
 
-        public void EditaPesagemDeMicroIngredientes() => EtapasEditadas.Add("Micro");
+        public void EditaPesagemDeMicroIngredientes()
+        {
+            EtapasEditadas.Add("Micro");
+            MicroEMeso.Workflow = ViewModel.Workflow;
+            MicroEMeso.PesagemSalva -= ViewModel.PesagemDeMicroIngredientesViewModel_PesagemSalva;
+            MicroEMeso.PesagemSalva += ViewModel.PesagemDeMicroIngredientesViewModel_PesagemSalva;
+        }
 
-        public void EditaConferenciaDePesagemDeIngredientes() => EtapasEditadas.Add("Conferencia");
+        public void EditaConferenciaDePesagemDeIngredientes()
+        {
+            EtapasEditadas.Add("Conferencia");
+            Conferencia.Workflow = ViewModel.Workflow;
+            Conferencia.ConferenciaSalva -= ViewModel.ConferenciaDePesagemDeIngredientesViewModel_ConferenciaSalva;
+            Conferencia.ConferenciaSalva += ViewModel.ConferenciaDePesagemDeIngredientesViewModel_ConferenciaSalva;
+        }
 
-        public void EditaMisturaEArmazenagem() => EtapasEditadas.Add("Mistura");
+        public void EditaMisturaEArmazenagem()
+        {
+            EtapasEditadas.Add("Mistura");
+            Mistura.Workflow = ViewModel.Workflow;
+            Mistura.MisturaEArmazenagemSalva -= ViewModel.MisturaEArmazenagemViewModel_MisturaEArmazenagemSalva;
+            Mistura.MisturaEArmazenagemSalva += ViewModel.MisturaEArmazenagemViewModel_MisturaEArmazenagemSalva;
+        }
     }
 }

@@ -1,0 +1,9 @@
+namespace ValdaRio.Interfaces
+{
+    /// <summary>
+    /// Assinatura da tela de pesagem de macro ingredientes das bateladas.
+    /// </summary>
+    public interface IPesagemDeMacroIngredientesUserControl
+    {
+    }
+}
