@@ -32,6 +32,7 @@ namespace ValdaRio
             this.mnGradesDeSensibilidade = new System.Windows.Forms.ToolStripMenuItem();
             this.mnPlanosDiarios = new System.Windows.Forms.ToolStripMenuItem();
             this.mnWorkflowDeProducao = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnPrescricoes = new System.Windows.Forms.ToolStripMenuItem();
             this.menu.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -59,7 +60,8 @@ namespace ValdaRio
             this.mnRelatorioDeLotesDeIngredientes,
             this.mnGradesDeSensibilidade,
             this.mnPlanosDiarios,
-            this.mnWorkflowDeProducao});
+            this.mnWorkflowDeProducao,
+            this.mnPrescricoes});
             this.mnRacoes.Name = "mnRacoes";
             this.mnRacoes.Text = "Rações";
             // 
@@ -141,6 +143,12 @@ namespace ValdaRio
             this.mnWorkflowDeProducao.Text = "Workflow de produção de rações";
             this.mnWorkflowDeProducao.Click += new System.EventHandler(this.mnWorkflowDeProducao_Click);
             // 
+            // mnPrescricoes
+            // 
+            this.mnPrescricoes.Name = "mnPrescricoes";
+            this.mnPrescricoes.Text = "268 - Prescrições de medicamentos para rações";
+            this.mnPrescricoes.Click += new System.EventHandler(this.mnPrescricoes_Click);
+            // 
             // FPrincipal
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -176,5 +184,6 @@ namespace ValdaRio
         private System.Windows.Forms.ToolStripMenuItem mnGradesDeSensibilidade;
         private System.Windows.Forms.ToolStripMenuItem mnPlanosDiarios;
         private System.Windows.Forms.ToolStripMenuItem mnWorkflowDeProducao;
+        private System.Windows.Forms.ToolStripMenuItem mnPrescricoes;
     }
 }

@@ -68,5 +68,7 @@ namespace ValdaRio
         private void mnPlanosDiarios_Click(object sender, EventArgs e) => abre(() => new MDIChilds.ControleWpfMdiChildView("Planos diários de produção de rações", dono => new UserControls.PlanosDiariosDeProducaoDeRacoesUserControl(dono)));
 
         private void mnWorkflowDeProducao_Click(object sender, EventArgs e) => abre(() => new MDIChilds.ControleWpfMdiChildView("Workflow de produção de rações", dono => new UserControls.WorkflowDeProducaoDeRacoesUserControl(dono)));
+
+        private void mnPrescricoes_Click(object sender, EventArgs e) => abre(() => new MDIChilds.PrescricoesDeMedicamentosParaRacoesMdiChildView());
     }
 }

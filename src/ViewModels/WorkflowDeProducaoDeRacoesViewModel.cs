@@ -9,7 +9,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using WebserviceClients.Rest;
 using ValdaRio.Interfaces;
-using static DataTransfer.DTO.ArvoreDeProducoesDeRacoesDTO;
 
 namespace ValdaRio.ViewModels
 {
@@ -67,20 +66,7 @@ namespace ValdaRio.ViewModels
       {
         viewServices.ShowWaitCursor();
         ArvoreDeProducoesDeRacoesDTO arvore = RestClient.Get<ArvoreDeProducoesDeRacoesDTO>("RacoesAPI/WorkflowsDeProducao/ListaArvore");
-        Nodes.Clear();
-        foreach (NodeAno ano in arvore.Anos)
-        {
-          TreeItem noAno = new TreeItem { Nivel = 0, Dados = ano, Texto = ano.Ano.ToString(), FontSize = "12", Nodes = new ObservableCollection<TreeItem>() };
-          Nodes.Add(noAno);
-          foreach (NodeSemana semana in ano.Semanas)
-          {
-            TreeItem noSemana = new TreeItem { Nivel = 1, Dados = semana, Parent = noAno, FontSize = "12", Nodes = new ObservableCollection<TreeItem>(),
-              Texto = string.Format("Semana {0:00} - {1:dd/MM} a {2:dd/MM}", semana.Numero, semana.DataInicial, semana.DataFinal) };
-            noAno.Nodes.Add(noSemana);
-            foreach (DateTime dia in semana.Dias)
-              noSemana.Nodes.Add(new TreeItem { Nivel = 2, Dados = dia, Parent = noSemana, FontSize = "12", Texto = string.Format("{0:dd/MM/yyyy} - {0:dddd}", dia) });
-          }
-        }
+        ArvoreDeSemanas.Carrega(Nodes, arvore);
       }
       catch (Exception ex)
       {

@@ -86,7 +86,8 @@ namespace RacoesApi
         public List<WorkflowDeProducaoDeRacoesDTO> Workflows { get; set; } = new List<WorkflowDeProducaoDeRacoesDTO>();
         public ToleranciasPesagemIngredientesParaRacoesDTO Tolerancias { get; set; } = new ToleranciasPesagemIngredientesParaRacoesDTO();
         public FaixasDePesoDeIngredientesParaRacoesDTO FaixasDePeso { get; set; } = new FaixasDePesoDeIngredientesParaRacoesDTO();
-        public List<Prescricao> Prescricoes { get; set; } = new List<Prescricao>();
+        public List<PrescricaoDeMedicamentosParaRacaoDTO> Prescricoes { get; set; } = new List<PrescricaoDeMedicamentosParaRacaoDTO>();
+        public List<DocumentoCompartilhadoDTO> Documentos { get; set; } = new List<DocumentoCompartilhadoDTO>();
         public List<PesagemGravada> PesagensDeIngredientes { get; set; } = new List<PesagemGravada>();
         public List<DosagemDeMedicamentosParaRacaoDTO> Dosagens { get; set; } = new List<DosagemDeMedicamentosParaRacaoDTO>();
         public List<ConferenciaGravada> Conferencias { get; set; } = new List<ConferenciaGravada>();

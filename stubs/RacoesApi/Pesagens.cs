@@ -18,28 +18,6 @@ namespace RacoesApi
     }
 
     /// <summary>
-    /// Prescrição veterinária de medicamentos para a ração de uma granja.
-    /// </summary>
-    public class Prescricao
-    {
-        public int Id { get; set; }
-        public DateTime DataDeEmissao { get; set; }
-        public int IdVeterinario { get; set; }
-        public int DiasDeValidade { get; set; }
-        public int IdRacao { get; set; }
-        public int IdGranja { get; set; }
-        public decimal QuantidadeDeRacao { get; set; }
-        public List<MedicamentoPrescrito> Medicamentos { get; set; } = new List<MedicamentoPrescrito>();
-    }
-
-    public class MedicamentoPrescrito
-    {
-        public int IdMedicamento { get; set; }
-        public decimal DoseMgPorKgPV { get; set; }
-        public decimal InclusaoKgPorTon { get; set; }
-    }
-
-    /// <summary>
     /// Pesagem gravada, com quem a fez.
     /// </summary>
     public class PesagemGravada : PesagemDeIngredientesParaRacaoDTO
@@ -313,19 +291,11 @@ namespace RacoesApi
         private static decimal pesoDosado(Dados d, Batelada b) =>
             d.Dosagens.Where(x => x.Batelada.Id == b.Id).SelectMany(x => x.MedicamentosDosados).Sum(m => m.InclusaoEfetivaKgTotal);
 
-        private static IEnumerable<Prescricao> disponiveis(Dados d, int idRacao, int idGranja, DateTime data) => d.Prescricoes
-            .Where(x => x.IdRacao == idRacao && x.IdGranja == idGranja && x.DataDeEmissao.Date <= data.Date && x.DataDeEmissao.Date.AddDays(x.DiasDeValidade) >= data.Date)
+        private static IEnumerable<PrescricaoDeMedicamentosParaRacaoDTO> disponiveis(Dados d, int idRacao, int idGranja, DateTime data) => d.Prescricoes
+            .Where(x => x.Racao.Id == idRacao && x.Granja.Id == idGranja && x.DataDeEmissao.Date <= data.Date && x.DataDeEmissao.Date.AddDays(x.DiasDeValidade) >= data.Date)
             .OrderByDescending(x => x.DataDeEmissao);
 
-        private static PrescricaoDeMedicamentosParaRacaoDTO prescricao(Dados d, Prescricao x) => new PrescricaoDeMedicamentosParaRacaoDTO
-        {
-            Id = x.Id, DataDeEmissao = x.DataDeEmissao,
-            Veterinario = new ReferenciaDTO { Id = x.IdVeterinario, Nome = d.ClientesFornecedores.FirstOrDefault(c => c.Id == x.IdVeterinario)?.Nome },
-            MedicamentosPrescritos = x.Medicamentos.Select(m => new PrescricaoDeMedicamentosParaRacaoDTO.MedicamentoPrescritoDTO
-            {
-                Medicamento = new ReferenciaDTO { Id = m.IdMedicamento, Nome = d.NomeDoItem(m.IdMedicamento) }, DoseMgPorKgPV = m.DoseMgPorKgPV, InclusaoKgPorTon = m.InclusaoKgPorTon
-            }).ToList()
-        };
+        private static PrescricaoDeMedicamentosParaRacaoDTO prescricao(Dados d, PrescricaoDeMedicamentosParaRacaoDTO x) => Prescricoes.Completa(d, x);
 
         /// <summary>
         /// The batch's saved dosing; a batch with a prescription available and no dosing gets a

@@ -74,7 +74,7 @@ namespace RacoesApi
                 }
                 d.PlanosDiarios.Add(novo);
                 programa(d, novo, 1);
-                registra(s, novo.Id, antigo == null ? "Inclusão" : "Alteração");
+                RegistraTransacao(s, Origem, novo.Id, antigo == null ? "Inclusão" : "Alteração");
                 if (workflow != null)
                     workflow.EtapaDePlanoDeProducao.Log = Workflows.Log(s);
                 return PlanoDoDia(d, novo.DataDeProducao);
@@ -88,7 +88,7 @@ namespace RacoesApi
                     throw new RecusaException("Plano com itens já produzidos!");
                 programa(d, plano, -1);
                 d.PlanosDiarios.Remove(plano);
-                registra(s, id, "Exclusão");
+                RegistraTransacao(s, Origem, id, "Exclusão");
                 return null;
             });
 
@@ -143,9 +143,12 @@ namespace RacoesApi
             }
         }
 
-        private static void registra(Servidor s, int id, string operacao) => s.Dados.TransacoesRealizadas.Add(new TransacaoRealizada
+        /// <summary>
+        /// Grava no log uma operação do usuário da sessão num registro da origem.
+        /// </summary>
+        public static void RegistraTransacao(Servidor s, string origem, int id, string operacao) => s.Dados.TransacoesRealizadas.Add(new TransacaoRealizada
         {
-            DataEHora = DateTime.Now, NomeDoUsuario = s.Usuario?.Nome, Origem = Origem, IdDaOrigem = id, Operacao = operacao
+            DataEHora = DateTime.Now, NomeDoUsuario = s.Usuario?.Nome, Origem = origem, IdDaOrigem = id, Operacao = operacao
         });
     }
 }

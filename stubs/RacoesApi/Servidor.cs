@@ -52,6 +52,7 @@ namespace RacoesApi
             Planos.Registra(this);
             Workflows.Registra(this);
             Pesagens.Registra(this);
+            Prescricoes.Registra(this);
         }
 
         /// <summary>

@@ -201,23 +201,76 @@ namespace DataTransfer.DTO
     }
 
     /// <summary>
-    /// Uma prescrição veterinária de medicamentos para uma ração.
+    /// Uma prescrição veterinária de medicamentos para a ração de uma granja.
     /// </summary>
     public class PrescricaoDeMedicamentosParaRacaoDTO
     {
         public int Id { get; set; }
         public DateTime DataDeEmissao { get; set; }
         public ReferenciaDTO Veterinario { get; set; }
+        public int DiasDeValidade { get; set; }
+        public ReferenciaDTO Racao { get; set; }
+        public decimal QuantidadeDeRacao { get; set; }
+        public ReferenciaDTO Granja { get; set; }
         public List<MedicamentoPrescritoDTO> MedicamentosPrescritos { get; set; } = new List<MedicamentoPrescritoDTO>();
+        public List<AnexoDTO> Anexos { get; set; } = new List<AnexoDTO>();
 
         public class MedicamentoPrescritoDTO
         {
+            public int Id { get; set; }
             public ReferenciaDTO Medicamento { get; set; }
             public decimal DoseMgPorKgPV { get; set; }
             public decimal InclusaoKgPorTon { get; set; }
+
+            /// <summary>
+            /// As dosagens que usaram o medicamento desta prescrição (só leitura).
+            /// </summary>
+            public List<DosagemDTO> Dosagens { get; set; } = new List<DosagemDTO>();
+        }
+
+        public class DosagemDTO
+        {
+            public DateTime DataDeProducao { get; set; }
+            public int NumeroDaBatelada { get; set; }
+            public string NomeDaGranja { get; set; }
+            public decimal InclusaoEfetivaKgTotal { get; set; }
+        }
+
+        public class AnexoDTO
+        {
+            public int Id { get; set; }
+            public string Nome { get; set; }
+            public string Extensao { get; set; }
         }
 
         public override string ToString() => $"{Id:0000} - {DataDeEmissao:dd/MM/yyyy} - {Veterinario?.Nome}";
+    }
+
+    /// <summary>
+    /// Resumo de uma prescrição para a lista de um período.
+    /// </summary>
+    public class SumarioDePrescricaoDeMedicamentosParaRacaoDTO
+    {
+        public int Id { get; set; }
+        public DateTime DataDeEmissao { get; set; }
+        public string NomeDoVeterinario { get; set; }
+        public string NomeDaRacao { get; set; }
+        public string NomeDaGranja { get; set; }
+        public decimal QuantidadeDeRacao { get; set; }
+        public int DiasDeValidade { get; set; }
+    }
+
+    /// <summary>
+    /// Um documento anexado a um registro de uma origem, com o seu conteúdo.
+    /// </summary>
+    public class DocumentoCompartilhadoDTO
+    {
+        public int Id { get; set; }
+        public string Origem { get; set; }
+        public int IdOrigem { get; set; }
+        public string Nome { get; set; }
+        public string Extensao { get; set; }
+        public byte[] Conteudo { get; set; }
     }
 
     /// <summary>

@@ -148,6 +148,11 @@ namespace Facilities.Caches
             get { garanteCarga(); return clientesFornecedores.Where(c => c.Ativo && c.IsFornecedor); }
         }
 
+        public IEnumerable<ClienteFornecedorDTO> VeterinariosAtivos
+        {
+            get { garanteCarga(); return clientesFornecedores.Where(c => c.Ativo && c.IsVeterinario); }
+        }
+
         protected override void carrega() => clientesFornecedores = RestClient.Get<List<ClienteFornecedorDTO>>("RacoesAPI/ClientesFornecedores");
     }
 }
