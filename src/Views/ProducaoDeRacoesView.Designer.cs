@@ -244,22 +244,16 @@ namespace ValdaRio.Views
         #endregion
 
         private System.Windows.Forms.ToolStrip toolBar;
-        private System.Windows.Forms.ToolStripDropDownButton btFiltrar;
-        private System.Windows.Forms.ToolStripButton btAtualizar;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripDropDownButton mnExportar;
         private System.Windows.Forms.ToolStripMenuItem mnExportarParaExcel;
         private System.Windows.Forms.ToolStripMenuItem mnExportarPdf;
         private System.Windows.Forms.Panel panelFiltro;
-        private System.Windows.Forms.LinkLabel lkDescricaoDoPeriodo;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.TextBox tbLocalizar;
-        private System.Windows.Forms.DataGridView grid;
         private System.Windows.Forms.DataGridViewTextBoxColumn DataDeProducao;
         private System.Windows.Forms.DataGridViewTextBoxColumn NomeDoItemDeEstoque;
         private System.Windows.Forms.DataGridViewTextBoxColumn AbreviaturaDaUnidadeDeMedida;
         private System.Windows.Forms.DataGridViewTextBoxColumn NomeDaGranja;
         private System.Windows.Forms.DataGridViewTextBoxColumn QuantidadeProduzida;
-        private System.Windows.Forms.Timer timer;
     }
 }
