@@ -28,12 +28,7 @@ namespace RacoesApi
         {
             var d = s.Dados;
 
-            s.Get("RacoesAPI/PlanosDiariosDeProducao/ListaArvore", p => new ArvoreDeProducoesDeRacoesDTO
-            {
-                Anos = d.PlanosDiarios.Select(x => Semana(x.DataDeProducao)).GroupBy(w => w.DataFinal).Select(g => g.First())
-                    .GroupBy(w => w.DataFinal.Year).OrderBy(g => g.Key)
-                    .Select(g => new ArvoreDeProducoesDeRacoesDTO.NodeAno { Ano = g.Key, Semanas = g.OrderBy(w => w.DataFinal).ToList() }).ToList()
-            });
+            s.Get("RacoesAPI/PlanosDiariosDeProducao/ListaArvore", p => Arvore(d.PlanosDiarios.Select(x => x.DataDeProducao), false));
 
             s.Post<BasicPeriodoDTO>("RacoesAPI/PlanosDiariosDeProducao/ListaSumarios", periodo => d.PlanosDiarios
                 .Where(x => x.DataDeProducao.Date >= periodo.DataInicial.Date && x.DataDeProducao.Date <= periodo.DataFinal.Date)
@@ -115,6 +110,17 @@ namespace RacoesApi
                     .Select(t => new TransacoesRealizadasDTO.TransacaoDTO { DataEHora = t.DataEHora, NomeDoUsuario = t.NomeDoUsuario, Origem = t.Origem, IdDaOrigem = t.IdDaOrigem, Operacao = t.Operacao }).ToList()
             });
         }
+
+        /// <summary>
+        /// Os anos e as semanas das datas, em ordem crescente, com os dias de cada semana quando pedidos.
+        /// </summary>
+        public static ArvoreDeProducoesDeRacoesDTO Arvore(IEnumerable<DateTime> datas, bool comDias) => new ArvoreDeProducoesDeRacoesDTO
+        {
+            Anos = datas.Select(x => x.Date).Distinct().OrderBy(x => x).GroupBy(x => Semana(x).DataFinal)
+                .Select(g => { var semana = Semana(g.Key); semana.Dias = comDias ? g.ToList() : semana.Dias; return semana; })
+                .GroupBy(w => w.DataFinal.Year)
+                .Select(g => new ArvoreDeProducoesDeRacoesDTO.NodeAno { Ano = g.Key, Semanas = g.ToList() }).ToList()
+        };
 
         /// <summary>
         /// A semana de domingo a sábado da data, numerada no ano do seu sábado, como a tela a numera.

@@ -15,12 +15,7 @@ namespace RacoesApi
         {
             var d = s.Dados;
 
-            s.Get("RacoesAPI/PrescricoesDeMedicamentosParaRacoes/ListaArvore", p => new ArvoreDeProducoesDeRacoesDTO
-            {
-                Anos = d.Prescricoes.Select(x => Planos.Semana(x.DataDeEmissao)).GroupBy(w => w.DataFinal).Select(g => g.First())
-                    .GroupBy(w => w.DataFinal.Year).OrderBy(g => g.Key)
-                    .Select(g => new ArvoreDeProducoesDeRacoesDTO.NodeAno { Ano = g.Key, Semanas = g.OrderBy(w => w.DataFinal).ToList() }).ToList()
-            });
+            s.Get("RacoesAPI/PrescricoesDeMedicamentosParaRacoes/ListaArvore", p => Planos.Arvore(d.Prescricoes.Select(x => x.DataDeEmissao), false));
 
             s.Post<BasicPeriodoDTO>("RacoesAPI/PrescricoesDeMedicamentosParaRacoes/ListaSumarios", periodo => d.Prescricoes
                 .Where(x => x.DataDeEmissao.Date >= periodo.DataInicial.Date && x.DataDeEmissao.Date <= periodo.DataFinal.Date)

@@ -15,13 +15,7 @@ namespace RacoesApi
             var d = s.Dados;
 
             // Years, weeks and the days that have a workflow.
-            s.Get("RacoesAPI/WorkflowsDeProducao/ListaArvore", p => new ArvoreDeProducoesDeRacoesDTO
-            {
-                Anos = d.Workflows.Select(w => w.DataDeProducao.Date).OrderBy(x => x).GroupBy(x => Planos.Semana(x).DataFinal)
-                    .Select(g => { var semana = Planos.Semana(g.Key); semana.Dias = g.ToList(); return semana; })
-                    .GroupBy(w => w.DataFinal.Year)
-                    .Select(g => new ArvoreDeProducoesDeRacoesDTO.NodeAno { Ano = g.Key, Semanas = g.ToList() }).ToList()
-            });
+            s.Get("RacoesAPI/WorkflowsDeProducao/ListaArvore", p => Planos.Arvore(d.Workflows.Select(w => w.DataDeProducao), true));
 
             s.Get("RacoesAPI/WorkflowsDeProducao/Workflow", p => workflow(d, DateTime.Parse(p[0])));
 
