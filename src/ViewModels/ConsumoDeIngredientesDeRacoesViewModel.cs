@@ -98,7 +98,7 @@ namespace ValdaRio.ViewModels
                 if (string.Equals(textoBusca, value, StringComparison.Ordinal)) return;
                 textoBusca = value;
                 notify(nameof(TextoBusca));
-                Itens.Search(textoBusca);
+                Itens.Search(textoBusca, 1);
             }
         }
 

@@ -82,7 +82,8 @@ namespace ValdaRio.Tests
                     escolhe(f.Controle<LookupTextBox>("lookupPesagem"), "BAL1/204");
                     escolhe(f.Controle<LookupTextBox>("lookupEmpresa"), "Avicultura");
                     escolhe(f.Controle<LookupTextBox>("lookupFornecedor"), "Três Rios");
-                    f.Controle<NumericTextBox>("tbPesoAmostraSuja").Text = "250";
+                    f.Controle<NumericTextBox>("tbPesoAmostraSuja").Digita("250");
+                    Assert.Equal("250", f.Controle<NumericTextBox>("tbPesoAmostraSuja").Text);
                     f.Controle<NumericTextBox>("tbPesoImpurezas").Text = "2";
                     f.Controle<NumericTextBox>("tbPesoQuebrados").Text = "5";
                     f.Controle<NumericTextBox>("tbPesoArdidos").Text = "6";

@@ -105,16 +105,17 @@ namespace ValdaRio.Tests
                     f.Controle<ComboBox>("cbLocalDeArmazenagem").SelectedValue = 2;
                     f.Controle<ComboBox>("cbItemDeEstoque").SelectedValue = 101;
                     f.Controle<DateTextBox>("tbDataDeReferencia").TextBox.Text = "13/12/2026";
-                    f.Controle<NumericTextBox>("tbConsumoPorAnimal").Text = "0,05";
+                    f.Controle<NumericTextBox>("tbConsumoPorAnimal").Text = "0,06";
                     f.ValidateChildren();
-                    Assert.Equal("875", f.Controle<NumericTextBox>("tbQuantidade").Text);
+                    Assert.Equal("1.050", f.Controle<NumericTextBox>("tbQuantidade").Text);
+                    Assert.True(f.ValidateChildren());
                     f.Clica("btSalvar");
                 });
 
                 var novo = a.Servidor.Dados.ConsumosDeRacoes.Single(c => c.Id == 6);
-                Assert.Equal(875m, novo.Quantidade);
+                Assert.Equal(1050m, novo.Quantidade);
                 Assert.Equal(17500, novo.NumeroDeAnimais);
-                Assert.Equal(875m, linha(tela, "Granja Boa Vista", "Aviário 2").Quantidade13);
+                Assert.Equal(1050m, linha(tela, "Granja Boa Vista", "Aviário 2").Quantidade13);
             }
         }
 
@@ -249,25 +250,34 @@ namespace ValdaRio.Tests
             }
         }
 
+        // Types in the Localizar box and lets its timer run the search.
+        private static void localiza(Form tela, string texto)
+        {
+            tela.Controle<TextBox>("tbLocalizar").Text = texto;
+            tela.Aciona("timer_Tick", tela, EventArgs.Empty);
+        }
+
         [Fact]
-        public void RelatorioDeProducaoFiltraOrdenaELocaliza()
+        public void RelatorioDeProducaoFiltraOrdenaELocalizaComOTotalNoFim()
         {
             using (var a = new Ambiente())
             {
                 var tela = abreRelatorio<ProducaoDeRacoesView>(a, "Produção de rações");
-                var vm = tela.Controle<RelatorioDeProducaoDeRacoesViewModel>("viewModel");
                 var grid = tela.Controle<DataGridView>("grid");
+                Func<decimal[]> quantidades = () => linhas(tela).Cast<RelatorioDeProducaoDeRacoesViewModel.ItemVM>().Select(i => i.QuantidadeProduzida).ToArray();
 
                 tela.Aciona("grid_ColumnHeaderMouseClick", grid, new DataGridViewCellMouseEventArgs(grid.Columns["QuantidadeProduzida"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
-                var ordenados = linhas(tela).Cast<RelatorioDeProducaoDeRacoesViewModel.ItemVM>().ToList();
-                Assert.Equal(new decimal[] { 5000, 3000, 2000, 10000 }, ordenados.Select(i => i.QuantidadeProduzida));
+                Assert.Equal(new decimal[] { 5000, 3000, 2000, 10000 }, quantidades());
+
+                localiza(tela, "cresc");
+                Assert.Equal(new decimal[] { 3000, 2000, 5000 }, quantidades());
+                Assert.IsType<RelatorioDeProducaoDeRacoesViewModel.SumarioVM>(linhas(tela).Last());
+                localiza(tela, "");
+                Assert.Equal(new decimal[] { 5000, 3000, 2000, 10000 }, quantidades());
 
                 var granja = tela.Controle<ToolStripDropDownButton>("btFiltrar").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Granja");
                 Dialogos.Com(() => granja.PerformClick(), marca("Granja Santa Rita"));
-                Assert.Equal(new decimal[] { 2000, 2000 }, linhas(tela).Cast<RelatorioDeProducaoDeRacoesViewModel.ItemVM>().Select(i => i.QuantidadeProduzida));
-
-                vm.TextoBusca = "crescimento";
-                Assert.Equal("Ração de crescimento para frangos - 102", linhas(tela).Cast<RelatorioDeProducaoDeRacoesViewModel.ItemVM>().First().NomeDoItemDeEstoque);
+                Assert.Equal(new decimal[] { 2000, 2000 }, quantidades());
             }
         }
 
@@ -322,8 +332,10 @@ namespace ValdaRio.Tests
                 Assert.Equal(itens.Take(4).Sum(i => i.QuantidadeDeIngredienteUtilizada), itens.Last().QuantidadeDeIngredienteUtilizada);
                 Assert.True(itens[0].QuantidadeDeIngredienteUtilizada >= itens[1].QuantidadeDeIngredienteUtilizada);
 
-                tela.Controle<ConsumoDeIngredientesDeRacoesViewModel>("viewModel").TextoBusca = "crescimento";
-                Assert.All(linhas(tela).Cast<ConsumoDeIngredientesDeRacoesViewModel.ItemVM>(), i => Assert.Contains("crescimento", i.NomeDoProduto));
+                localiza(tela, "crescimento");
+                itens = linhas(tela).Cast<ConsumoDeIngredientesDeRacoesViewModel.ItemVM>().ToList();
+                Assert.All(itens.Take(itens.Count - 1), i => Assert.Contains("crescimento", i.NomeDoProduto));
+                Assert.Equal(itens.Take(itens.Count - 1).Sum(i => i.QuantidadeDeIngredienteUtilizada), itens.Last().QuantidadeDeIngredienteUtilizada);
             }
         }
 

@@ -287,6 +287,31 @@ namespace ValdaRio.Tests
         }
 
         [Fact]
+        public void TabDepoisDaQuantidadeGuardaOValorESegue()
+        {
+            using (var a = new Ambiente())
+            {
+                var tela = a.AbreTela<FormulasDeRacoesView>(Titulo);
+                tela.Controle<DataGridView>("grid").SelecionaId(3);
+
+                Dialogos.Com(() => tela.Tecla(Keys.F2), editor =>
+                {
+                    var itens = editor.Controle<DataGridView>("gridItens");
+                    var linhas = itens.Rows.Cast<DataGridViewRow>().ToList();
+                    itens.CurrentCell = itens.Rows[1].Cells["Quantidade"];
+                    itens.BeginEdit(true);
+                    itens.EditingControl.Text = "610";
+                    itens.Aciona("ProcessDialogKey", Keys.Tab);
+
+                    Assert.Equal(linhas, itens.Rows.Cast<DataGridViewRow>());
+                    Assert.Same(itens.Rows[1].Cells["Tolerancia"], itens.CurrentCell);
+                    Assert.Equal(1250m, ((FormulaDeRacaoViewModel.SumarioVM)itens.Rows[itens.RowCount - 1].DataBoundItem).Quantidade);
+                    editor.Clica("btCancelar");
+                });
+            }
+        }
+
+        [Fact]
         public void DuploCliqueAbreAFormulaParaAlterar()
         {
             using (var a = new Ambiente())

@@ -247,6 +247,7 @@ namespace ValdaRio.Tests
                 var planilha = new XSSFWorkbook(a.ArquivosAbertos().Single()).GetSheetAt(0);
                 Assert.Equal("Quantidade Pedida (Kg)", planilha.GetRow(3).GetCell(5).StringCellValue);
                 Assert.Equal(20000d, planilha.GetRow(8).GetCell(5).NumericCellValue);
+                Assert.Equal("", planilha.GetRow(8).GetCell(1).StringCellValue);
             }
         }
 

@@ -17,10 +17,13 @@ namespace ExcelUtility
         /// </summary>
         public static void View(string caminhoDoArquivo) => GRBase.VisualizadorDeArquivos.Abre(caminhoDoArquivo);
 
+        /// <summary>
+        /// Exporta o que a grade mostra: números como números, uma célula em branco em branco.
+        /// </summary>
         public static void View(DataGridView grid, string nomeDoAplicativo, string titulo)
         {
             var colunas = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
-            var linhas = grid.Rows.Cast<DataGridViewRow>().Select(r => colunas.Select(c => r.Cells[c.Index]).Select(c => IsNumero(c.Value) ? c.Value : c.FormattedValue?.ToString()).ToArray());
+            var linhas = grid.Rows.Cast<DataGridViewRow>().Select(r => colunas.Select(c => r.Cells[c.Index]).Select(c => IsNumero(c.Value) && !string.IsNullOrWhiteSpace(c.FormattedValue?.ToString()) ? c.Value : c.FormattedValue?.ToString()).ToArray());
             Exporta(colunas.Select(c => c.HeaderText).ToList(), linhas, nomeDoAplicativo, titulo, null);
         }
 

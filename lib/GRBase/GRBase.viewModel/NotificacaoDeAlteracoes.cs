@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 
@@ -9,9 +10,23 @@ namespace GRBase.viewModel
     /// <summary>
     /// Gives every property of a view model a "{Propriedade}Changed" event raised by its
     /// PropertyChanged: Mono's WinForms bindings follow only such events, not INotifyPropertyChanged.
+    /// The event stays silent for the property that a binding is writing, as in .NET, so the box
+    /// being typed in is not rewritten under the caret.
     /// </summary>
     internal class NotificacaoDeAlteracoes : TypeDescriptionProvider
     {
+        // The view model and the property that a binding is writing, if any.
+        [ThreadStatic]
+        private static Tuple<object, string> emEscrita;
+
+        // Mono's bindings read a number back through its type's converter, which refuses the group
+        // separator that a "#,##0" format shows; .NET's bindings parse it with NumberStyles.Any.
+        static NotificacaoDeAlteracoes()
+        {
+            TypeDescriptor.AddAttributes(typeof(decimal), new TypeConverterAttribute(typeof(ConversorDeDecimal)));
+            TypeDescriptor.AddAttributes(typeof(int), new TypeConverterAttribute(typeof(ConversorDeInteiro)));
+        }
+
         public NotificacaoDeAlteracoes() : base(TypeDescriptor.GetProvider(typeof(object)))
         {
         }
@@ -27,6 +42,13 @@ namespace GRBase.viewModel
             {
                 this.tipo = tipo;
             }
+
+            public override PropertyDescriptorCollection GetProperties() => comEscrita(base.GetProperties());
+
+            public override PropertyDescriptorCollection GetProperties(Attribute[] attributes) => comEscrita(base.GetProperties(attributes));
+
+            private static PropertyDescriptorCollection comEscrita(PropertyDescriptorCollection propriedades) =>
+                new PropertyDescriptorCollection(propriedades.Cast<PropertyDescriptor>().Select(p => (PropertyDescriptor)new PropriedadeComEscrita(p)).ToArray());
 
             public override EventDescriptorCollection GetEvents() => comAlteracoes(base.GetEvents());
 
@@ -65,7 +87,7 @@ namespace GRBase.viewModel
             {
                 PropertyChangedEventHandler aviso = (s, e) =>
                 {
-                    if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == propriedade)
+                    if ((string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == propriedade) && !(emEscrita?.Item1 == s && emEscrita.Item2 == propriedade))
                         ((EventHandler)value)(s, EventArgs.Empty);
                 };
                 assinaturas.GetOrCreateValue(component)[value] = aviso;
@@ -80,6 +102,51 @@ namespace GRBase.viewModel
                     avisos.Remove(value);
                 }
             }
+        }
+
+        // A property that marks itself while a binding writes it.
+        private class PropriedadeComEscrita : PropertyDescriptor
+        {
+            private readonly PropertyDescriptor propriedade;
+
+            public PropriedadeComEscrita(PropertyDescriptor propriedade) : base(propriedade)
+            {
+                this.propriedade = propriedade;
+            }
+
+            public override Type ComponentType => propriedade.ComponentType;
+            public override bool IsReadOnly => propriedade.IsReadOnly;
+            public override Type PropertyType => propriedade.PropertyType;
+            public override bool CanResetValue(object component) => propriedade.CanResetValue(component);
+            public override object GetValue(object component) => propriedade.GetValue(component);
+            public override void ResetValue(object component) => propriedade.ResetValue(component);
+            public override bool ShouldSerializeValue(object component) => propriedade.ShouldSerializeValue(component);
+
+            public override void SetValue(object component, object value)
+            {
+                var anterior = emEscrita;
+                emEscrita = Tuple.Create(component, Name);
+                try
+                {
+                    propriedade.SetValue(component, value);
+                }
+                finally
+                {
+                    emEscrita = anterior;
+                }
+            }
+        }
+
+        private class ConversorDeDecimal : DecimalConverter
+        {
+            public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value) =>
+                value is string texto && texto.Trim().Length > 0 ? decimal.Parse(texto, NumberStyles.Any, culture ?? CultureInfo.CurrentCulture) : base.ConvertFrom(context, culture, value);
+        }
+
+        private class ConversorDeInteiro : Int32Converter
+        {
+            public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value) =>
+                value is string texto && texto.Trim().Length > 0 ? int.Parse(texto, NumberStyles.Any, culture ?? CultureInfo.CurrentCulture) : base.ConvertFrom(context, culture, value);
         }
     }
 }

@@ -30,9 +30,14 @@ namespace GRBase.viewModel
         public void Notify([CallerMemberName] string propertyName = null) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 
         /// <summary>
-        /// Notifica a alteração de todas as propriedades.
+        /// Notifica a alteração de todas as propriedades, uma a uma: o nome vazio faria as listas
+        /// que contêm o objeto se recarregarem.
         /// </summary>
-        public void NotifyAll() => Notify(string.Empty);
+        public void NotifyAll()
+        {
+            foreach (var propriedade in GetType().GetProperties())
+                Notify(propriedade.Name);
+        }
 
         protected void notify(params string[] propertyNames)
         {

@@ -70,10 +70,19 @@ namespace Infra.Type
         /// <summary>
         /// Mostra só os itens em que alguma propriedade contém o texto; texto vazio mostra todos.
         /// </summary>
-        public void Search(string texto)
+        public void Search(string texto) => Search(texto, 0);
+
+        /// <summary>
+        /// Busca como Search(texto), mantendo sempre no fim as últimas linhas de sumário.
+        /// </summary>
+        public void Search(string texto, int linhasDeSumario) => recarrega(busca(todos, texto, linhasDeSumario, SortProperty, SortDirection));
+
+        // The rows that hold the text, in the sort order, then the summary rows.
+        internal static List<T> busca(List<T> todos, string texto, int linhasDeSumario, string propriedade, ListSortDirection? direcao)
         {
-            var itens = string.IsNullOrEmpty(texto) ? todos : todos.Where(i => contem(i, texto)).ToList();
-            recarrega(SortProperty == null ? itens : ordena(itens, SortProperty, SortDirection.Value));
+            var corpo = todos.Take(todos.Count - linhasDeSumario).ToList();
+            var itens = string.IsNullOrEmpty(texto) ? corpo : corpo.Where(i => contem(i, texto)).ToList();
+            return (propriedade == null ? itens : ordena(itens, propriedade, direcao.Value)).Concat(todos.Skip(corpo.Count)).ToList();
         }
 
         /// <summary>

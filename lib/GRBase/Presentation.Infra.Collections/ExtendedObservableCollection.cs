@@ -67,12 +67,8 @@ namespace Presentation.Infra.Collections
         /// <summary>
         /// Busca como Search(texto), mantendo sempre no fim as últimas linhas de sumário.
         /// </summary>
-        public void Search(string texto, int linhasDeSumario)
-        {
-            var corpo = todos.Take(todos.Count - linhasDeSumario).ToList();
-            var itens = string.IsNullOrEmpty(texto) ? corpo : corpo.Where(i => ExtendedBindingList<T>.contem(i, texto)).ToList();
-            recarrega((SortProperty == null ? itens : ExtendedBindingList<T>.ordena(itens, SortProperty, SortDirection.Value)).Concat(todos.Skip(corpo.Count)).ToList());
-        }
+        public void Search(string texto, int linhasDeSumario) =>
+            recarrega(ExtendedBindingList<T>.busca(todos, texto, linhasDeSumario, SortProperty, SortDirection));
 
         /// <summary>
         /// Ordena pela propriedade; repetir a mesma propriedade inverte a direção.

@@ -170,6 +170,16 @@ namespace ValdaRio.Tests.Infra
             grid.EndEdit();
         }
 
+        /// <summary>
+        /// Selects what the box holds and types the text over it key by key, each at the caret.
+        /// </summary>
+        public static void Digita(this TextBoxBase caixa, string texto)
+        {
+            caixa.SelectAll();
+            foreach (var letra in texto)
+                caixa.SelectedText = letra.ToString();
+        }
+
         public static List<int> Ids(this DataGridView grid) =>
             grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.DataBoundItem.GetType().GetProperty("Id").GetValue(r.DataBoundItem)).ToList();
     }

@@ -52,7 +52,11 @@ namespace ValdaRio.Tests.Infra
                     {
                         erros.Add(ex);
                         if (!modal.IsDisposed)
+                        {
+                            // Closes even while a box of the window does not validate.
+                            modal.FormClosing += (o, ev) => ev.Cancel = false;
                             modal.Close();
+                        }
                     }
                 }));
             };
