@@ -29,6 +29,14 @@ namespace ValdaRio.MDIChilds
          elementHost.Visible = true;
       }
 
+      /// <summary>
+      /// The box searches the prescriptions through the WPF control's view model.
+      /// </summary>
+      private void tbLocalizar_TextChanged(object sender, EventArgs e)
+      {
+         ((ViewModels.PrescricoesDeMedicamentosParaRacoesViewModel)((System.Windows.FrameworkElement)elementHost.Child).DataContext).TextToSearch = tbLocalizar.Text;
+      }
+
       protected override void Dispose(bool disposing)
       {
          if (disposing && (components != null))
@@ -52,6 +60,7 @@ namespace ValdaRio.MDIChilds
          this.tbLocalizar.Size = new System.Drawing.Size(234, 21);
          this.tbLocalizar.TabIndex = 9;
          this.tbLocalizar.TabStop = false;
+         this.tbLocalizar.TextChanged += new System.EventHandler(this.tbLocalizar_TextChanged);
          //
          // label1
          //
@@ -81,9 +90,9 @@ namespace ValdaRio.MDIChilds
          this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
          this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
          this.ClientSize = new System.Drawing.Size(848, 312);
-         this.Controls.Add(this.elementHost);
          this.Controls.Add(this.label1);
          this.Controls.Add(this.tbLocalizar);
+         this.Controls.Add(this.elementHost);
          this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
          this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
          this.KeyPreview = true;

@@ -32,6 +32,8 @@ namespace RacoesApi
             {
                 if (prescricao.Veterinario == null)
                     throw new RecusaException("Veterinário não informado!");
+                if (prescricao.DataDeEmissao == DateTime.MinValue)
+                    throw new RecusaException("Data de emissão não informada!");
                 if (prescricao.Racao == null)
                     throw new RecusaException("Ração não informada!");
                 if (prescricao.Granja == null)

@@ -85,7 +85,7 @@ namespace ValdaRio.Tests
         }
 
         [Fact]
-        public void IncluiUmaPrescricaoComMedicamentosERecusaSemVeterinario()
+        public void IncluiUmaPrescricaoComMedicamentosERecusaSemVeterinarioOuData()
         {
             using (var a = new Ambiente())
             {
@@ -108,7 +108,11 @@ namespace ValdaRio.Tests
                 vm.SelecionaRacao();
                 vm.Prescricao.DiasDeValidade = 10;
                 vm.Prescricao.QuantidadeDeRacao = 3000;
+                vm.Prescricao.DataDeEmissao = null;
+                Dialogos.Com(vm.SalvaPrescricao, Dialogos.Mensagem("Data de emissão não informada!"));
+                Assert.DoesNotContain(a.Servidor.Dados.Prescricoes, p => p.Id == 3);
 
+                vm.Prescricao.DataDeEmissao = new DateTime(2026, 12, 9);
                 vm.SalvaPrescricao();
 
                 var gravada = a.Servidor.Dados.Prescricoes.Single(p => p.Id == 3);
