@@ -42,6 +42,8 @@ namespace ValdaRio.Builders
 			}
 			stamper.Close();
 			reader.Close();
+			// The stamper leaves msOut open; it is read from the start, as GetMemoryStream's.
+			msOut.Position = 0;
 
 			return msOut;
 		}
@@ -49,13 +51,13 @@ namespace ValdaRio.Builders
 		/// <summary>
 		/// Returns relative widths summing to 100: four numeric columns of at least 15 each, and
 		/// the product column gets the rest, so at most 40 of it are taken by figures. Max throws
-		/// on an empty item list, and also when no item has a unit price.
+		/// on an empty item list; with no unit price at all, that column keeps its minimum.
 		/// </summary>
 		private int[] calculaLargurasDasColunas(IEnumerable<CustosPorFormulaViewModel.ItemVM> itens)
 		{
 			var larguraMinimaDasColunas = new int[5];
 			var comprimentoDoMaiorQuantidade = itens.Max(i => i.Quantidade.ToString("#,##0.00").Length);
-			var comprimentoDoMaiorPreco = itens.Where(i=> i.PrecoUnitario.HasValue).Max(i => i.PrecoUnitario.Value.ToString("#,##0.00").Length);
+			var comprimentoDoMaiorPreco = itens.Where(i=> i.PrecoUnitario.HasValue).Max(i => (int?)i.PrecoUnitario.Value.ToString("#,##0.00").Length) ?? 0;
 			var comprimentoDoMaiorCusto = itens.Max(i => i.CustoTotal.ToString("#,##0.00").Length);
 			var comprimentoDoMaiorCustoPorKg = itens.Max(i => i.CustoPorKgDeRacao.ToString("#,##0.00").Length);
 			larguraMinimaDasColunas[1] = System.Math.Max(comprimentoDoMaiorPreco, 15);

@@ -98,8 +98,8 @@ namespace ValdaRio.UserControls {
         #endregion
 
         /// <summary>
-        /// The default cursor is restored only on success; when the export throws, the error is
-        /// shown and the wait cursor is not reset here.
+        /// The default cursor is restored on success, and before the error is shown when the
+        /// export throws.
         /// </summary>
         private void miExportarParaExcel_OnClick(object sender, RoutedEventArgs e) {
             try {
@@ -108,13 +108,14 @@ namespace ValdaRio.UserControls {
                 this.viewServices.ShowDefaultCursor();
             }
             catch (Exception ex) {
+                this.viewServices.ShowDefaultCursor();
                 this.viewServices.ShowError(ex);
             }
         }
 
         private void miExportarParaPdf_OnClick(object sender, RoutedEventArgs e) {
             try {
-                var configuraImpressao = new FConfiguraImpressao();
+                using var configuraImpressao = new FConfiguraImpressao();
                 // Cancelling the print setup dialog exits before the wait cursor is shown.
                 if (configuraImpressao.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
 

@@ -104,12 +104,12 @@ namespace ValdaRio.UserControls
             {
                 viewServices.ShowWaitCursor();
                 WpfXlsViewer.View(gridItens, Context.NomeDoAplicativo, "282 - Relatório de lotes de ingredientes para rações", viewModel.DescricoesDosFiltros);
-                // This cursor reset sits inside the try, so an exception from the export leaves
-                // the wait cursor showing.
+                // The cursor is reset here on success, and in the catch when the export throws.
                 viewServices.ShowDefaultCursor();
             }
             catch (System.Exception ex)
             {
+                viewServices.ShowDefaultCursor();
                 viewServices.ShowError(ex);
             }
         }

@@ -219,9 +219,8 @@ namespace ValdaRio.ViewModels
                 filterManager.ApplyFilters();
                 Itens.Replace(filterManager.FilteredData.ToList());
                 Itens.AddItem(penultimo);
-                // Bypasses the property, so there is no notification and no new search. The
-                // visible search text and the field can disagree.
-                textoBusca = string.Empty;
+                // The search text still in the box applies to the filtered rows.
+                Itens.Search(textoBusca, 1);
             }
             catch (Exception ex)
             {
@@ -250,6 +249,8 @@ namespace ValdaRio.ViewModels
             }
             catch (Exception ex)
             {
+                // Nothing of an earlier period stays listed.
+                consumo = new ConsumoDeIngredientesDeRacoesDTO();
                 view.showMessage(ex);
             }
             finally

@@ -69,14 +69,15 @@ namespace ValdaRio.ViewModels
                 viewServices.ShowWaitCursor();
 
                 consumo = RestClient.Get<ConsumoDeLoteDeIngredientesDeRacoesDTO>("RacoesAPI/ConsumoDeLoteDeIngredientes", idLote);
-                // Itens is turned into a list before Denormaliza runs. If the request failed,
-                // consumo stays null and carregaConsumo shows that error too.
+                // Itens is turned into a list before Denormaliza runs. If the request fails or
+                // returns nothing, the list is left with the totals row alone.
                 consumo.Itens = consumo.Itens.ToList();
                 
                 consumo.Denormaliza();
             }
             catch (Exception ex)
             {
+                consumo = new ConsumoDeLoteDeIngredientesDeRacoesDTO();
                 viewServices.ShowError(ex);
             }
             finally

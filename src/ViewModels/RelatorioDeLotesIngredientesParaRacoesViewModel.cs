@@ -160,8 +160,7 @@ namespace ValdaRio.ViewModels
       {
          viewServices.ShowWaitCursor();
 
-         // If the fetch fails, the error is shown and carregaRelatorio then reloads the previous
-         // report.
+         // If the fetch fails, the error is shown and carregaRelatorio then leaves the list empty.
          recuperaRelatorio();
 
          carregaRelatorio();
@@ -234,6 +233,7 @@ namespace ValdaRio.ViewModels
          }
          catch(Exception e)
          {
+            relatorio = new RelatorioDeLotesIngredientesParaRacoesDTO();
             viewServices.ShowError(e);
          }
       }

@@ -185,9 +185,8 @@ namespace ValdaRio.ViewModels
                 filterManager.ApplyFilters();
                 Itens.Replace(filterManager.FilteredData.ToList());
                 Itens.AddItem(penultimo);
-                // Assigned to the field directly, so no notification fires and no search runs. The
-                // search box may still show the old text.
-                textoBusca = string.Empty;
+                // The search text still in the box applies to the filtered rows.
+                Itens.Search(textoBusca, 1);
             }
             catch (Exception ex)
             {
@@ -217,6 +216,8 @@ namespace ValdaRio.ViewModels
             }
             catch (Exception ex)
             {
+                // Nothing of an earlier period stays listed.
+                relatorio = new RelatorioDeProducaoDeRacoesDTO();
                 view.showMessage(ex);
             }
             finally

@@ -36,12 +36,12 @@ namespace ValdaRio.Views
                 WpfXlsViewer.View(
                     gridDetalhes, Context.NomeDoAplicativo, "276 - Consumos de lote de ingredientes", viewModel.DescricoesDosFiltros);
 
-                // This sits inside the try, so after an exception the wait cursor is left in
-                // place.
+                // Reset here on success, and in the catch after an exception.
                 viewServices.ShowDefaultCursor();
             }
             catch (Exception ex)
             {
+                viewServices.ShowDefaultCursor();
                 viewServices.ShowError(ex);
             }
         }
@@ -50,7 +50,7 @@ namespace ValdaRio.Views
         {
             try
             {
-                FConfiguraImpressao opcoesPdf = new FConfiguraImpressao();
+                using FConfiguraImpressao opcoesPdf = new FConfiguraImpressao();
 
                 // Anything other than OK cancels the export before the wait cursor is shown.
                 if (opcoesPdf.ShowDialog() != System.Windows.Forms.DialogResult.OK)

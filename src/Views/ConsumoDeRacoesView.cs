@@ -59,7 +59,7 @@ namespace ValdaRio.Views
             DataTransfer.DTO.ConsumoDeRacaoDTO consumo,
             bool isModoConsulta)
         {
-            var view = new ConsumoDeRacaoView(consumo, isModoConsulta);
+            using var view = new ConsumoDeRacaoView(consumo, isModoConsulta);
             view.ShowDialog();
             // Any result other than OK, including closing the dialog, counts as not confirmed.
             return view.DialogResult == DialogResult.OK;
@@ -69,7 +69,7 @@ namespace ValdaRio.Views
             int idCentroDeCusto,
             DateTime dataDeReferencia)
         {
-            var view = new ConsumoDeRacoesPorDataView(
+            using var view = new ConsumoDeRacoesPorDataView(
                 idCentroDeCusto,
                 dataDeReferencia);
             view.ShowDialog();

@@ -5,6 +5,7 @@ using DataTransfer.DTO;
 using GRBase.components;
 using iTextSharp.text.pdf;
 using NPOI.XSSF.UserModel;
+using ValdaRio.Builders;
 using ValdaRio.Tests.Infra;
 using ValdaRio.ViewModels;
 using ValdaRio.Views;
@@ -431,6 +432,13 @@ namespace ValdaRio.Tests
                 Assert.Equal(0.57, planilha.GetRow(9).GetCell(8).NumericCellValue, 4);
                 var pdf = new PdfReader(abertos[1]);
                 Assert.Contains("gina 1/1", System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(pdf.GetPageContent(1)));
+
+                // A production with no priced item prints too; the builder's stream reads from the start.
+                a.Servidor.Dados.Bateladas.Single().Ingredientes.Clear();
+                tela.Tecla(Keys.F5);
+                tela.Clica("btPdf");
+                Assert.Equal(3, a.ArquivosAbertos().Count);
+                Assert.Equal(1, new PdfReader(new CustosPorFormulaPdfBuilder().GeraPdf(tela.Controle<CustosPorFormulaViewModel>("viewModel"))).NumberOfPages);
             }
         }
 
