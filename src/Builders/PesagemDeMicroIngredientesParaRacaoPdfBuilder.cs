@@ -116,7 +116,8 @@ namespace ValdaRio.Builders
       currentFont = ARIAL_6_NORMAL;
 
       table.DefaultCell.BorderWidth = 0.5f;
-      // Unlike the header total, this loop has no null check on the ingredient list.
+      // As in the header total, a null ingredient list leaves the table with its headings only.
+      if (pesagem.Ingredientes != null)
       foreach (var ingredientePesado in pesagem.Ingredientes)
       {
         AddCell(ingredientePesado.Ingrediente.Nome, HORIZONTAL_ALIGN_LEFT);
@@ -150,8 +151,9 @@ namespace ValdaRio.Builders
       catch (Exception)
       {
         // If iTextSharp cannot read the bytes, they are decoded through System.Drawing and passed
-        // on as BMP; an unreadable image still throws here.
-        return iTextSharp.text.Image.GetInstance(System.Drawing.Image.FromStream(new System.IO.MemoryStream(array)), System.Drawing.Imaging.ImageFormat.Bmp);
+        // on as BMP, and the decoded bitmap is released; an unreadable image still throws here.
+        using (var imagem = System.Drawing.Image.FromStream(new System.IO.MemoryStream(array)))
+          return iTextSharp.text.Image.GetInstance(imagem, System.Drawing.Imaging.ImageFormat.Bmp);
       }
     }
 

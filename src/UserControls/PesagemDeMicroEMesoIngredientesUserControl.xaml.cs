@@ -30,7 +30,7 @@ namespace ValdaRio.UserControls
         public SelectableItem SelecionaPrescricao(string titulo, ExtendedSelectableList opcoes)
         {
             // The two false flags are passed as they stand to the picker's constructor.
-            var formSeleciona = new SelecionaItemView(titulo, opcoes, false, false);
+            using var formSeleciona = new SelecionaItemView(titulo, opcoes, false, false);
             formSeleciona.ShowDialog();
             return formSeleciona.DialogResult == System.Windows.Forms.DialogResult.OK
                 ? formSeleciona.ItemSelecionado

@@ -55,7 +55,7 @@ namespace ValdaRio.UserControls
             var filename = ViewModel.ExportaParaPdf();
             // A null file name from the view model means there is nothing to show.
             if (filename is null) return;
-            PdfViewer.View(filename);
+            ApresentaPdf(filename);
         }
 
         private void btCancelarFiltros_OnClick(object sender, RoutedEventArgs e)

@@ -172,8 +172,9 @@ namespace ValdaRio.ViewModels
         {
             try
             {
-                // With no workflow there is no production day to query, and the earlier pesagens
-                // stay in place.
+                // With no workflow there is no production day to query; what an earlier day
+                // fetched goes first, so the list stays empty then and after a failed fetch.
+                pesagens = null;
                 if (Workflow == null)
                     return;
 
@@ -402,6 +403,8 @@ namespace ValdaRio.ViewModels
                     // next save create a new record.
                     Batelada.Conferencia.Id = 0;
                     Batelada.Conferencia.Log = null;
+                    // Undo now returns to the deleted (zeroed) check.
+                    cloneMedicamentos = cloneMicroIngredientes = 0;
                     
                     notify("Log");
                     notify("IsLogVisivel");
@@ -585,8 +588,8 @@ namespace ValdaRio.ViewModels
                 // checked 1.9 gives 0.1 / 2.0 * 100 = 5, which fails when the tolerance is 4.
                 var diferenca = Math.Abs(PesoKgTotal - ConferenciaKgTotal);
                 var percentual = PesoKgTotal == 0 ? 0 : diferenca / PesoKgTotal * 100;
-                // Both medications and micro-ingredients use the micro-ingredient tolerance.
-                var tolerancia = tolerancias.MicroIngredientes.Tolerancia;
+                // Each row uses the tolerance of its own class, medications or micro-ingredients.
+                var tolerancia = IsMedicamentos ? tolerancias.Medicamentos.Tolerancia : tolerancias.MicroIngredientes.Tolerancia;
                 var ehPercentualAcimaDaTolerancia = percentual > tolerancia;
 
                 if (ehPercentualAcimaDaTolerancia)

@@ -28,13 +28,13 @@ namespace ValdaRio.ViewModels
 
 		//-------------------------- UI -------------------------------
 
-		public bool IsDosagemDeMedicamentosPermitida => Login.PodeAcessar(1170) && Workflow.EtapaDeVerificacaoDeIngredientes.Log != null && Workflow?.EtapaDeConferenciaDaPesagem?.Log == null;
+		public bool IsDosagemDeMedicamentosPermitida => Login.PodeAcessar(1170) && Workflow?.EtapaDeVerificacaoDeIngredientes?.Log != null && Workflow?.EtapaDeConferenciaDaPesagem?.Log == null;
 
 		/// <summary>
 		/// Weighing is allowed only after ingredient verification has been logged and before the
 		/// weighing check has been logged.
 		/// </summary>
-		public bool IsPesagemPermitida => Login.PodeAcessar(1242) && Workflow.EtapaDeVerificacaoDeIngredientes.Log != null && Workflow?.EtapaDeConferenciaDaPesagem?.Log == null;
+		public bool IsPesagemPermitida => Login.PodeAcessar(1242) && Workflow?.EtapaDeVerificacaoDeIngredientes?.Log != null && Workflow?.EtapaDeConferenciaDaPesagem?.Log == null;
 
 		public bool IsLancamentoManualHabilitado => IsPesagemPermitida && Login.PodeAcessar(1243);
 
@@ -171,6 +171,8 @@ namespace ValdaRio.ViewModels
 		{
 			try
 			{
+				// An earlier day's dosages go first, so carregaDosagens lists none of them.
+				dosagens = null;
 				if(Workflow == null) return;
 
 				viewServices.ShowWaitCursor();

@@ -146,8 +146,9 @@ namespace ValdaRio.ViewModels
         {
             try
             {
-                // With no workflow the previously fetched data is kept, so carregaBateladas lists
-                // the batches of the last production day again.
+                // What an earlier day fetched goes first, so with no workflow or a failed fetch
+                // carregaBateladas leaves the list empty.
+                misturasEArmazenagens = null;
                 if (Workflow is null)
                     return;
 

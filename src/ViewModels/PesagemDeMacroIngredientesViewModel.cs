@@ -182,6 +182,7 @@ namespace ValdaRio.ViewModels
                         }
                         ingredienteVM.Ingrediente.InclusaoEfetivaKgTotal
                             = cloneDoIngrediente.InclusaoEfetivaKgTotal;
+                        ingredienteVM.RemoveErrors(nameof(IngredienteVM.InclusaoEfetivaKgTotal));
                         ingredienteVM.Notify(nameof(IngredienteVM.InclusaoEfetivaKgTotal));
                         IsBotaoSalvarDesfazerVisivel = false;
                     }
@@ -327,12 +328,12 @@ namespace ValdaRio.ViewModels
 
         /// <summary>
         /// Weighing is allowed only with permission 1185, after the weighing-check step has a Log
-        /// and before the mixing/storage step has one. The first Workflow access has no null check,
-        /// so this getter needs a non-null Workflow with a non-null EtapaDeConferenciaDaPesagem.
+        /// and before the mixing/storage step has one. With no workflow or no weighing-check step it
+        /// is not allowed.
         /// </summary>
         public bool IsPesagemDeMacroIngredientesPermitida
             => Login.PodeAcessar(1185) 
-            && Workflow.EtapaDeConferenciaDaPesagem.Log    != null
+            && Workflow?.EtapaDeConferenciaDaPesagem?.Log    != null
             && Workflow?.EtapaDeMisturaArmazenagem?.Log    == null;
 
         public bool IsMacroIngredientesReadOnly => !IsPesagemDeMacroIngredientesPermitida;
@@ -416,13 +417,15 @@ namespace ValdaRio.ViewModels
         {
             try
             {
+                // An earlier day's weighings go first, so with no workflow or a failed request
+                // carregaPesagens leaves the list empty.
+                pesagens = null;
                 if (Workflow == null)
                 {
                     return;
                 }
                 viewServices.ShowWaitCursor();
-                // The weighings are fetched for the workflow's production date. If the request
-                // fails, the previous result is kept and carregaPesagens rebuilds from it.
+                // The weighings are fetched for the workflow's production date.
                 pesagens
                     = RestClient.Get<PesagensDeIngredientesParaRacaoDTO>("RacoesAPI/PesagensDeIngredientes", Workflow.DataDeProducao);
             }

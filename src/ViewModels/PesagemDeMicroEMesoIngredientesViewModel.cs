@@ -23,20 +23,19 @@ namespace ValdaRio.ViewModels
         public bool IsDosagemDeMedicamentosPermitida
         {
             // Dosing is open only to users with this access code, after the ingredient check step
-            // has been logged and before the weighing review step has been logged. The first
-            // access is not null-conditional, so a null Workflow or a null verification step
-            // throws.
-            get { return Login.PodeAcessar(1170) && Workflow.EtapaDeVerificacaoDeIngredientes.Log != null && Workflow?.EtapaDeConferenciaDaPesagem?.Log == null; }
+            // has been logged and before the weighing review step has been logged; with no
+            // workflow or no verification step it is not allowed.
+            get { return Login.PodeAcessar(1170) && Workflow?.EtapaDeVerificacaoDeIngredientes?.Log != null && Workflow?.EtapaDeConferenciaDaPesagem?.Log == null; }
         }
 
         public bool IsPesagemDeMicroIngredientesPermitida
         {
-            get { return Login.PodeAcessar(1182) && Workflow.EtapaDeVerificacaoDeIngredientes.Log != null && Workflow?.EtapaDeConferenciaDaPesagem?.Log == null; }
+            get { return Login.PodeAcessar(1182) && Workflow?.EtapaDeVerificacaoDeIngredientes?.Log != null && Workflow?.EtapaDeConferenciaDaPesagem?.Log == null; }
         }
 
         public bool IsPesagemDeMesoIngredientesPermitida
         {
-            get { return Login.PodeAcessar(1183) && Workflow.EtapaDeVerificacaoDeIngredientes.Log != null && Workflow?.EtapaDeConferenciaDaPesagem?.Log == null; }
+            get { return Login.PodeAcessar(1183) && Workflow?.EtapaDeVerificacaoDeIngredientes?.Log != null && Workflow?.EtapaDeConferenciaDaPesagem?.Log == null; }
         }
 
         public bool IsMicroIngredientesReadOnly { get { return !IsPesagemDeMicroIngredientesPermitida; } }
@@ -185,8 +184,9 @@ namespace ValdaRio.ViewModels
         {
             try
             {
-                // Without a workflow the previous list stays in pesagens. carregaPesagens then
-                // rebuilds from that older data.
+                // An earlier day's weighings go first, so without a workflow or after a failed
+                // fetch carregaPesagens leaves the list empty.
+                pesagens = null;
                 if (Workflow == null) return;
                 viewServices.ShowWaitCursor();
                 pesagens = RestClient.Get<PesagensDeIngredientesParaRacaoDTO>($"RacoesAPI/PesagensDeIngredientes", Workflow.DataDeProducao);
@@ -446,9 +446,10 @@ namespace ValdaRio.ViewModels
                         PesagensDeIngredientesParaRacaoDTO.IngredientePesadoDTO pesagemDoIngrediente = cloneDasMicroPesagens.FirstOrDefault(m => m.Ingrediente.Id == ingredienteVM.Ingrediente.Ingrediente.Id);
                         if (pesagemDoIngrediente == null) continue;
 
-                        // The DTO is written directly, bypassing the property setter. Validation
-                        // does not rerun, so error markers stay until the next validation.
+                        // The DTO is written directly, bypassing the property setter; the errors of
+                        // the value undone go with it.
                         ingredienteVM.Ingrediente.InclusaoEfetivaKgTotal = pesagemDoIngrediente.InclusaoEfetivaKgTotal;
+                        ingredienteVM.RemoveErrors("InclusaoEfetivaKgTotal");
                         ingredienteVM.Notify("InclusaoEfetivaKgTotal");
                         IsBotaoSalvarDesfazerMicroVisivel = false;
                     }
@@ -469,6 +470,7 @@ namespace ValdaRio.ViewModels
                         if (pesagemDoIngrediente == null) continue;
 
                         ingredienteVM.Ingrediente.InclusaoEfetivaKgTotal = pesagemDoIngrediente.InclusaoEfetivaKgTotal;
+                        ingredienteVM.RemoveErrors("InclusaoEfetivaKgTotal");
                         ingredienteVM.Notify("InclusaoEfetivaKgTotal");
                         IsBotaoSalvarDesfazerMesoVisivel = false;
                     }
@@ -738,6 +740,7 @@ namespace ValdaRio.ViewModels
                         if (medicamentoDosado == null) continue;
 
                         medicamentoVM.MedicamentoDosado.InclusaoEfetivaKgTotal = medicamentoDosado.InclusaoEfetivaKgTotal;
+                        medicamentoVM.RemoveErrors("InclusaoEfetivaKgTotal");
                         medicamentoVM.Notify("InclusaoEfetivaKgTotal");
                         IsBotaoSalvarDesfazerVisivel = false;
                     }
@@ -807,6 +810,7 @@ namespace ValdaRio.ViewModels
                     MedicamentosDosados.ClearAll();
                     notify("IdentificacaoDaPrescricao");
                     notify("Log");
+                    notify("IsLogVisivel", "IsContemMedicamentosDosados");
                     notify("IsBotaoExcluirVisivel");
                     Batelada.ViewModel.PesagemSalva?.Invoke(this, EventArgs.Empty);
                     IsBotaoSalvarDesfazerVisivel = false;

@@ -183,6 +183,9 @@ namespace ValdaRio.Tests
             using (var a = new Ambiente())
             {
                 var tela = new TelaDeWorkflow();
+                // Read by the bindings before the controls get a workflow: nothing is permitted yet.
+                Assert.False(tela.Dosagem.IsPesagemPermitida);
+                Assert.True(tela.MicroEMeso.IsMicroIngredientesReadOnly);
                 abrePesagem(tela, TipoDeEtapa.PesagemDeMedicamentos);
 
                 var batelada = tela.Dosagem.Bateladas.Single();
@@ -313,6 +316,9 @@ namespace ValdaRio.Tests
                 var medicamentos = batelada.Ingredientes[0];
                 var micro = batelada.Ingredientes[1];
                 Assert.Equal(new[] { 1.65m, 11.579m }, batelada.Ingredientes.Select(i => i.PesoKgTotal));
+                // Medicines are checked against their 2%: 1.69 is 2.4% over 1.65, within the micro 3%.
+                medicamentos.ConferenciaKgTotal = 1.69m;
+                Assert.Equal("Fora da tolerância", erro(medicamentos, "ConferenciaKgTotal"));
 
                 medicamentos.CapturaPeso();
                 micro.ConferenciaKgTotal = 11.6m;
@@ -384,6 +390,19 @@ namespace ValdaRio.Tests
                 Assert.Equal(2000m, itemDoPedido.QuantidadeProduzida);
                 Assert.DoesNotContain(a.Servidor.Dados.Bateladas, b => b.Id == produzida.Id);
                 Assert.False(vm.Etapas[5].IsRealizada);
+
+                // Another day whose fetch fails lists none of this day's batches.
+                var outroDia = new DataTransfer.DTO.WorkflowDeProducaoDeRacoesDTO { DataDeProducao = vm.Workflow.DataDeProducao.AddDays(1) };
+                a.Servidor.Dispose();
+                Dialogos.Com(() =>
+                {
+                    tela.Dosagem.Workflow = outroDia;
+                    tela.Conferencia.Workflow = outroDia;
+                    tela.Mistura.Workflow = outroDia;
+                }, Dialogos.Mensagem(""), Dialogos.Mensagem(""), Dialogos.Mensagem(""));
+                Assert.Empty(tela.Dosagem.Bateladas);
+                Assert.Empty(tela.Conferencia.Bateladas);
+                Assert.Empty(tela.Mistura.Bateladas);
             }
         }
 
