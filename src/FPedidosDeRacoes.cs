@@ -341,7 +341,7 @@ namespace ValdaRio
 
                 var ped = Racao.ConsultaPedido(Login.SessionId, proxy.IdPedidoDeRacao);
 
-                var form = new FEditaPedidoDeRacao(ped, proxy);
+                using var form = new FEditaPedidoDeRacao(ped, proxy);
                 form.ShowDialog();
 
                 if (form.DialogResult != DialogResult.OK)
@@ -487,12 +487,15 @@ namespace ValdaRio
 
         private void btFiltrar_DropDownOpening(object sender, EventArgs e)
         {
+            // Before a first successful load there is no filter manager, and nothing is filtered.
             foreach (ToolStripItem item in btFiltrar.DropDownItems)
-                item.Image = filterManager.IsFiltered(item.Tag as string) ? imageList.Images[0] : null;
+                item.Image = filterManager != null && filterManager.IsFiltered(item.Tag as string) ? imageList.Images[0] : null;
         }
 
         private void btFiltrar_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
+            if (filterManager == null)
+                return;
             var propertyName = e.ClickedItem.Tag as string;
             var opcoesOriginais = filterManager.GetOptions(propertyName);
             // The filter dialog edits a clone, so choices made and then dismissed with Cancel

@@ -358,6 +358,10 @@ namespace ValdaRio.ViewModels
 			{
 				view.showMessage(ex);
 			}
+			finally
+			{
+				view.showDefaultCursor();
+			}
 		}
 
 		public void InativaFormula(int indice)

@@ -124,7 +124,7 @@ namespace ValdaRio.Views
 
         public bool EditaAnalise(AnaliseDeMilhoDTO analise, bool isModoConsulta)
         {
-            var form = new AnaliseDeMilhoView(analise, isModoConsulta);
+            using var form = new AnaliseDeMilhoView(analise, isModoConsulta);
             form.ShowDialog();
             // Returns true only when the dialog closed with OK. Any other close counts as no
             // change.
@@ -162,7 +162,9 @@ namespace ValdaRio.Views
                     btAlterar_Click(btAlterar, null);
                     break;
 
-                case Keys.Delete:
+                // Delete removes analyses only while the grid has focus, so in the search box it
+                // stays a text edit.
+                case Keys.Delete when grid.Focused:
                     btExcluir_Click(btExcluir, null);
                     break;
 
@@ -209,6 +211,7 @@ namespace ValdaRio.Views
             }
             catch (Exception ex)
             {
+                showDefaultCursor();
                 showMessage(ex);
             }
         }
@@ -217,7 +220,7 @@ namespace ValdaRio.Views
         {
             try
             {
-                var form = new FConfiguraImpressao();
+                using var form = new FConfiguraImpressao();
 
                 // If the user cancels the print setup, the method returns before the wait cursor
                 // is shown. The finally block still runs and resets the cursor.

@@ -116,7 +116,7 @@ namespace ValdaRio.Views
         {
             try
             {
-                var config = new FConfiguraImpressao();
+                using var config = new FConfiguraImpressao();
 
                 // Cancelling the print setup returns before the wait cursor is shown; the finally
                 // block still restores the default cursor.
@@ -229,6 +229,8 @@ namespace ValdaRio.Views
         {
             foreach (ToolStripItem i in btFiltrar.DropDownItems)
             {
+                // Each read of the image list makes a new bitmap; the one it replaces is released.
+                i.Image?.Dispose();
                 i.Image = viewModel.FiltroAtivado(i.Tag as string) ? imageList.Images[0] : null;
             }
         }

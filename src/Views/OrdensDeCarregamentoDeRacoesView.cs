@@ -124,7 +124,7 @@ namespace ValdaRio.Views
 
       public bool EditaOrdem(OrdemDeCarregamentoDeRacaoDTO ordem, bool isModoConsulta)
       {
-         Form form = new OrdemDeCarregamentoDeRacaoView(ordem, isModoConsulta);
+         using Form form = new OrdemDeCarregamentoDeRacaoView(ordem, isModoConsulta);
          form.ShowDialog();
 
          // Only OK counts as accepted. Closing the dialog any other way returns false, and the
@@ -134,7 +134,7 @@ namespace ValdaRio.Views
 
       public bool EditaEmbarque(EmbarqueDeRacaoDTO embarque)
       {
-         Form form = new EmbarqueDeRacaoView(embarque);
+         using Form form = new EmbarqueDeRacaoView(embarque);
          form.ShowDialog();
 
          return (form.DialogResult == DialogResult.OK);
@@ -142,7 +142,7 @@ namespace ValdaRio.Views
 
       public bool EditaEntrega(EntregaDeRacaoDTO entrega)
       {
-         Form form = new EntregaDeRacaoView(entrega);
+         using Form form = new EntregaDeRacaoView(entrega);
          form.ShowDialog();
 
          return (form.DialogResult == DialogResult.OK);
@@ -150,14 +150,14 @@ namespace ValdaRio.Views
 
       public void ApresentOrdem(OrdemDeCarregamentoDeRacaoDTO ordem)
       {
-         var form = new FConsultaOrdemDeCarregamento(ordem);
+         using var form = new FConsultaOrdemDeCarregamento(ordem);
 
          form.ShowDialog();
       }
 
       public PedidosDeRacaoACarregarDTO SelecionaPedidosParaCarregamento(PedidosComSaldoAEmbarcarDTO pedidos)
       {
-         var form = new FSelecaoDePedidosParaCarregamento(pedidos);
+         using var form = new FSelecaoDePedidosParaCarregamento(pedidos);
 
          form.ShowDialog();
 

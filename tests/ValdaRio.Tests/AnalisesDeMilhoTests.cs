@@ -187,6 +187,16 @@ namespace ValdaRio.Tests
                 Assert.DoesNotContain(a.Servidor.Dados.AnalisesDeMilho, x => x.Id == 2);
                 Assert.DoesNotContain(linhas(tela), i => i.Analise.Id == 2);
                 Assert.Contains(WebserviceClients.Services.Estoques2.ListaPesagensDeMilhoSemAnaliseDeQualidade(null), p => p.Id == 12);
+
+                // Delete while typing in the search box deletes a character, not the analysis; in
+                // the grid it deletes.
+                tela.Controle<TextBox>("tbLocalizar").Focus();
+                tela.Tecla(Keys.Delete);
+                Assert.Equal(2, a.Servidor.Dados.AnalisesDeMilho.Count);
+                tela.Controle<DataGridView>("grid").Focus();
+                seleciona(tela, 1);
+                Dialogos.Com(() => tela.Tecla(Keys.Delete), Dialogos.Sim("Confirma a exclusão de 1 análise(s)?"));
+                Assert.Single(a.Servidor.Dados.AnalisesDeMilho);
             }
         }
 

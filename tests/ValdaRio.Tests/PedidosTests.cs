@@ -66,6 +66,23 @@ namespace ValdaRio.Tests
         }
 
         [Fact]
+        public void FiltroSemOsPedidosCarregadosNaoFalha()
+        {
+            using (var a = new Ambiente())
+            {
+                a.Servidor.Dispose();
+                FPedidosDeRacoes tela = null;
+                Dialogos.Com(() => tela = a.AbreTela<FPedidosDeRacoes>(Titulo), Dialogos.Mensagem(""));
+                var filtrar = tela.Controle<ToolStripDropDownButton>("btFiltrar");
+
+                tela.Aciona("btFiltrar_DropDownOpening", filtrar, EventArgs.Empty);
+                filtrar.DropDownItems.Cast<ToolStripItem>().First().PerformClick();
+
+                Assert.All(filtrar.DropDownItems.Cast<ToolStripItem>(), i => Assert.Null(i.Image));
+            }
+        }
+
+        [Fact]
         public void FiltraPorGranjaERefazOsTotais()
         {
             using (var a = new Ambiente())
