@@ -118,15 +118,15 @@ namespace ValdaRio.UserControls {
         }
 
         /// <summary>
-        /// OverrideCursor applies to the whole application, so MouseLeave must put the arrow back
-        /// or it stays resize-shaped everywhere.
+        /// OverrideCursor applies to the whole application, so MouseLeave must clear it or it
+        /// stays resize-shaped everywhere.
         /// </summary>
         private void gridSplitter_MouseEnter(object sender, MouseEventArgs e) {
             Mouse.OverrideCursor = Cursors.SizeWE;
         }
 
         private void gridSplitter_MouseLeave(object sender, MouseEventArgs e) {
-            Mouse.OverrideCursor = Cursors.Arrow;
+            Mouse.OverrideCursor = null;
         }
 
         private void btIncluirPlano_OnClick(object sender, RoutedEventArgs e) {

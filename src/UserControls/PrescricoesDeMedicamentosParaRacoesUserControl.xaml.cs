@@ -73,7 +73,7 @@ namespace ValdaRio.UserControls
 
       public DataTransfer.DTO.ClienteFornecedorDTO SelecionaVeterinario(List<DataTransfer.DTO.ClienteFornecedorDTO> fornecedores)
       {
-         var selecaoDeFornecedor = new GRBase.selecao.FSelecionaClienteFornecedor(fornecedores);
+         using var selecaoDeFornecedor = new GRBase.selecao.FSelecionaClienteFornecedor(fornecedores);
          selecaoDeFornecedor.ShowDialog();
          // Any result other than OK, including closing the dialog, returns null, meaning no vet
          // was chosen.
@@ -83,7 +83,7 @@ namespace ValdaRio.UserControls
 
       public Domain.selectable.SelectableItem SelecionaItemDeEstoque(string titulo, Domain.selectable.ExtendedSelectableList opcoes)
       {
-         var selecao = new GRBase.generico.Views.SelecionaItemView(titulo, opcoes);
+         using var selecao = new GRBase.generico.Views.SelecionaItemView(titulo, opcoes);
          selecao.ShowDialog();
          if (selecao.DialogResult != System.Windows.Forms.DialogResult.OK) return null;
          return selecao.ItemSelecionado;
@@ -91,7 +91,7 @@ namespace ValdaRio.UserControls
 
       public Domain.selectable.SelectableItem SelecionaGranja(string titulo, Domain.selectable.ExtendedSelectableList opcoes)
       {
-         var selecao = new GRBase.generico.Views.SelecionaItemView(titulo, opcoes);
+         using var selecao = new GRBase.generico.Views.SelecionaItemView(titulo, opcoes);
          selecao.ShowDialog();
          if (selecao.DialogResult != System.Windows.Forms.DialogResult.OK) return null;
          return selecao.ItemSelecionado;
@@ -131,7 +131,7 @@ namespace ValdaRio.UserControls
 
       private void gridSplitter_MouseLeave(object sender, MouseEventArgs e)
       {
-         Mouse.OverrideCursor = Cursors.Arrow;
+         Mouse.OverrideCursor = null;
       }
 
       private void btIncluirPrescricao_OnClick(object sender, RoutedEventArgs e)

@@ -89,7 +89,7 @@ namespace ValdaRio.UserControls
                 planoDiarioDeProducaoDeRacoesUserControl.ViewModel.PlanoSalvo -= viewModel.PlanoDiarioDeProducaoDeRacoesViewModel_PlanoSalvo;
                 planoDiarioDeProducaoDeRacoesUserControl.ViewModel.PlanoSalvo += viewModel.PlanoDiarioDeProducaoDeRacoesViewModel_PlanoSalvo;
             }
-            catch  { }
+            catch (Exception ex) { viewServices.ShowError(ex); }
         }
 
         public void EditaVerificacaoDeIngredientes(DemandaDeIngredientesParaRacoesDTO demanda)
@@ -101,7 +101,7 @@ namespace ValdaRio.UserControls
                 verificacaoDeIngredientesParaRacoesUserControl.ViewModel.VerificacaoSalva -= viewModel.VerificacaoDeIngredientesParaRacoesViewModel_VerificacaoSalva;
                 verificacaoDeIngredientesParaRacoesUserControl.ViewModel.VerificacaoSalva += viewModel.VerificacaoDeIngredientesParaRacoesViewModel_VerificacaoSalva;
             }
-            catch { }
+            catch (Exception ex) { viewServices.ShowError(ex); }
         }
 
         public void EditaPesagemDeMedicamentos()
@@ -114,7 +114,7 @@ namespace ValdaRio.UserControls
                 dosagemDeMedicamentosUserControl.ViewModel.PesagemSalva -= viewModel.PesagemDeMicroIngredientesViewModel_PesagemSalva;
                 dosagemDeMedicamentosUserControl.ViewModel.PesagemSalva += viewModel.PesagemDeMicroIngredientesViewModel_PesagemSalva;
             }
-            catch { }
+            catch (Exception ex) { viewServices.ShowError(ex); }
         }
 
         public void EditaPesagemDeMicroIngredientes()
@@ -125,7 +125,7 @@ namespace ValdaRio.UserControls
                 pesagemDeMicroEMesoIngredientesUserControl.ViewModel.PesagemSalva -= viewModel.PesagemDeMicroIngredientesViewModel_PesagemSalva;
                 pesagemDeMicroEMesoIngredientesUserControl.ViewModel.PesagemSalva += viewModel.PesagemDeMicroIngredientesViewModel_PesagemSalva;
             }
-            catch { }
+            catch (Exception ex) { viewServices.ShowError(ex); }
         }
 
         public void EditaConferenciaDePesagemDeIngredientes()
@@ -136,7 +136,7 @@ namespace ValdaRio.UserControls
                 conferenciaDePesagemDeIngredientesUserControl.ViewModel.ConferenciaSalva -= viewModel.ConferenciaDePesagemDeIngredientesViewModel_ConferenciaSalva;
                 conferenciaDePesagemDeIngredientesUserControl.ViewModel.ConferenciaSalva += viewModel.ConferenciaDePesagemDeIngredientesViewModel_ConferenciaSalva;
             }
-            catch { }
+            catch (Exception ex) { viewServices.ShowError(ex); }
         }
 
         public void EditaMisturaEArmazenagem()
@@ -147,7 +147,7 @@ namespace ValdaRio.UserControls
                 misturaEArmazenagemUserControl.ViewModel.MisturaEArmazenagemSalva -= viewModel.MisturaEArmazenagemViewModel_MisturaEArmazenagemSalva;
                 misturaEArmazenagemUserControl.ViewModel.MisturaEArmazenagemSalva += viewModel.MisturaEArmazenagemViewModel_MisturaEArmazenagemSalva;
             }
-            catch { }
+            catch (Exception ex) { viewServices.ShowError(ex); }
         }
 
         private void view_Loaded(object sender, RoutedEventArgs e)
@@ -168,14 +168,14 @@ namespace ValdaRio.UserControls
 
         private void gridSplitter_MouseEnter(object sender, MouseEventArgs e)
         {
-            // OverrideCursor applies to the whole application; MouseLeave must reset it or the
+            // OverrideCursor applies to the whole application; MouseLeave must clear it or the
             // resize cursor stays everywhere.
             Mouse.OverrideCursor = System.Windows.Input.Cursors.SizeWE;
         }
 
         private void gridSplitter_MouseLeave(object sender, MouseEventArgs e)
         {
-            Mouse.OverrideCursor = System.Windows.Input.Cursors.Arrow;
+            Mouse.OverrideCursor = null;
         }
 
         private void btIncluirWorkflow_OnClick(object sender, RoutedEventArgs e)
