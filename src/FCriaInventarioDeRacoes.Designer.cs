@@ -12,7 +12,7 @@ namespace ValdaRio {
         /// </summary>
         private System.ComponentModel.IContainer components = null;
         
-        private System.Windows.Forms.Label tbGranja;
+        private System.Windows.Forms.Label lbGranja;
         
         private System.Windows.Forms.Label label5;
         
@@ -57,7 +57,7 @@ namespace ValdaRio {
             tbAno = new GRBase.components.NumericTextBox();
             tbMes = new GRBase.components.NumericTextBox();
             label1 = new System.Windows.Forms.Label();
-            tbGranja = new System.Windows.Forms.Label();
+            lbGranja = new System.Windows.Forms.Label();
             label5 = new System.Windows.Forms.Label();
             btCancelar = new System.Windows.Forms.Button();
             btSalvar = new System.Windows.Forms.Button();
@@ -123,14 +123,14 @@ namespace ValdaRio {
             label1.TabIndex = 4;
             label1.Text = " / ";
             // 
-            // tbGranja
+            // lbGranja
             // 
-            tbGranja.AutoSize = true;
-            tbGranja.Location = new System.Drawing.Point(37, 52);
-            tbGranja.Name = "tbGranja";
-            tbGranja.Size = new System.Drawing.Size(52, 13);
-            tbGranja.TabIndex = 2;
-            tbGranja.Text = "Granja: *";
+            lbGranja.AutoSize = true;
+            lbGranja.Location = new System.Drawing.Point(37, 52);
+            lbGranja.Name = "lbGranja";
+            lbGranja.Size = new System.Drawing.Size(52, 13);
+            lbGranja.TabIndex = 2;
+            lbGranja.Text = "Granja: *";
             // 
             // label5
             // 
@@ -187,7 +187,7 @@ namespace ValdaRio {
             panel1.Controls.Add(cbAnoAgricola);
             panel1.Controls.Add(label5);
             panel1.Controls.Add(label19);
-            panel1.Controls.Add(tbGranja);
+            panel1.Controls.Add(lbGranja);
             panel1.Controls.Add(tbAno);
             panel1.Controls.Add(label1);
             panel1.Controls.Add(tbMes);

@@ -47,8 +47,8 @@ namespace ValdaRio
             // These handlers are attached here rather than in the designer, so setting
             // ckAtivas.Checked in InitializeComponent does not trigger a load before
             // initialization has run.
-            ckAtivas.CheckedChanged += ckAtivar_CheckedChanged;
-            ckInativas.CheckedChanged += ckInativar_CheckedChanged;
+            ckAtivas.CheckedChanged += ckAtivas_CheckedChanged;
+            ckInativas.CheckedChanged += ckInativas_CheckedChanged;
 
             foreach (DataGridViewColumn column in grid.Columns)
             {
@@ -94,7 +94,7 @@ namespace ValdaRio
         private bool isFormulaEditavel(FormulaDTO formula)
         {
             // Only a draft formula can be edited: one that has never been activated or
-            // inactivated. Deletion at 833 applies the same rule.
+            // inactivated. mnExcluir_Click applies the same rule.
             return (!formula.DataDaAtivacao.HasValue && !formula.DataDaInativacao.HasValue);
         }
 
@@ -164,7 +164,7 @@ namespace ValdaRio
             try
             {
                 // A new formula starts at version 1, dated today, with no items.
-                FormulaDeRacaoDTO relacao = new FormulaDeRacaoDTO
+                FormulaDeRacaoDTO formula = new FormulaDeRacaoDTO
                 {
                     DataDaImplantacao = DateTime.Today,
                     IdUsuario = Login.Usuario.Id,
@@ -173,7 +173,7 @@ namespace ValdaRio
                     Itens = new List<FormulaDeRacaoDTO.Item>()
                 };
 
-                Form f = new FormulaDeRacaoView(relacao, false);
+                Form f = new FormulaDeRacaoView(formula, false);
                 f.ShowDialog();
 
                 if (f.DialogResult != DialogResult.OK)
@@ -181,7 +181,7 @@ namespace ValdaRio
                     return;
                 }
                 FormulaDTO item = new FormulaDTO();
-                adapta(relacao, item);
+                adapta(formula, item);
                 // Inserting at Rows.Count places the new item after the last visible row.
                 this.filterManager.Insert(this.grid.Rows.Count, item);
 
@@ -597,9 +597,7 @@ namespace ValdaRio
 
         private void btFiltrar_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            SelectableList list;
-
-            list = filterManager.GetOptions(e.ClickedItem.Tag as string);
+            SelectableList list = filterManager.GetOptions(e.ClickedItem.Tag as string);
 
             // The dialog edits a clone so that Cancel can discard its changes.
             SelectableList toSelection = CloneObject<SelectableList>.Clone(list);
@@ -624,12 +622,12 @@ namespace ValdaRio
 
         }
 
-        private void ckAtivar_CheckedChanged(object sender, EventArgs e)
+        private void ckAtivas_CheckedChanged(object sender, EventArgs e)
         {
             carregaDados();
         }
 
-        private void ckInativar_CheckedChanged(object sender, EventArgs e)
+        private void ckInativas_CheckedChanged(object sender, EventArgs e)
         {
             carregaDados();
         }

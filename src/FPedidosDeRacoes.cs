@@ -205,16 +205,15 @@ namespace ValdaRio
             if (dataFinalInformada && !dataFinalValida)
                 erros.AppendLine("Data final inválida!");
 
-            // Holds true when the final date is on or after the initial date, so equal dates pass;
-            // the name reads the opposite way, but the error below fires when this is false.
-            var dataFinalMenorQueInicial = dataFinal >= dataInicial;
+            // Equal dates pass.
+            var dataFinalMaiorOuIgualAInicial = dataFinal >= dataInicial;
             // Non-short-circuit & is used, yet every operand is an already computed bool, so the
             // result is the same as with &&. The order check runs only once both dates are present
             // and valid, so a missing date gives only the missing-date message.
-            if (dataInicialInformada & dataInicialValida & dataFinalInformada & dataFinalValida & !dataFinalMenorQueInicial)
+            if (dataInicialInformada & dataInicialValida & dataFinalInformada & dataFinalValida & !dataFinalMaiorOuIgualAInicial)
                 erros.AppendLine("Data final menor que data inicial!");
 
-            if (dataInicialInformada & dataInicialValida & dataFinalInformada & dataFinalValida & dataFinalMenorQueInicial)
+            if (dataInicialInformada & dataInicialValida & dataFinalInformada & dataFinalValida & dataFinalMaiorOuIgualAInicial)
             {
                 // TimeSpan.Days counts whole days, so 01/01 to 01/01 of the next year is 365 days
                 // in a normal year and 366 across a leap day, and both pass; one more day fails.

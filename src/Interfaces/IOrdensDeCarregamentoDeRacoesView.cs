@@ -29,7 +29,7 @@ namespace ValdaRio.Interfaces
         /// <summary>
         /// Apresenta uma ordem de carregamento só para consulta.
         /// </summary>
-        void ApresentOrdem(OrdemDeCarregamentoDeRacaoDTO ordem);
+        void ApresentaOrdem(OrdemDeCarregamentoDeRacaoDTO ordem);
 
         /// <summary>
         /// Escolhe os itens de pedidos e as quantidades a carregar.

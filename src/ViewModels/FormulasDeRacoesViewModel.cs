@@ -45,7 +45,7 @@ namespace ValdaRio.ViewModels
 				if (String.Equals(argumentoBusca, value, StringComparison.Ordinal))
 					return;
 				argumentoBusca = value;	Notify(nameof(ArgumentoBusca));
-				procuraContasAPagar();
+				procuraFormulas();
 			}
 		}
 
@@ -441,7 +441,7 @@ namespace ValdaRio.ViewModels
 			}
 		}
 
-		private void procuraContasAPagar()
+		private void procuraFormulas()
 		{
 			try
 			{

@@ -169,7 +169,7 @@ namespace ValdaRio.ViewModels
             {
                 var item = selecionado(indices);
                 if (item != null)
-                    view.ApresentOrdem(consulta(item));
+                    view.ApresentaOrdem(consulta(item));
             }
             catch (Exception e)
             {

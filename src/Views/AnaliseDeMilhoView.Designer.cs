@@ -88,7 +88,7 @@ namespace ValdaRio.Views {
             this.label3 = new System.Windows.Forms.Label();
             this.lookupFornecedor = new GRBase.components.LookupTextBox();
             this.lookupEmpresa = new GRBase.components.LookupTextBox();
-            this.panelLayoutExerno = new System.Windows.Forms.TableLayoutPanel();
+            this.panelLayoutExterno = new System.Windows.Forms.TableLayoutPanel();
             this.panelBotoes = new System.Windows.Forms.FlowLayoutPanel();
             this.panelDados.SuspendLayout();
             this.panelLayoutInterno.SuspendLayout();
@@ -96,7 +96,7 @@ namespace ValdaRio.Views {
             this.panel1.SuspendLayout();
             this.panelDeterminacoes.SuspendLayout();
             this.panelData.SuspendLayout();
-            this.panelLayoutExerno.SuspendLayout();
+            this.panelLayoutExterno.SuspendLayout();
             this.panelBotoes.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -938,23 +938,23 @@ namespace ValdaRio.Views {
             this.lookupEmpresa.TabIndex = 3;
             this.lookupEmpresa.DataSourceNeeded += new GRBase.components.LookupTextBox.DataSourceNeededHandler(this.lookupEmpresa_DataSourceNeeded);
             // 
-            // panelLayoutExerno
+            // panelLayoutExterno
             // 
-            this.panelLayoutExerno.AutoSize = true;
-            this.panelLayoutExerno.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.panelLayoutExerno.ColumnCount = 1;
-            this.panelLayoutExerno.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.panelLayoutExerno.Controls.Add(this.panelBotoes, 0, 1);
-            this.panelLayoutExerno.Controls.Add(this.panelDados, 0, 0);
-            this.panelLayoutExerno.Location = new System.Drawing.Point(0, 0);
-            this.panelLayoutExerno.Margin = new System.Windows.Forms.Padding(0);
-            this.panelLayoutExerno.Name = "panelLayoutExerno";
-            this.panelLayoutExerno.Padding = new System.Windows.Forms.Padding(4);
-            this.panelLayoutExerno.RowCount = 2;
-            this.panelLayoutExerno.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.panelLayoutExerno.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 33F));
-            this.panelLayoutExerno.Size = new System.Drawing.Size(629, 669);
-            this.panelLayoutExerno.TabIndex = 0;
+            this.panelLayoutExterno.AutoSize = true;
+            this.panelLayoutExterno.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.panelLayoutExterno.ColumnCount = 1;
+            this.panelLayoutExterno.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.panelLayoutExterno.Controls.Add(this.panelBotoes, 0, 1);
+            this.panelLayoutExterno.Controls.Add(this.panelDados, 0, 0);
+            this.panelLayoutExterno.Location = new System.Drawing.Point(0, 0);
+            this.panelLayoutExterno.Margin = new System.Windows.Forms.Padding(0);
+            this.panelLayoutExterno.Name = "panelLayoutExterno";
+            this.panelLayoutExterno.Padding = new System.Windows.Forms.Padding(4);
+            this.panelLayoutExterno.RowCount = 2;
+            this.panelLayoutExterno.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.panelLayoutExterno.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 33F));
+            this.panelLayoutExterno.Size = new System.Drawing.Size(629, 669);
+            this.panelLayoutExterno.TabIndex = 0;
             // 
             // panelBotoes
             // 
@@ -979,7 +979,7 @@ namespace ValdaRio.Views {
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.CancelButton = this.btCancelar;
             this.ClientSize = new System.Drawing.Size(630, 671);
-            this.Controls.Add(this.panelLayoutExerno);
+            this.Controls.Add(this.panelLayoutExterno);
             this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.KeyPreview = true;
@@ -1003,8 +1003,8 @@ namespace ValdaRio.Views {
             this.panelDeterminacoes.PerformLayout();
             this.panelData.ResumeLayout(false);
             this.panelData.PerformLayout();
-            this.panelLayoutExerno.ResumeLayout(false);
-            this.panelLayoutExerno.PerformLayout();
+            this.panelLayoutExterno.ResumeLayout(false);
+            this.panelLayoutExterno.PerformLayout();
             this.panelBotoes.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -1020,7 +1020,7 @@ namespace ValdaRio.Views {
         private GRBase.components.LookupTextBox lookupFornecedor;
         private System.Windows.Forms.Label label3;
         private GRBase.components.LookupTextBox lookupEmpresa;
-        private System.Windows.Forms.TableLayoutPanel panelLayoutExerno;
+        private System.Windows.Forms.TableLayoutPanel panelLayoutExterno;
         private System.Windows.Forms.FlowLayoutPanel panelBotoes;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label4;

@@ -1327,7 +1327,7 @@ namespace ValdaRio.Views
             // 
             mnFiltros.ImageScalingSize = new Size(20, 20);
             mnFiltros.Items.AddRange(new ToolStripItem[] { miPeriodo, miFornecedores, miTipos });
-            mnFiltros.Name = "mnAcoes";
+            mnFiltros.Name = "mnFiltros";
             mnFiltros.Size = new Size(146, 70);
             mnFiltros.ItemClicked += mnFiltros_ItemClicked;
             // 

@@ -148,7 +148,7 @@ namespace ValdaRio.Views
          return (form.DialogResult == DialogResult.OK);
       }
 
-      public void ApresentOrdem(OrdemDeCarregamentoDeRacaoDTO ordem)
+      public void ApresentaOrdem(OrdemDeCarregamentoDeRacaoDTO ordem)
       {
          using var form = new FConsultaOrdemDeCarregamento(ordem);
 
@@ -196,7 +196,7 @@ namespace ValdaRio.Views
       {
          // Shortcuts fire only with no modifier held, so combinations like Ctrl+Insert are left to
          // the focused control. KeyPreview lets the form see these keys first.
-         if (e.Modifiers != 0)
+         if (e.Modifiers != Keys.None)
          {
             return;
          }

@@ -21,13 +21,12 @@ namespace ValdaRio.Writers
             sheet = workbook.CreateSheet("Plan1");
             sheet.DisplayGridlines = false;
 
-            // This is the column index passed for the title cells and for autosizing, while the
-            // data columns run from 1 to 5.
-            int firstCellIndex = 5;
+            // The data columns run from 1 to 5.
+            int ultimaColuna = 5;
             int currentRowIndex = 1;
 
-            WriteTitle(Context.NomeDoAplicativo, currentRowIndex++, firstCellIndex);
-            WriteTitle(String.Format("Fórmula de Ração {0} - {1}", formula.Id, formula.NomeDoProduto), currentRowIndex++, firstCellIndex);
+            WriteTitle(Context.NomeDoAplicativo, currentRowIndex++, ultimaColuna);
+            WriteTitle(String.Format("Fórmula de Ração {0} - {1}", formula.Id, formula.NomeDoProduto), currentRowIndex++, ultimaColuna);
 
             // The style order matters: index 0 is text, 1 is quantity with up to six decimals, 2
             // is tolerance and 3 is currency-like, and the header and value writers depend on it.
@@ -39,7 +38,7 @@ namespace ValdaRio.Writers
             // advanced past it.
             writeCellValues(formula, styles, currentRowIndex);
 
-            AutoSizeColumns(firstCellIndex);
+            AutoSizeColumns(ultimaColuna);
 
             var fileName = new ExcelUtility.ExcelFileNameGenerator().Name();
 
