@@ -164,11 +164,9 @@ namespace ValdaRio.Builders
             table.WidthPercentage = 100;
             table.DefaultCell.BackgroundColor = TABLE_BODY_BACKGROUND_COLOR;
             table.DefaultCell.BorderColor = TABLE_BODY_BORDER_LIGHT_GRAY;
-            // Overwritten below by the fixed .5 width, so that value is what takes effect.
-            table.DefaultCell.BorderWidth = (float)TABLE_BODY_BORDER_WIDTH;
+            table.DefaultCell.BorderWidth = TABLE_BODY_BORDER_WIDTH;
             table.DefaultCell.HorizontalAlignment = HORIZONTAL_ALIGN_LEFT;
             table.DefaultCell.VerticalAlignment = VERTICAL_ALIGN_CENTER;
-            table.DefaultCell.BorderWidth = .5f;
             // Each body row is a fixed 8 points; long product names are clipped, not wrapped,
             // which keeps the item table at the same height on every copy.
             table.DefaultCell.FixedHeight = 8;

@@ -49,13 +49,10 @@ namespace ValdaRio.ViewModels
       {
          get
          {
-            var any = Itens.Any();
-            if (any == false)
+            if (!Itens.Any())
                return null;
 
-            var last = Itens.Last();
-
-            return last as SumarioVM;
+            return Itens.Last() as SumarioVM;
          }
       }
 
@@ -319,9 +316,7 @@ namespace ValdaRio.ViewModels
             view.showWaitCursor();
             var output = FormulaDeRacaoPdfBuilder.Build(formula, "Fórmula de Ração", FilterDescriptions, App.NomeDoAplicativo, false);
 
-            var fileName = FileWriter.Write(output);
-
-            return fileName;
+            return FileWriter.Write(output);
          }
          catch (Exception e)
          {
@@ -347,7 +342,7 @@ namespace ValdaRio.ViewModels
          // it being last.
          Itens.AddItem(new SumarioVM(formula));
 
-         ((BindingList<ItemVM>)Itens).ResetBindings();
+         Itens.ResetBindings();
       }
       
       private void valida()
