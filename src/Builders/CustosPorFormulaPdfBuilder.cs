@@ -55,19 +55,19 @@ namespace ValdaRio.Builders
 		/// </summary>
 		private int[] calculaLargurasDasColunas(IEnumerable<CustosPorFormulaViewModel.ItemVM> itens)
 		{
-			var larguraMinimaDasColunas = new int[5];
+			var largurasDasColunas = new int[5];
 			var comprimentoDoMaiorQuantidade = itens.Max(i => i.Quantidade.ToString("#,##0.00").Length);
 			var comprimentoDoMaiorPreco = itens.Where(i=> i.PrecoUnitario.HasValue).Max(i => (int?)i.PrecoUnitario.Value.ToString("#,##0.00").Length) ?? 0;
 			var comprimentoDoMaiorCusto = itens.Max(i => i.CustoTotal.ToString("#,##0.00").Length);
 			var comprimentoDoMaiorCustoPorKg = itens.Max(i => i.CustoPorKgDeRacao.ToString("#,##0.00").Length);
-			larguraMinimaDasColunas[1] = System.Math.Max(comprimentoDoMaiorPreco, 15);
-			larguraMinimaDasColunas[2] = System.Math.Max(comprimentoDoMaiorQuantidade, 15);
-			larguraMinimaDasColunas[3] = System.Math.Max(comprimentoDoMaiorCusto, 15);
-			larguraMinimaDasColunas[4] = System.Math.Max(comprimentoDoMaiorCustoPorKg, 15);
+			largurasDasColunas[1] = System.Math.Max(comprimentoDoMaiorPreco, 15);
+			largurasDasColunas[2] = System.Math.Max(comprimentoDoMaiorQuantidade, 15);
+			largurasDasColunas[3] = System.Math.Max(comprimentoDoMaiorCusto, 15);
+			largurasDasColunas[4] = System.Math.Max(comprimentoDoMaiorCustoPorKg, 15);
 			// Example: lengths 8, 9, 10 and 6 all round up to 15, giving 100 - 60 = 40 for the
 			// product name.
-			larguraMinimaDasColunas[0] = 100 - larguraMinimaDasColunas[1] - larguraMinimaDasColunas[2] - larguraMinimaDasColunas[3] - larguraMinimaDasColunas[4];
-			return larguraMinimaDasColunas;
+			largurasDasColunas[0] = 100 - largurasDasColunas[1] - largurasDasColunas[2] - largurasDasColunas[3] - largurasDasColunas[4];
+			return largurasDasColunas;
 		}
 
 		private void escreveItens(CustosPorFormulaViewModel viewModel)
@@ -104,12 +104,12 @@ namespace ValdaRio.Builders
 			AddCell("Custo Total\n(R$)", HORIZONTAL_ALIGN_RIGHT);
 			AddCell("Custo/Kg de Ração\n(R$)", HORIZONTAL_ALIGN_RIGHT);
 			var linhas = viewModel.Itens.ToList();
-			foreach (var dataSource in linhas)
+			foreach (var linha in linhas)
 			{
 				// Level 1 rows are taller, bold and bottom-aligned, separating groups; level 2
 				// rows are compact detail lines. Other levels keep whatever style the previous row
 				// left.
-				switch (dataSource.Nivel)
+				switch (linha.Nivel)
 				{
 					case 1:
 						currentFont = ARIAL_6_BOLD;
@@ -127,12 +127,12 @@ namespace ValdaRio.Builders
 						break;
 				}
 
-				AddCell(dataSource.Descricao, HORIZONTAL_ALIGN_LEFT);
-				AddCell(!dataSource.PrecoUnitario.HasValue ? string.Empty : dataSource.PrecoUnitario.Value.ToString("#,##0.00"), HORIZONTAL_ALIGN_RIGHT);
-				AddCell(dataSource.Quantidade.ToString("#,##0.00"), HORIZONTAL_ALIGN_RIGHT);
-				AddCell(dataSource.CustoTotal.ToString("#,##0.00"), HORIZONTAL_ALIGN_RIGHT);
+				AddCell(linha.Descricao, HORIZONTAL_ALIGN_LEFT);
+				AddCell(!linha.PrecoUnitario.HasValue ? string.Empty : linha.PrecoUnitario.Value.ToString("#,##0.00"), HORIZONTAL_ALIGN_RIGHT);
+				AddCell(linha.Quantidade.ToString("#,##0.00"), HORIZONTAL_ALIGN_RIGHT);
+				AddCell(linha.CustoTotal.ToString("#,##0.00"), HORIZONTAL_ALIGN_RIGHT);
 				// Cost per kg of feed has four decimals, unlike the other figures.
-				AddCell(dataSource.CustoPorKgDeRacao.ToString("#,##0.0000"), HORIZONTAL_ALIGN_RIGHT);
+				AddCell(linha.CustoPorKgDeRacao.ToString("#,##0.0000"), HORIZONTAL_ALIGN_RIGHT);
 
 			}
 

@@ -215,10 +215,10 @@ namespace ValdaRio.ViewModels
                 CloneObject<SelectableList>.Clone(viewOptions, ref options);
                 // Holds the last row so it can be put back at the end after the filtered data
                 // replaces the list.
-                var penultimo = Itens.Last();
+                var sumario = Itens.Last();
                 filterManager.ApplyFilters();
                 Itens.Replace(filterManager.FilteredData.ToList());
-                Itens.AddItem(penultimo);
+                Itens.AddItem(sumario);
                 // The search text still in the box applies to the filtered rows.
                 Itens.Search(textoBusca, 1);
             }

@@ -25,8 +25,7 @@ namespace ValdaRio.ViewModels
 				viewServices.ShowWaitCursor();
 				// The service returns the stored Id. Setting it on the shared DTO lets the caller
 				// read the Id that was saved.
-				var id = RestClient.Post<DataTransfer.DTO.IdentificadorDTO>("RacoesAPI/GradesDeSensibilidade/SalvaGrade", grade);
-				grade.Id = id.Id;
+				grade.Id = RestClient.Post<DataTransfer.DTO.IdentificadorDTO>("RacoesAPI/GradesDeSensibilidade/SalvaGrade", grade).Id;
 				return true;
 			}
 			catch (Exception ex)

@@ -82,8 +82,8 @@ namespace ValdaRio.ViewModels
 					return;
 				// Only the summary fields are copied; the sensibilities stay on the full object
 				// and are fetched again by ConsultaGrade.
-				var gradeVM = new GradeDTO { DataEHoraDeCriacao = grade.DataEHoraDeCriacao, Id = grade.Id, NomeDoUsuarioCriador = grade.NomeDoUsuarioCriador, NumeroDaVersao = grade.NumeroDaVersao, IsAtiva = grade.IsAtiva };
-				GradesVM.AddItem(new GradeVM(gradeVM));
+				var resumo = new GradeDTO { DataEHoraDeCriacao = grade.DataEHoraDeCriacao, Id = grade.Id, NomeDoUsuarioCriador = grade.NomeDoUsuarioCriador, NumeroDaVersao = grade.NumeroDaVersao, IsAtiva = grade.IsAtiva };
+				GradesVM.AddItem(new GradeVM(resumo));
 			}
 			catch (Exception ex)
 			{

@@ -135,11 +135,11 @@ namespace ValdaRio.ViewModels
         {
             try
             {
-                var viewModel = periodo.Clone();
+                var novo = periodo.Clone();
                 // The edit works on a clone, so a cancelled dialog leaves the current period
                 // untouched. 731 is the limit passed to the dialog for this screen.
-                if (!view.EditaPeriodo(viewModel, 731)) return;
-                BasicPeriodoDTO.Copy(viewModel, periodo);
+                if (!view.EditaPeriodo(novo, 731)) return;
+                BasicPeriodoDTO.Copy(novo, periodo);
                 notify(nameof(DescricaoDoPeriodo));
                 Login.SetPreferencia("ProducaoDeRacoesDataInicial", periodo.DataInicial);
                 Login.SetPreferencia("ProducaoDeRacoesDataFinal", periodo.DataFinal);
@@ -181,10 +181,10 @@ namespace ValdaRio.ViewModels
                 CloneObject<SelectableList>.Clone(viewOptions, ref options);
                 // Takes whatever is last before filtering, expected to be the TOTAL row, so it can
                 // be re-appended after Replace.
-                var penultimo = Itens.Last();
+                var sumario = Itens.Last();
                 filterManager.ApplyFilters();
                 Itens.Replace(filterManager.FilteredData.ToList());
-                Itens.AddItem(penultimo);
+                Itens.AddItem(sumario);
                 // The search text still in the box applies to the filtered rows.
                 Itens.Search(textoBusca, 1);
             }

@@ -94,7 +94,7 @@ namespace ValdaRio.Views
             this.Quantidade24 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Quantidade25 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Quantidade26 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Valor27 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Quantidade27 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Quantidade28 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Quantidade29 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Quantidade30 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -103,7 +103,7 @@ namespace ValdaRio.Views
             this.pnFiltro = new System.Windows.Forms.Panel();
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel3 = new System.Windows.Forms.TableLayoutPanel();
-            this.lbMesFinal = new System.Windows.Forms.Label();
+            this.lbPeriodo = new System.Windows.Forms.Label();
             this.lkDescricaoDoPeriodo = new System.Windows.Forms.LinkLabel();
             this.toolBar = new System.Windows.Forms.ToolStrip();
             this.btIncluir = new System.Windows.Forms.ToolStripButton();
@@ -181,7 +181,7 @@ namespace ValdaRio.Views
             this.Quantidade24,
             this.Quantidade25,
             this.Quantidade26,
-            this.Valor27,
+            this.Quantidade27,
             this.Quantidade28,
             this.Quantidade29,
             this.Quantidade30,
@@ -571,18 +571,18 @@ namespace ValdaRio.Views
             this.Quantidade26.ReadOnly = true;
             this.Quantidade26.Width = 90;
             // 
-            // Valor27
+            // Quantidade27
             // 
-            this.Valor27.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            this.Valor27.DataPropertyName = "Quantidade27";
+            this.Quantidade27.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
+            this.Quantidade27.DataPropertyName = "Quantidade27";
             dataGridViewCellStyle31.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             dataGridViewCellStyle31.Format = "#,###";
-            this.Valor27.DefaultCellStyle = dataGridViewCellStyle31;
-            this.Valor27.HeaderText = "Quantidade27";
-            this.Valor27.MinimumWidth = 6;
-            this.Valor27.Name = "Valor27";
-            this.Valor27.ReadOnly = true;
-            this.Valor27.Width = 90;
+            this.Quantidade27.DefaultCellStyle = dataGridViewCellStyle31;
+            this.Quantidade27.HeaderText = "Quantidade27";
+            this.Quantidade27.MinimumWidth = 6;
+            this.Quantidade27.Name = "Quantidade27";
+            this.Quantidade27.ReadOnly = true;
+            this.Quantidade27.Width = 90;
             // 
             // Quantidade28
             // 
@@ -667,7 +667,7 @@ namespace ValdaRio.Views
             this.panel3.ColumnCount = 2;
             this.panel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.panel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.panel3.Controls.Add(this.lbMesFinal, 0, 0);
+            this.panel3.Controls.Add(this.lbPeriodo, 0, 0);
             this.panel3.Controls.Add(this.lkDescricaoDoPeriodo, 1, 0);
             this.panel3.Location = new System.Drawing.Point(3, 3);
             this.panel3.Name = "panel3";
@@ -676,17 +676,17 @@ namespace ValdaRio.Views
             this.panel3.Size = new System.Drawing.Size(168, 27);
             this.panel3.TabIndex = 39;
             // 
-            // lbMesFinal
+            // lbPeriodo
             // 
-            this.lbMesFinal.Anchor = System.Windows.Forms.AnchorStyles.Left;
-            this.lbMesFinal.AutoSize = true;
-            this.lbMesFinal.ForeColor = System.Drawing.Color.Gray;
-            this.lbMesFinal.Location = new System.Drawing.Point(3, 7);
-            this.lbMesFinal.Margin = new System.Windows.Forms.Padding(3, 7, 3, 7);
-            this.lbMesFinal.Name = "lbMesFinal";
-            this.lbMesFinal.Size = new System.Drawing.Size(47, 13);
-            this.lbMesFinal.TabIndex = 35;
-            this.lbMesFinal.Text = "Período:";
+            this.lbPeriodo.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.lbPeriodo.AutoSize = true;
+            this.lbPeriodo.ForeColor = System.Drawing.Color.Gray;
+            this.lbPeriodo.Location = new System.Drawing.Point(3, 7);
+            this.lbPeriodo.Margin = new System.Windows.Forms.Padding(3, 7, 3, 7);
+            this.lbPeriodo.Name = "lbPeriodo";
+            this.lbPeriodo.Size = new System.Drawing.Size(47, 13);
+            this.lbPeriodo.TabIndex = 35;
+            this.lbPeriodo.Text = "Período:";
             // 
             // lkDescricaoDoPeriodo
             // 
@@ -850,7 +850,7 @@ namespace ValdaRio.Views
         private System.Windows.Forms.DataGridView grid;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.ToolStrip toolBar;
-        private System.Windows.Forms.Label lbMesFinal;
+        private System.Windows.Forms.Label lbPeriodo;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolTip toolTip;
         private System.Windows.Forms.ToolStripButton btAtualizar;
@@ -885,7 +885,7 @@ namespace ValdaRio.Views
         private System.Windows.Forms.DataGridViewTextBoxColumn Quantidade24;
         private System.Windows.Forms.DataGridViewTextBoxColumn Quantidade25;
         private System.Windows.Forms.DataGridViewTextBoxColumn Quantidade26;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Valor27;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Quantidade27;
         private System.Windows.Forms.DataGridViewTextBoxColumn Quantidade28;
         private System.Windows.Forms.DataGridViewTextBoxColumn Quantidade29;
         private System.Windows.Forms.DataGridViewTextBoxColumn Quantidade30;

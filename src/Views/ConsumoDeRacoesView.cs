@@ -131,11 +131,11 @@ namespace ValdaRio.Views
                 case Keys.Insert:
                     // The shortcut only fires with no modifier keys, so combinations such as
                     // Shift+Insert still reach the focused control.
-                    if (e.Modifiers == 0)
+                    if (e.Modifiers == Keys.None)
                         this.btIncluir_Click(btIncluir, null);
                     break;
                 case Keys.F5:
-                    if (e.Modifiers == 0)
+                    if (e.Modifiers == Keys.None)
                         this.btAtualizar_Click(btAtualizar, null);
                     break;
                 case Keys.Escape:

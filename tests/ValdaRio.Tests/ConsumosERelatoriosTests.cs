@@ -64,8 +64,8 @@ namespace ValdaRio.Tests
                 var grupo = tela.Controle<ConsumoDeRacoesViewModel>("viewModel").Detalhes.First(l => l.IsGrupo && l.Nome == "Granja Boa Vista");
                 Assert.Equal(1685m, grupo.Quantidade10);
                 var recria = grid.Rows.Cast<DataGridViewRow>().Single(r => ((ConsumoDeRacoesViewModel.GrupoClass)r.DataBoundItem).Nome == "Recria");
-                Assert.Equal("300", recria.Cells["Valor27"].FormattedValue);
-                Assert.Equal("27/12", grid.Columns["Valor27"].HeaderText);
+                Assert.Equal("300", recria.Cells["Quantidade27"].FormattedValue);
+                Assert.Equal("27/12", grid.Columns["Quantidade27"].HeaderText);
             }
         }
 
