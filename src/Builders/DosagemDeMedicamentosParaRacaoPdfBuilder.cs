@@ -41,12 +41,12 @@ namespace ValdaRio.Builders
 			var alturaDoRotulo = iTextSharp.text.Utilities.MillimetersToPoints(60);
 			// The page is 2 mm taller than the 100 x 60 mm label, giving the printer room at the
 			// feed edge.
-			var folgaExtraParaImpressora = iTextSharp.text.Utilities.MillimetersToPoints((float)2);
+			var folgaExtraParaImpressora = iTextSharp.text.Utilities.MillimetersToPoints(2);
 
-			var marginLeft = iTextSharp.text.Utilities.MillimetersToPoints((float)1);
-			var marginRight = iTextSharp.text.Utilities.MillimetersToPoints((float)1);
-			var marginTop = iTextSharp.text.Utilities.MillimetersToPoints((float)1);
-			var marginBottom= iTextSharp.text.Utilities.MillimetersToPoints((float)1);
+			var marginLeft = iTextSharp.text.Utilities.MillimetersToPoints(1);
+			var marginRight = iTextSharp.text.Utilities.MillimetersToPoints(1);
+			var marginTop = iTextSharp.text.Utilities.MillimetersToPoints(1);
+			var marginBottom= iTextSharp.text.Utilities.MillimetersToPoints(1);
 
 			initDocument(
 				new iTextSharp.text.Rectangle(larguraDoRotulo, alturaDoRotulo + folgaExtraParaImpressora),
@@ -128,7 +128,7 @@ namespace ValdaRio.Builders
 			AddCell("Kg Total", HORIZONTAL_ALIGN_CENTER);
 
 			currentFont = ARIAL_6_NORMAL;
-			table.DefaultCell.BorderWidth = (float)0.5;
+			table.DefaultCell.BorderWidth = TABLE_BODY_BORDER_WIDTH;
 			foreach (var medicamento in dosagem.MedicamentosDosados)
 			{
 				AddCell(medicamento.Medicamento.Nome, HORIZONTAL_ALIGN_LEFT);
@@ -168,9 +168,8 @@ namespace ValdaRio.Builders
 		{
 			if (array == null)
 				return null;
-			var logotipo = new MemoryStream(array);
 			// The image is read from the stream in any format iTextSharp reads.
-			return Image.GetInstance(logotipo);
+			return Image.GetInstance(new MemoryStream(array));
 		}
 		/// <summary>
 		/// Every label table starts with header background, 0.5 black borders and 3 points of
@@ -187,7 +186,7 @@ namespace ValdaRio.Builders
 
 			tabela.DefaultCell.BackgroundColor = TABLE_HEADER_BACKGROUND_COLOR;
 			tabela.DefaultCell.BorderColor = BaseColor.Black;
-			tabela.DefaultCell.BorderWidth = (float)0.5;
+			tabela.DefaultCell.BorderWidth = 0.5f;
 			tabela.DefaultCell.VerticalAlignment = VERTICAL_ALIGN_CENTER;
 			tabela.DefaultCell.HorizontalAlignment = HORIZONTAL_ALIGN_LEFT;
 			tabela.SetWidths(largurasDasColunas);

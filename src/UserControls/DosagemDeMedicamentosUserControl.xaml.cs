@@ -63,10 +63,8 @@ namespace ValdaRio.UserControls
 
 		private void btCapturarPeso_OnClick(object sender, RoutedEventArgs e)
 		{
-			// In this screen the weigh button's row holds a MedicamentoDosadoVM, not an
-			// ingredient.
-			var ingredienteVm = ((FrameworkElement)sender).DataContext as DosagemDeMedicamentosViewModel.MedicamentoDosadoVM;
-			ingredienteVm.CapturaPeso();
+			var medicamentoDosadoVm = ((FrameworkElement)sender).DataContext as DosagemDeMedicamentosViewModel.MedicamentoDosadoVM;
+			medicamentoDosadoVm.CapturaPeso();
 		}
 	}
 }

@@ -210,9 +210,9 @@ namespace ValdaRio.ViewModels
 
                 viewServices.ShowWaitCursor();
 
-                foreach (var conferencia in pesagens.Bateladas)
+                foreach (var batelada in pesagens.Bateladas)
                 {
-                    var bateladaVm = new BateladaVM(this, conferencia);
+                    var bateladaVm = new BateladaVM(this, batelada);
 
                     Bateladas.AddItem(bateladaVm);
                 }
@@ -510,7 +510,7 @@ namespace ValdaRio.ViewModels
                 }
             }
 
-            #region Construtors
+            #region Constructors
 
             public IngredienteVM(ConferenciaDePesagemDeIngredientesViewModel viewModel, ToleranciasPesagemIngredientesParaRacoesDTO tolerancias,
                                  ConferenciasDePesagens.ConferenciaDTO conferencia, string tipoDePesagem)
@@ -560,8 +560,8 @@ namespace ValdaRio.ViewModels
 
                 // The order of these checks matters: only the first rule that fails is reported. A
                 // zero check against a positive weighing counts as missing.
-                var ehSemPesagem = ConferenciaKgTotal == 0 && PesoKgTotal > 00;
-                if (ehSemPesagem)
+                var ehConferenciaNaoInformada = ConferenciaKgTotal == 0 && PesoKgTotal > 0;
+                if (ehConferenciaNaoInformada)
                 {
                     AddError(nameof(ConferenciaKgTotal), "Qtde não informada");
                     RaiseErrorsChanged(nameof(ConferenciaKgTotal));
@@ -569,8 +569,8 @@ namespace ValdaRio.ViewModels
                 }
                 
                 // A check entered for an ingredient with nothing weighed is rejected.
-                var ehPesoInformado = ConferenciaKgTotal > 0 && PesoKgTotal == 0;
-                if (ehPesoInformado)
+                var ehConferenciaSemPesagem = ConferenciaKgTotal > 0 && PesoKgTotal == 0;
+                if (ehConferenciaSemPesagem)
                 {
                     AddError(nameof(ConferenciaKgTotal), "Sem pesagem");
                     RaiseErrorsChanged(nameof(ConferenciaKgTotal));

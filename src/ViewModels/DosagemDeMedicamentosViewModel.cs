@@ -21,7 +21,7 @@ namespace ValdaRio.ViewModels
 		public event EventHandler PesagemSalva;
 		private readonly IViewServices viewServices = new ViewServices();
 
-		private DosagensDeMedicamentosParaRacaoDTO dosagens = default(DosagensDeMedicamentosParaRacaoDTO);
+		private DosagensDeMedicamentosParaRacaoDTO dosagens;
 		private WorkflowDeProducaoDeRacoesDTO workflow;
 		private ToleranciasPesagemIngredientesParaRacoesDTO tolerancias;
 		private BalancaDTO balanca;
@@ -420,7 +420,7 @@ namespace ValdaRio.ViewModels
 
 				foreach (var medicamentoVM in MedicamentosDosados)
 				{
-					medicamentoVM.ValidaInclusaoEFetiva();
+					medicamentoVM.ValidaInclusaoEfetiva();
 				}
 			}
 
@@ -449,7 +449,7 @@ namespace ValdaRio.ViewModels
 					if (InclusaoEfetivaKgTotal == value) return;
 
 					MedicamentoDosado.InclusaoEfetivaKgTotal = value;
-					ValidaInclusaoEFetiva();
+					ValidaInclusaoEfetiva();
 					Notify(() => InclusaoEfetivaKgTotal);
 				}
 			}
@@ -477,10 +477,10 @@ namespace ValdaRio.ViewModels
 					// coefficient 1000 gives 2.5 kg.
 					MedicamentoDosado.InclusaoEfetivaKgTotal = balanca.Comunicacao == "Serial" ? Convert.ToInt32(new LeitorDeBalancaSerial().LePeso(balanca)) : Convert.ToInt32(new LeitorDeBalancaTcpIp().LePeso(balanca));
 					// A coefficient of zero or less leaves the raw integer reading as the weight.
-					if (balanca.CoeficienteDeCorrecao > 0) MedicamentoDosado.InclusaoEfetivaKgTotal /= (decimal)balanca.CoeficienteDeCorrecao;
+					if (balanca.CoeficienteDeCorrecao > 0) MedicamentoDosado.InclusaoEfetivaKgTotal /= balanca.CoeficienteDeCorrecao;
 					// The DTO is written directly rather than through the property setter, so the
 					// reading is validated and the change notification is raised by hand.
-					ValidaInclusaoEFetiva();
+					ValidaInclusaoEfetiva();
 					notify(nameof(InclusaoEfetivaKgTotal));
 				}
 				catch (Exception exception)
@@ -494,7 +494,7 @@ namespace ValdaRio.ViewModels
 			}
 
 
-			public void ValidaInclusaoEFetiva()
+			public void ValidaInclusaoEfetiva()
 			{
 				// Previous errors are cleared first, so each run reports at most one error for the
 				// field.
@@ -519,8 +519,8 @@ namespace ValdaRio.ViewModels
 				// The deviation is a percentage of the planned amount: planned 2.0 kg, weighed 2.1
 				// kg gives 0.1 / 2.0 * 100 = 5%. A planned amount of zero yields 0%, so any
 				// positive weight then passes the tolerance check.
-				var tolerancia = MedicamentoDosado.InclusaoKgTotal == 0 ? 0M : diferenca / MedicamentoDosado.InclusaoKgTotal * 100;
-				if (tolerancia > Batelada.ViewModel.Tolerancias.Medicamentos.Tolerancia)
+				var percentualDeDiferenca = MedicamentoDosado.InclusaoKgTotal == 0 ? 0M : diferenca / MedicamentoDosado.InclusaoKgTotal * 100;
+				if (percentualDeDiferenca > Batelada.ViewModel.Tolerancias.Medicamentos.Tolerancia)
 				{
 					AddError(nameof(InclusaoEfetivaKgTotal), "Fora da tolerância");
 					RaiseErrorsChanged(nameof(InclusaoEfetivaKgTotal));

@@ -77,7 +77,7 @@ namespace ValdaRio.ViewModels
                 if (localDeArmazenagem == null)
                     return;
 
-                var parms = new RegistroDeProducaoDeBateladaDeRacaoDTO
+                var registro = new RegistroDeProducaoDeBateladaDeRacaoDTO
                 {
                     DataEHora = DateTime.Now,
                     IdBatelada = bateladaVM.Batelada.Id,
@@ -86,7 +86,7 @@ namespace ValdaRio.ViewModels
                 };
 
                 viewServices.ShowWaitCursor();
-                RestClient.Post("RacoesAPI/MisturasEArmazenagens/RegistraProducaoDeBatelada", parms);
+                RestClient.Post("RacoesAPI/MisturasEArmazenagens/RegistraProducaoDeBatelada", registro);
 
                 bateladaVM.Batelada.LocalDeArmazenagem = new MisturasEArmazenagensDeRacoesDTO.LocalDeArmazenagemDTO
                 {
@@ -95,7 +95,7 @@ namespace ValdaRio.ViewModels
                 };
                 bateladaVM.Batelada.Log = new MisturasEArmazenagensDeRacoesDTO.LogDTO
                 {
-                    DataEHora = parms.DataEHora,
+                    DataEHora = registro.DataEHora,
                     NomeDoUsuario = Login.Usuario.Nome
                 };
 

@@ -23,7 +23,7 @@ namespace ValdaRio.ViewModels
         public class BateladaVM : VmBase
         {
             private List<IngredientePesadoDTO> cloneDasMacroPesagens;
-            private bool jo;            
+            private bool isBotaoSalvarDesfazerVisivel;            
 
             public PesagemDeMacroIngredientesViewModel ViewModel { get; }
             public BateladaDTO Batelada { get; }
@@ -42,14 +42,14 @@ namespace ValdaRio.ViewModels
 
             public bool IsBotaoSalvarDesfazerVisivel
             {
-                get => jo;
+                get => isBotaoSalvarDesfazerVisivel;
                 private set
                 {
-                    if (jo == value)
+                    if (isBotaoSalvarDesfazerVisivel == value)
                     {
                         return;
                     }
-                    jo = value;
+                    isBotaoSalvarDesfazerVisivel = value;
                     Notify(nameof(IsBotaoSalvarDesfazerVisivel));
                 }
             }
@@ -239,7 +239,7 @@ namespace ValdaRio.ViewModels
                 errors.Clear();
                 foreach (IngredienteVM ingredienteVm in MacroIngredientes)
                 {
-                    ingredienteVm.ValidaInclusaoEFetiva();
+                    ingredienteVm.ValidaInclusaoEfetiva();
                 }
             }
 
@@ -275,7 +275,7 @@ namespace ValdaRio.ViewModels
                     }
 
                     Ingrediente.InclusaoEfetivaKgTotal = value;
-                    ValidaInclusaoEFetiva();
+                    ValidaInclusaoEfetiva();
                     Notify(nameof(InclusaoEfetivaKgTotal));
                 }
             }
@@ -285,7 +285,7 @@ namespace ValdaRio.ViewModels
             /// negative, then tolerance. Errors for the property are removed first, so a corrected
             /// value clears the old message.
             /// </summary>
-            public void ValidaInclusaoEFetiva()
+            public void ValidaInclusaoEfetiva()
             {
                 RemoveErrors(nameof(InclusaoEfetivaKgTotal));
 

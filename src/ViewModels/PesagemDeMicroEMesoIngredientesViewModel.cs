@@ -558,7 +558,7 @@ namespace ValdaRio.ViewModels
                 errors.Clear();
                 foreach (IngredienteVM ingredienteVM in MicroIngredientes)
                 {
-                    ingredienteVM.ValidaInclusaoEFetiva();
+                    ingredienteVM.ValidaInclusaoEfetiva();
                 }
             }
 
@@ -567,7 +567,7 @@ namespace ValdaRio.ViewModels
                 errors.Clear();
                 foreach (IngredienteVM ingredienteVM in MesoIngredientes)
                 {
-                    ingredienteVM.ValidaInclusaoEFetiva();
+                    ingredienteVM.ValidaInclusaoEfetiva();
                 }
             }
 
@@ -606,12 +606,12 @@ namespace ValdaRio.ViewModels
                     // save and undo buttons do not appear.
                     if (Equals(InclusaoEfetivaKgTotal, value)) return;
                     Ingrediente.InclusaoEfetivaKgTotal = value;
-                    ValidaInclusaoEFetiva();
+                    ValidaInclusaoEfetiva();
                     Notify();
                 }
             }
 
-            public void ValidaInclusaoEFetiva()
+            public void ValidaInclusaoEfetiva()
             {
                 RemoveErrors("InclusaoEfetivaKgTotal");
 
@@ -835,7 +835,7 @@ namespace ValdaRio.ViewModels
 
                 foreach (MedicamentoDosadoVM medicamentoVM in MedicamentosDosados)
                 {
-                    medicamentoVM.ValidaInclusaoEFetiva();
+                    medicamentoVM.ValidaInclusaoEfetiva();
                 }
             }
 
@@ -866,12 +866,12 @@ namespace ValdaRio.ViewModels
                 {
                     if (Equals(InclusaoEfetivaKgTotal, value)) return;
                     MedicamentoDosado.InclusaoEfetivaKgTotal = value;
-                    ValidaInclusaoEFetiva();
+                    ValidaInclusaoEfetiva();
                     Notify();
                 }
             }
 
-            public void ValidaInclusaoEFetiva()
+            public void ValidaInclusaoEfetiva()
             {
                 RemoveErrors("InclusaoEfetivaKgTotal");
 

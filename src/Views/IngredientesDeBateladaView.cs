@@ -64,19 +64,19 @@ namespace ValdaRio.Views
         /// The last grid row is taken as the totals row; with no rows, Count - 1 is -1, which
         /// matches only header cells.
         /// </summary>
-        private void gridItens_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        private void gridIngredientes_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             // Coloca a linha de totais em negrito
             if (e.RowIndex == gridIngredientes.Rows.Count - 1) { e.CellStyle.Font = Fontes.Bold; }
         }
 
-        private void gridItens_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        private void gridIngredientes_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             // Desconsidera esse evento se estiver falando das linhas 'normais'
             if (e.RowIndex < gridIngredientes.Rows.Count - 1) { return; }
 
             // Colunas em que os valores totais devem ser exibidos.
-            string[] valoresToTais = { "NomeDoProduto", "Quantidade", "CustoMedio" };
+            string[] colunasDosTotais = { "NomeDoProduto", "Quantidade", "CustoMedio" };
 
             // Tudo que não for dos valores totais, ou seja, que seja de linhas 'normais'
             // ou de uma coluna que não deva conter o valor total, deve ser deixado em branco.
@@ -84,7 +84,7 @@ namespace ValdaRio.Views
             // On the totals row only the name, quantity and average cost columns keep their value;
             // every other column is blanked here, so a new totals column must be added to this
             // list.
-            if (valoresToTais.Contains(coluna.Name)) return;
+            if (colunasDosTotais.Contains(coluna.Name)) return;
             e.Value = "";
         }
 
@@ -170,8 +170,8 @@ namespace ValdaRio.Views
             gridIngredientes.ShowRowErrors = false;
             gridIngredientes.Size = new System.Drawing.Size(675, 404);
             gridIngredientes.TabIndex = 4;
-            gridIngredientes.CellFormatting += new DataGridViewCellFormattingEventHandler(gridItens_CellFormatting);
-            gridIngredientes.CellPainting += new DataGridViewCellPaintingEventHandler(gridItens_CellPainting);
+            gridIngredientes.CellFormatting += new DataGridViewCellFormattingEventHandler(gridIngredientes_CellFormatting);
+            gridIngredientes.CellPainting += new DataGridViewCellPaintingEventHandler(gridIngredientes_CellPainting);
             // 
             // bindingSource
             // 

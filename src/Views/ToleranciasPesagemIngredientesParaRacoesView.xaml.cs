@@ -24,7 +24,7 @@ namespace ValdaRio.Views
             ElevationAssist.SetElevation(this, Elevation.Dp0);
         }
 
-        private void gridFaixas_OnPreparingCellForEdit(object sender, DataGridPreparingCellForEditEventArgs e)
+        private void gridClasses_OnPreparingCellForEdit(object sender, DataGridPreparingCellForEditEventArgs e)
         {
             // Altera a maneira em que o datagrid seleciona o TextBox de uma célula ao colocala em modo de edição.
             // Atrasa a seleção do texto para evitar o que o texto seja desselecionado pelo datagrid.

@@ -162,25 +162,25 @@ namespace ValdaRio.Writers
 
         private PdfPTable criaTabela(int[] largurasDasColunas)
         {
-            // WidthPercentage is the sum of the widths, so callers choose the table's share of the
+            // WidthPercentage is the sum of the widths, so callers choose the tabela's share of the
             // page through the numbers they pass, e.g. { 35, 15 } gives 50%.
-            var table = new PdfPTable(largurasDasColunas.Length)
+            var tabela = new PdfPTable(largurasDasColunas.Length)
             {
                 HeaderRows = 0,
                 WidthPercentage = largurasDasColunas.Sum()
             };
 
-            table.SetWidths(largurasDasColunas);
-            table.DefaultCell.BackgroundColor = TABLE_HEADER_BACKGROUND_COLOR;
-            table.DefaultCell.BorderColor = iTextSharp.text.BaseColor.Black;
-            table.DefaultCell.BorderWidth = 0.5f;
-            table.DefaultCell.VerticalAlignment = VERTICAL_ALIGN_CENTER;
-            table.DefaultCell.HorizontalAlignment = HORIZONTAL_ALIGN_LEFT;
-            table.SpacingBefore = 4;
-            table.HorizontalAlignment = HORIZONTAL_ALIGN_LEFT;
+            tabela.SetWidths(largurasDasColunas);
+            tabela.DefaultCell.BackgroundColor = TABLE_HEADER_BACKGROUND_COLOR;
+            tabela.DefaultCell.BorderColor = iTextSharp.text.BaseColor.Black;
+            tabela.DefaultCell.BorderWidth = 0.5f;
+            tabela.DefaultCell.VerticalAlignment = VERTICAL_ALIGN_CENTER;
+            tabela.DefaultCell.HorizontalAlignment = HORIZONTAL_ALIGN_LEFT;
+            tabela.SpacingBefore = 4;
+            tabela.HorizontalAlignment = HORIZONTAL_ALIGN_LEFT;
             currentFont = ARIAL_8_NORMAL;
 
-            return table;
+            return tabela;
         }
     }
 }
