@@ -24,8 +24,7 @@ namespace ValdaRio.UserControls {
         private readonly ViewServices viewServices = new ViewServices();
 
         /// <summary>
-        /// Unlike the grades control, the view model is not loaded here; tree and summaries are
-        /// bound when the control loads.
+        /// The tree and summary sources are bound when the control loads (view_Loaded).
         /// </summary>
         public PlanosDiariosDeProducaoDeRacoesUserControl(IntPtr parentOwner) {
             this.parentOwner = parentOwner;

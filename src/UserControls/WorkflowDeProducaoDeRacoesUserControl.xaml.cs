@@ -202,7 +202,7 @@ namespace ValdaRio.UserControls
         private void etapa_OnMouseUp(object sender, MouseButtonEventArgs e)
         {
             // The stage comes from the clicked element's DataContext; any other context passes
-            // null to SelectionaEtapa.
+            // null to SelecionaEtapa.
             var etapa = ((FrameworkElement)sender).DataContext as WorkflowDeProducaoDeRacoesViewModel.EtapaVM;
             viewModel.SelecionaEtapa(etapa);
         }

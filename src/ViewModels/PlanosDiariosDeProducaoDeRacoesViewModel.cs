@@ -275,7 +275,7 @@ namespace ValdaRio.ViewModels
         foreach (Item item in itensSelecionados)
         {
           sequencia++;
-          ItemDTO itemDeplano = new ItemDTO
+          ItemDTO itemDoPlano = new ItemDTO
           {
             Granja = new GranjaDTO
             {
@@ -299,8 +299,8 @@ namespace ValdaRio.ViewModels
             QuantidadeProduzida = 0,
             Sequencia = sequencia
           };
-          Plano.Itens.Add(itemDeplano);
-          ItemDePlanoVM itemVM = new ItemDePlanoVM(itemDeplano);
+          Plano.Itens.Add(itemDoPlano);
+          ItemDePlanoVM itemVM = new ItemDePlanoVM(itemDoPlano);
           itemVM.QuantidadeAProduzirChanged += itemVM_QuantidadeAProduzirChanged;
           // Inserting at LastIndex places the item just before the total row.
           ItensDoPlano.InsertNewItem(ItensDoPlano.LastIndex, itemVM);
@@ -385,9 +385,9 @@ namespace ValdaRio.ViewModels
 
         foreach (int posicao in selecionados)
         {
-          ItemDTO itemTemp = Plano.Itens[posicao - 1].Clona();
+          ItemDTO vizinho = Plano.Itens[posicao - 1].Clona();
           ItemDTO.Copia(Plano.Itens[posicao], Plano.Itens[posicao - 1]);
-          ItemDTO.Copia(itemTemp, Plano.Itens[posicao]);
+          ItemDTO.Copia(vizinho, Plano.Itens[posicao]);
           ItensDoPlano[posicao].NotifyAll();
           ItensDoPlano[posicao - 1].NotifyAll();
         }
@@ -433,9 +433,9 @@ namespace ValdaRio.ViewModels
 
         foreach (int posicao in selecionados)
         {
-          ItemDTO itemTemp = Plano.Itens[posicao + 1].Clona();
+          ItemDTO vizinho = Plano.Itens[posicao + 1].Clona();
           ItemDTO.Copia(Plano.Itens[posicao], Plano.Itens[posicao + 1]);
-          ItemDTO.Copia(itemTemp, Plano.Itens[posicao]);
+          ItemDTO.Copia(vizinho, Plano.Itens[posicao]);
           ItensDoPlano[posicao].NotifyAll();
           ItensDoPlano[posicao + 1].NotifyAll();
         }

@@ -86,7 +86,7 @@ namespace ValdaRio.ViewModels
         // Selects all unless every line is already ticked, so a partial or empty selection becomes
         // all ticked and a full one becomes all cleared. With 3 of 5 ticked the result is all
         // ticked; with no lines, 0 < 0 is false and nothing changes.
-        bool novoEstado = Itens.Count<ItemDePedidoVM>(i => i.IsChecked) < Itens.Count;
+        bool novoEstado = Itens.Count(i => i.IsChecked) < Itens.Count;
 
         foreach (var vm in Itens)
         {
