@@ -22,14 +22,14 @@ namespace Domain.selectable
         public ExtendedSelectableList Create<TItem>(IEnumerable<TItem> itens, string propriedadeDaDescricao)
         {
             var lista = new ExtendedSelectableList();
-            var id = typeof(TItem).GetProperty("Id");
-            var nome = propriedadeDaDescricao != null ? typeof(TItem).GetProperty(propriedadeDaDescricao) : typeof(TItem).GetProperty("Nome") ?? typeof(TItem).GetProperty("Descricao");
+            var propriedadeDoId = typeof(TItem).GetProperty("Id");
+            var propriedadeDoTexto = propriedadeDaDescricao != null ? typeof(TItem).GetProperty(propriedadeDaDescricao) : typeof(TItem).GetProperty("Nome") ?? typeof(TItem).GetProperty("Descricao");
             foreach (var item in itens)
             {
                 lista.Add(new SelectableItem
                 {
-                    Id = id == null ? 0 : (int)id.GetValue(item),
-                    Caption = nome == null ? item?.ToString() : nome.GetValue(item) as string,
+                    Id = propriedadeDoId == null ? 0 : (int)propriedadeDoId.GetValue(item),
+                    Caption = propriedadeDoTexto == null ? item?.ToString() : propriedadeDoTexto.GetValue(item) as string,
                     Objeto = item
                 });
             }

@@ -51,13 +51,13 @@ namespace ExcelUtility
             return estilo;
         }
 
-        protected void WriteCellValue(string valor, IRow linha, int coluna, ICellStyle estilo) => celula(linha, coluna, estilo).SetCellValue(valor);
+        protected void WriteCellValue(string valor, IRow linha, int coluna, ICellStyle estilo) => novaCelula(linha, coluna, estilo).SetCellValue(valor);
 
-        protected void WriteCellValue(double valor, IRow linha, int coluna, ICellStyle estilo) => celula(linha, coluna, estilo).SetCellValue(valor);
+        protected void WriteCellValue(double valor, IRow linha, int coluna, ICellStyle estilo) => novaCelula(linha, coluna, estilo).SetCellValue(valor);
 
         protected void WriteCellValue(decimal valor, IRow linha, int coluna, ICellStyle estilo) => WriteCellValue((double)valor, linha, coluna, estilo);
 
-        protected void WriteCellValue(DateTime valor, IRow linha, int coluna, ICellStyle estilo) => celula(linha, coluna, estilo).SetCellValue(valor);
+        protected void WriteCellValue(DateTime valor, IRow linha, int coluna, ICellStyle estilo) => novaCelula(linha, coluna, estilo).SetCellValue(valor);
 
         protected void AutoSizeColumns(int ultimaColuna)
         {
@@ -65,7 +65,7 @@ namespace ExcelUtility
                 sheet.AutoSizeColumn(i);
         }
 
-        private static ICell celula(IRow linha, int coluna, ICellStyle estilo)
+        private static ICell novaCelula(IRow linha, int coluna, ICellStyle estilo)
         {
             var c = linha.CreateCell(coluna);
             c.CellStyle = estilo;

@@ -85,7 +85,7 @@ namespace GRBase.components
             lista.BeginUpdate();
             lista.Items.Clear();
             foreach (var item in itens.Where(i => (i.Caption ?? "").IndexOf(texto, StringComparison.CurrentCultureIgnoreCase) >= 0))
-                lista.Items.Add(IsIdVisible ? (object)new LookupItem(item.Id, $"{item.Id} - {item.Caption}", item) : item);
+                lista.Items.Add(IsIdVisible ? new LookupItem(item.Id, $"{item.Id} - {item.Caption}", item) : item);
             lista.EndUpdate();
             if (lista.Items.Count > 0)
                 lista.SelectedIndex = 0;

@@ -151,13 +151,13 @@ namespace Infra.Type
 
         private void recarrega(List<T> itens)
         {
-            var levanta = RaiseListChangedEvents;
+            var avisavaAlteracoes = RaiseListChangedEvents;
             RaiseListChangedEvents = false;
             Clear();
             foreach (var i in itens.ToList())
                 Add(i);
-            RaiseListChangedEvents = levanta;
-            if (levanta)
+            RaiseListChangedEvents = avisavaAlteracoes;
+            if (avisavaAlteracoes)
                 ResetBindings();
         }
     }

@@ -70,8 +70,8 @@ namespace PdfUtility
         protected void AddCell(string texto, int alinhamentoHorizontal, bool rowBegin, bool rowEnd, bool columnEnd = false, bool bottom = false)
         {
             var celula = novaCelula(texto, alinhamentoHorizontal);
-            celula.Border = (rowBegin ? Rectangle.LEFT_BORDER : 0) | (rowEnd ? Rectangle.TOP_BORDER : 0)
-                | (columnEnd ? Rectangle.RIGHT_BORDER : 0) | (bottom ? Rectangle.BOTTOM_BORDER : 0);
+            celula.Border = (rowBegin ? Rectangle.LEFT_BORDER : Rectangle.NO_BORDER) | (rowEnd ? Rectangle.TOP_BORDER : Rectangle.NO_BORDER)
+                | (columnEnd ? Rectangle.RIGHT_BORDER : Rectangle.NO_BORDER) | (bottom ? Rectangle.BOTTOM_BORDER : Rectangle.NO_BORDER);
             table.AddCell(celula);
         }
 

@@ -73,7 +73,7 @@ namespace PdfUtility
                 me.currentFont = ARIAL_8_BOLD;
                 foreach (var c in colunas)
                     me.AddCell(c.Titulo?.Replace("\n", " ").Replace("_", " "), c.Alinhamento);
-                me.table.DefaultCell.BackgroundColor = BaseColor.White;
+                me.table.DefaultCell.BackgroundColor = TABLE_BODY_BACKGROUND_COLOR;
                 foreach (var linha in linhas)
                 {
                     foreach (var celula in linha)
