@@ -124,7 +124,7 @@ namespace RacoesApi
                     throw new RecusaException("Data de embarque não informada!");
                 if (embarque.DataDeEmbarque.Value.Date < ordem.DataDeEmissao.Date)
                     throw new RecusaException("A data de embarque não pode ser anterior à emissão da ordem!");
-                confereDoPrazo(d, embarque.DataDeEmbarque.Value);
+                confereOPrazo(d, embarque.DataDeEmbarque.Value);
                 if (embarque.IdPesagem.HasValue && d.OrdensDeCarregamento.Any(o => o.IdPesagem == embarque.IdPesagem && o.Id != ordem.Id))
                     throw new RecusaException("A pesagem já está ligada a outra ordem!");
                 confere(ordem, embarque.TimeStamp);
@@ -165,7 +165,7 @@ namespace RacoesApi
                     throw new RecusaException("Data de entrega não informada!");
                 if (entrega.DataDeEntrega.Value.Date < ordem.DataDeEmbarque.Value)
                     throw new RecusaException("A data de entrega não pode ser anterior ao embarque!");
-                confereDoPrazo(d, entrega.DataDeEntrega.Value);
+                confereOPrazo(d, entrega.DataDeEntrega.Value);
                 confere(ordem, entrega.TimeStamp);
                 ordem.DataDeEntrega = entrega.DataDeEntrega.Value.Date;
                 foreach (var item in ordem.Itens)
@@ -204,7 +204,7 @@ namespace RacoesApi
         }
 
         // Shipments and deliveries may not be posted before the posting deadline.
-        private static void confereDoPrazo(Dados d, DateTime data)
+        private static void confereOPrazo(Dados d, DateTime data)
         {
             if (d.PrazoDeLancamento.HasValue && data.Date < d.PrazoDeLancamento.Value)
                 throw new RecusaException($"Data anterior ao prazo de lançamento ({d.PrazoDeLancamento.Value:dd/MM/yyyy})!");

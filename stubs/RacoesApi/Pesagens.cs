@@ -295,7 +295,7 @@ namespace RacoesApi
             .Where(x => x.Racao.Id == idRacao && x.Granja.Id == idGranja && x.DataDeEmissao.Date <= data.Date && x.DataDeEmissao.Date.AddDays(x.DiasDeValidade) >= data.Date)
             .OrderByDescending(x => x.DataDeEmissao);
 
-        private static PrescricaoDeMedicamentosParaRacaoDTO prescricao(Dados d, PrescricaoDeMedicamentosParaRacaoDTO x) => Prescricoes.Completa(d, x);
+        private static PrescricaoDeMedicamentosParaRacaoDTO prescricao(Dados d, PrescricaoDeMedicamentosParaRacaoDTO gravada) => Prescricoes.Completa(d, gravada);
 
         /// <summary>
         /// The batch's saved dosing; a batch with a prescription available and no dosing gets a
@@ -316,12 +316,12 @@ namespace RacoesApi
             };
             if (comAPrescricao)
             {
-                var x = prescricao(d, prescricaoDisponivel);
+                var prescricaoCompleta = prescricao(d, prescricaoDisponivel);
                 nova.Prescricao = new DosagemDeMedicamentosParaRacaoDTO.PrescricaoDTO
                 {
-                    Id = x.Id, DataDeEmissao = x.DataDeEmissao, Veterinario = new DosagemDeMedicamentosParaRacaoDTO.VeterinarioDTO { Id = x.Veterinario.Id, Nome = x.Veterinario.Nome }
+                    Id = prescricaoCompleta.Id, DataDeEmissao = prescricaoCompleta.DataDeEmissao, Veterinario = new DosagemDeMedicamentosParaRacaoDTO.VeterinarioDTO { Id = prescricaoCompleta.Veterinario.Id, Nome = prescricaoCompleta.Veterinario.Nome }
                 };
-                nova.MedicamentosDosados = x.MedicamentosPrescritos.Select(m => new DosagemDeMedicamentosParaRacaoDTO.MedicamentoDosadoDTO
+                nova.MedicamentosDosados = prescricaoCompleta.MedicamentosPrescritos.Select(m => new DosagemDeMedicamentosParaRacaoDTO.MedicamentoDosadoDTO
                 {
                     Medicamento = new DosagemDeMedicamentosParaRacaoDTO.ItemDeEstoqueDTO { Id = m.Medicamento.Id, Nome = m.Medicamento.Nome },
                     DoseMgPorKgPV = m.DoseMgPorKgPV, InclusaoKgPorTon = m.InclusaoKgPorTon, InclusaoKgTotal = Math.Round(m.InclusaoKgPorTon * b.Quantidade / 1000, 3)

@@ -90,23 +90,23 @@ namespace RacoesApi
         /// </summary>
         public static PrescricaoDeMedicamentosParaRacaoDTO Completa(Dados d, PrescricaoDeMedicamentosParaRacaoDTO gravada)
         {
-            var x = JsonConvert.DeserializeObject<PrescricaoDeMedicamentosParaRacaoDTO>(JsonConvert.SerializeObject(gravada));
-            x.Veterinario.Nome = d.ClientesFornecedores.FirstOrDefault(c => c.Id == x.Veterinario.Id)?.Nome;
-            x.Racao.Nome = d.NomeDoItem(x.Racao.Id);
-            x.Granja.Nome = d.NomeDaGranja(x.Granja.Id);
-            foreach (var medicamento in x.MedicamentosPrescritos)
+            var copia = JsonConvert.DeserializeObject<PrescricaoDeMedicamentosParaRacaoDTO>(JsonConvert.SerializeObject(gravada));
+            copia.Veterinario.Nome = d.ClientesFornecedores.FirstOrDefault(c => c.Id == copia.Veterinario.Id)?.Nome;
+            copia.Racao.Nome = d.NomeDoItem(copia.Racao.Id);
+            copia.Granja.Nome = d.NomeDaGranja(copia.Granja.Id);
+            foreach (var medicamento in copia.MedicamentosPrescritos)
             {
                 medicamento.Medicamento.Nome = d.NomeDoItem(medicamento.Medicamento.Id);
-                medicamento.Dosagens = d.Dosagens.Where(dosagem => dosagem.Prescricao?.Id == x.Id)
+                medicamento.Dosagens = d.Dosagens.Where(dosagem => dosagem.Prescricao?.Id == copia.Id)
                     .SelectMany(dosagem => dosagem.MedicamentosDosados.Where(m => m.Medicamento.Id == medicamento.Medicamento.Id).Select(m => new PrescricaoDeMedicamentosParaRacaoDTO.DosagemDTO
                     {
                         DataDeProducao = d.PlanosDiarios.FirstOrDefault(p => p.Itens.Any(i => i.Id == dosagem.Batelada.Id / 100))?.DataDeProducao ?? DateTime.MinValue, NumeroDaBatelada = dosagem.Batelada.Numero, NomeDaGranja = dosagem.Granja?.Nome,
                         InclusaoEfetivaKgTotal = m.InclusaoEfetivaKgTotal
                     })).ToList();
             }
-            x.Anexos = d.Documentos.Where(a => a.Origem == Origem && a.IdOrigem == x.Id)
+            copia.Anexos = d.Documentos.Where(a => a.Origem == Origem && a.IdOrigem == copia.Id)
                 .Select(a => new PrescricaoDeMedicamentosParaRacaoDTO.AnexoDTO { Id = a.Id, Nome = a.Nome, Extensao = a.Extensao }).ToList();
-            return x;
+            return copia;
         }
     }
 }

@@ -56,9 +56,6 @@ namespace RacoesApi
         }
 
         /// <summary>
-        /// Rota GET: a ação recebe os segmentos do caminho depois do recurso.
-        /// </summary>
-        /// <summary>
         /// Recusa a operação quando o usuário da sessão não tem a funcionalidade.
         /// </summary>
         public void ExigePermissao(int funcionalidade)
@@ -67,6 +64,9 @@ namespace RacoesApi
                 throw new RecusaException("Sem permissão!");
         }
 
+        /// <summary>
+        /// Rota GET: a ação recebe os segmentos do caminho depois do recurso.
+        /// </summary>
         public void Get(string recurso, Func<string[], object> acao) => rotas["GET " + recurso] = (p, corpo) => acao(p);
 
         /// <summary>
@@ -101,9 +101,9 @@ namespace RacoesApi
                 using (var leitor = new StreamReader(contexto.Request.InputStream, Encoding.UTF8))
                     corpo = leitor.ReadToEnd();
                 // The longest registered resource wins; the segments after it are the parameters.
-                var n = Enumerable.Range(1, segmentos.Length).Reverse()
+                var tamanhoDoRecurso = Enumerable.Range(1, segmentos.Length).Reverse()
                     .FirstOrDefault(i => rotas.ContainsKey(contexto.Request.HttpMethod + " " + string.Join("/", segmentos.Take(i))));
-                if (n == 0)
+                if (tamanhoDoRecurso == 0)
                 {
                     resposta.StatusCode = 404;
                     texto = "Recurso não encontrado: " + contexto.Request.Url.AbsolutePath;
@@ -114,7 +114,7 @@ namespace RacoesApi
                     {
                         var sessao = contexto.Request.Headers["SessionId"];
                         Usuario = sessao != null && Dados.Sessoes.TryGetValue(sessao, out var u) ? u : null;
-                        var resultado = rotas[contexto.Request.HttpMethod + " " + string.Join("/", segmentos.Take(n))](segmentos.Skip(n).ToArray(), corpo);
+                        var resultado = rotas[contexto.Request.HttpMethod + " " + string.Join("/", segmentos.Take(tamanhoDoRecurso))](segmentos.Skip(tamanhoDoRecurso).ToArray(), corpo);
                         texto = JsonConvert.SerializeObject(resultado);
                     }
                 }

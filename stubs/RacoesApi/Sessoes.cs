@@ -11,15 +11,15 @@ namespace RacoesApi
         {
             s.Post<CredenciaisDTO>("RacoesAPI/Sessoes/Entra", c =>
             {
-                var u = s.Dados.Usuarios.FirstOrDefault(x => string.Equals(x.Login, c.Usuario, StringComparison.OrdinalIgnoreCase) && x.Senha == c.Senha)
+                var usuario = s.Dados.Usuarios.FirstOrDefault(x => string.Equals(x.Login, c.Usuario, StringComparison.OrdinalIgnoreCase) && x.Senha == c.Senha)
                     ?? throw new RecusaException("Usuário ou senha inválidos!");
                 var sessao = Guid.NewGuid().ToString("N");
-                s.Dados.Sessoes[sessao] = u;
+                s.Dados.Sessoes[sessao] = usuario;
                 return new SessaoDTO
                 {
                     SessionId = sessao,
-                    Usuario = new UsuarioDTO { Id = u.Id, Nome = u.Nome },
-                    Funcionalidades = u.Funcionalidades
+                    Usuario = new UsuarioDTO { Id = usuario.Id, Nome = usuario.Nome },
+                    Funcionalidades = usuario.Funcionalidades
                 };
             });
         }
