@@ -200,7 +200,7 @@ namespace ValdaRio.Tests
         }
 
         [Fact]
-        public void UsuarioSemPermissaoNaoIncluiNemAltera()
+        public void UsuarioSemPermissaoNaoIncluiAtivaNemExclui()
         {
             using (var a = new Ambiente("operador"))
             {

@@ -622,7 +622,7 @@ namespace ValdaRio.Tests
         }
 
         [Fact]
-        public void ImprimeAOrdemCompletaEmDuasVias()
+        public void ExportaAOrdemCompletaEmDuasVias()
         {
             using (var a = new Ambiente())
             {
